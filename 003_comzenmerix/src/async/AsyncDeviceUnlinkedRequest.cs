@@ -1,0 +1,28 @@
+namespace com.zenmerix.@async {
+    using System;
+    using System.ComponentModel;
+    using global::ProtoBuf;
+    
+    
+    /// <summary>
+    /// For the same device this encodes to exactly the same bytes as AsyncUnlinkDeviceRequest, so
+    /// the message type has to be known from context, not from the bytes.
+    /// </summary>
+    [global::System.Serializable()]
+    [global::ProtoBuf.ProtoContract(Name="AsyncDeviceUnlinkedRequest")]
+    public class AsyncDeviceUnlinkedRequest : global::ProtoBuf.IExtensible {
+        private global::ProtoBuf.IExtension extensionObject;
+        private com.zenmerix.game.push.DeviceType _device = null;
+
+        [global::ProtoBuf.ProtoMember(1, IsRequired=false, Name="device", DataFormat=global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public com.zenmerix.game.push.DeviceType device {
+            get { return _device; }
+            set { _device = value; }
+        }
+
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing) {
+            return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace com.garrarel.savegame
+{
+    /// <summary>
+    /// Keys for stored settings and player statistics; renaming a value orphans data already saved
+    /// under the old string.
+    /// </summary>
+    public class SaveGameKey
+    {
+        public const string MUSIC_VOLUME = "MUSIC_VOLUME";
+		public const string SFX_VOLUME = "SFX_VOLUME";
+		public const string LANGUAGE = "LANGUAGE";
+		public const string NOTIF = "NOTIF";
+		public const string SPEEDUPANIM = "SPEEDUPANIM";
+		public const string GAMEWON = "GAMEWON";
+		public const string LIFETIMEPTS = "LIFETIMEPTS";
+		public const string TOTALROADS = "TOTALROADS";
+		public const string TOTALCASTLE = "TOTALCASTLE";
+		public const string TOTALABBEYS = "TOTALABBEYS";
+		public const string FAVORITECOLOR = "FAVORITECOLOR";
+		public const string OFFLINEPLAYERNAME = "OFFLINEPLAYERNAME";
+
+    }
+}
