@@ -1,0 +1,13 @@
+// Stand-in for the Unity engine's UnityEngine.Object: the base of every engine object.
+namespace UnityEngine
+{
+    public class Object
+    {
+        public string name { get; set; }
+
+        public static implicit operator bool(Object aObject)
+        {
+            return !ReferenceEquals(aObject, null);
+        }
+    }
+}
