@@ -12,8 +12,8 @@ using RentaBex.WelviNor.Allalor.Domain.Tiles;
 public sealed partial class SoldeLix : TypeModel
 {
     /// <summary>
-    /// Fills a TakeBackMeepleEvent from the stream. Fields are numbered 1 to 5 in the same order as
-    /// the other events' shared fields. If a field arrives more than once, the last value wins
+    /// Fills a TakeBackMeepleEvent from the stream. Fields are numbered 1 to 7, 1 to 3 being the
+    /// fields the other events share. If a field arrives more than once, the last value wins
     /// because each case simply overwrites the property.
     /// </summary>
     private static RentaBex.WelviNor.Allalor.Domain.GameState.Events.TakeBackMeepleEvent Read(RentaBex.WelviNor.Allalor.Domain.GameState.Events.TakeBackMeepleEvent value, global::ProtoBuf.ProtoReader source)
@@ -63,6 +63,20 @@ public sealed partial class SoldeLix : TypeModel
                         if (value == null) ProtoReader.NoteObject(value = new RentaBex.WelviNor.Allalor.Domain.GameState.Events.TakeBackMeepleEvent(), source);
                         int tmp = source.ReadInt32();
                         value.MeepleType = tmp;
+                    }
+                    break;
+                case 6:
+                    {
+                        if (value == null) ProtoReader.NoteObject(value = new RentaBex.WelviNor.Allalor.Domain.GameState.Events.TakeBackMeepleEvent(), source);
+                        float tmp = source.ReadSingle();
+                        value.X = tmp;
+                    }
+                    break;
+                case 7:
+                    {
+                        if (value == null) ProtoReader.NoteObject(value = new RentaBex.WelviNor.Allalor.Domain.GameState.Events.TakeBackMeepleEvent(), source);
+                        float tmp = source.ReadSingle();
+                        value.Y = tmp;
                     }
                     break;
                 default:

@@ -382,7 +382,7 @@ public class GameManager : MonoSingleton<GameManager>
             {
                 // A game that is Idle, Terminated or Aborted cannot be rejoined, so loading stops
                 // and the menu is shown instead of the game scene.
-                if (aGameStatus.status == GameStatus.Idle || aGameStatus.status == GameStatus.Terminated || aGameStatus.status == GameStatus.Aborted)
+                if (aGameStatus.status == GameStatus.IDLE || aGameStatus.status == GameStatus.TERMINATED || aGameStatus.status == GameStatus.ABORTED)
                 {
                     if (ApplicationManager.useDebugLog)
                         Debug.LogWarning(Time.frameCount + GetGameID() + " GameManager :: OnReceiveAUserGameEvent WARNING! Cannot load this game because the current status is: " + aGameStatus.status);
@@ -609,7 +609,7 @@ public class GameManager : MonoSingleton<GameManager>
             // listener is removed and nothing else is done.
             if (aGameStatus == null)
                 return;
-            if (aGameStatus.status == GameStatus.Idle || aGameStatus.status == GameStatus.Terminated || aGameStatus.status == GameStatus.Aborted)
+            if (aGameStatus.status == GameStatus.IDLE || aGameStatus.status == GameStatus.TERMINATED || aGameStatus.status == GameStatus.ABORTED)
             {
                 Debug.LogWarning("DOWManager :: OnReceiveAUserGameEventForPrivate WARNING! Cannot load this game because the current status is: " + aGameStatus.status);
                 List<EScreen> aListScreenToRemove = new List<EScreen>()
@@ -1356,7 +1356,7 @@ public class GameManager : MonoSingleton<GameManager>
             Debug.Log(Time.frameCount + GetGameID() + " GameManager::OnUnknowGame " + aRequest.code);
         // Only OperationFailed is handled. When it happens during a match, the player leaves the
         // game and returns to the menu.
-        if (aRequest.code != ErrorCode.OperationFailed)
+        if (aRequest.code != ErrorCode.OPERATION_FAILED)
             return;
 
         // Can be happen if a player left an has a default match, if this player join again, can receive OperationFailed error
@@ -1374,7 +1374,7 @@ public class GameManager : MonoSingleton<GameManager>
     {
         if (ApplicationManager.useDebugLog)
             Debug.Log(Time.frameCount + GetGameID() + " GameManager::OnNotYourTurn " + aRequest.code);
-        if (aRequest.code != ErrorCode.NotYourTurn)
+        if (aRequest.code != ErrorCode.NOT_YOUR_TURN)
             return;
 
         // Need to force a game settings
@@ -1384,7 +1384,7 @@ public class GameManager : MonoSingleton<GameManager>
     {
         if (ApplicationManager.useDebugLog)
             Debug.Log(Time.frameCount + GetGameID() + " GameManager::OnWrongState " + aRequest.code);
-        if (aRequest.code != ErrorCode.WrongState)
+        if (aRequest.code != ErrorCode.WRONG_STATE)
             return;
 
         // Need to force a game settings

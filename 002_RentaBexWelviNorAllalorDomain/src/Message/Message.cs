@@ -20,7 +20,8 @@ namespace RentaBex.WelviNor.Allalor.Domain.Message
         UpdateGameState,
         YourTurn,
         GameEnded,
-        Version
+        Version,
+        Response
     }
 
     [ProtoContract]

@@ -1,0 +1,11 @@
+using System;
+using ProtoBuf;
+
+namespace RentaBex.WelviNor.Plugin.Domain.Players
+{
+    [Serializable]
+    [ProtoContract]
+    public class DistantPlayerSeat : IPlayerSeat
+    {
+    }
+}

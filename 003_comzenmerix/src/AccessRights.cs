@@ -1,0 +1,15 @@
+namespace com.zenmerix
+{
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"AccessRights")]
+    public class AccessRights : global::ProtoBuf.IExtensible
+    {
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+
+        [global::ProtoBuf.ProtoContract(Name=@"Right")]
+        public enum Right
+        {
+        }
+    }
+}

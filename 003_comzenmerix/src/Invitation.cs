@@ -1,0 +1,10 @@
+namespace com.zenmerix
+{
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Invitation")]
+    public class Invitation : global::ProtoBuf.IExtensible
+    {
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+}

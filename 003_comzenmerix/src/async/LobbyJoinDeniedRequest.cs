@@ -1,0 +1,15 @@
+namespace com.zenmerix.async
+{
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"LobbyJoinDeniedRequest")]
+    public class LobbyJoinDeniedRequest : global::ProtoBuf.IExtensible
+    {
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+
+        [global::ProtoBuf.ProtoContract(Name=@"JoinError")]
+        public enum JoinError
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace com.zenmerix.async
+{
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"NotificationData")]
+    public class NotificationData : global::ProtoBuf.IExtensible
+    {
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+}

@@ -1,0 +1,15 @@
+namespace com.zenmerix.game.push
+{
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Devices")]
+    public class Devices : global::ProtoBuf.IExtensible
+    {
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+
+        [global::ProtoBuf.ProtoContract(Name=@"Type")]
+        public enum Type
+        {
+        }
+    }
+}

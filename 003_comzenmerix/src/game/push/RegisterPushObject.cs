@@ -1,0 +1,10 @@
+namespace com.zenmerix.game.push
+{
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"RegisterPushObject")]
+    public class RegisterPushObject : global::ProtoBuf.IExtensible
+    {
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+}
