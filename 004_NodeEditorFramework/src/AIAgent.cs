@@ -8,7 +8,7 @@ using NodeEditorFramework;
 using Debug = UnityEngine.Debug;
 using allalor.carcassonne.input;
 
-public class AIAgent : allalor.carcassonne.CarcAgent
+public class AIAgent : CarcAgent
 {
     private System.Random RandomObj;
 
@@ -548,7 +548,7 @@ public class AIAgent : allalor.carcassonne.CarcAgent
                 Tile.PlaceTile(tTileCopy, aBoardCopy);
 
                 // The plain tile placement with no follower is always a candidate.
-                tPossibleMoveList.Add(new AIPossibleAction(tTileCopy.m_Key, connection.m_Pos, connection.m_Rotation[j]));
+                tPossibleMoveList.Add(new AIPossibleAction(tTileCopy.m_Key, connection.m_Pos, connection.m_Rotation[j], null, null));
 
                 //If has Abbot
                 if (tGameVersions.HasFlag(1) && !currentPlayer.HasMeepleTypeAvailable(EMeepleType.Abbot))
@@ -570,7 +570,7 @@ public class AIAgent : allalor.carcassonne.CarcAgent
                     List<MeepleSlot> tMayorMeepleSlots = aBoardCopy.GetFreeFairyMeepleSlots(currentPlayer);
                     foreach (MeepleSlot meepSlot in tMayorMeepleSlots)
                     {
-                        tPossibleMoveList.Add(new AIPossibleAction(tTileCopy.m_Key, connection.m_Pos, connection.m_Rotation[j], meepSlot, new MeepleData(currentPlayer, EMeepleType.Fairy), false));
+                        tPossibleMoveList.Add(new AIPossibleAction(tTileCopy.m_Key, connection.m_Pos, connection.m_Rotation[j], meepSlot, new MeepleData(currentPlayer, EMeepleType.Fairy, null), false));
                     }
                 }
 
@@ -622,7 +622,7 @@ public class AIAgent : allalor.carcassonne.CarcAgent
                                 // below from their own slot lists.
                                 if (aMeepleType != EMeepleType.Pig && aMeepleType != EMeepleType.Builder && aMeepleType != EMeepleType.Fairy)
                                 {
-                                    tPossibleMoveList.Add(new AIPossibleAction(tTileCopy.m_Key, connection.m_Pos, connection.m_Rotation[j], aSlot, new MeepleData(currentPlayer, aMeepleType), false));
+                                    tPossibleMoveList.Add(new AIPossibleAction(tTileCopy.m_Key, connection.m_Pos, connection.m_Rotation[j], aSlot, new MeepleData(currentPlayer, aMeepleType, null), false));
                                 }
                             }
                         }
@@ -636,7 +636,7 @@ public class AIAgent : allalor.carcassonne.CarcAgent
                         // by GetFreeMeepleSlot.
                         foreach (MeepleSlot meepSlot in tMonasteryMeepleSlots)
                         {
-                            tPossibleMoveList.Add(new AIPossibleAction(tTileCopy.m_Key, connection.m_Pos, connection.m_Rotation[j], meepSlot, new MeepleData(currentPlayer, EMeepleType.Pig), false));
+                            tPossibleMoveList.Add(new AIPossibleAction(tTileCopy.m_Key, connection.m_Pos, connection.m_Rotation[j], meepSlot, new MeepleData(currentPlayer, EMeepleType.Pig, null), false));
                         }
                     }
 
@@ -647,7 +647,7 @@ public class AIAgent : allalor.carcassonne.CarcAgent
                         // tSquareMeepleSlots.
                         foreach (MeepleSlot meepSlot in tSquareMeepleSlots)
                         {
-                            tPossibleMoveList.Add(new AIPossibleAction(tTileCopy.m_Key, connection.m_Pos, connection.m_Rotation[j], meepSlot, new MeepleData(currentPlayer, EMeepleType.Builder), false));
+                            tPossibleMoveList.Add(new AIPossibleAction(tTileCopy.m_Key, connection.m_Pos, connection.m_Rotation[j], meepSlot, new MeepleData(currentPlayer, EMeepleType.Builder, null), false));
                         }
                     }
                 }

@@ -1,0 +1,93 @@
+using System;
+
+/// <summary>
+/// A seat of a game: its ids, name and agent, and for an online game the server's player, its
+/// presence and clock.
+/// </summary>
+public class AsmodeePlayer
+{
+    private Agent m_Agent;
+
+    public Action<EPlayerType> OnAgentChanged;
+    public Action<int> OnPlayerPresenceChangedInGame;
+    public Action<int> OnPlayerPresenceChangedPresent;
+    public Action<int> OnPlayerPresenceChangedAbsent;
+
+    public AsmodeePlayer(ECreatePlayerType aCreatePlayerType, int aLocalPlayerId, int aWWWPlayerId, string aName)
+    {
+        CreatedPlayerType = aCreatePlayerType;
+        LocalPlayerID = aLocalPlayerId;
+        WWWPlayerID = aWWWPlayerId;
+        Name = aName;
+    }
+
+    public AsmodeePlayer(com.zenmerix.Player aPlayer)
+    {
+        DOWPlayer = aPlayer;
+        WWWPlayerID = aPlayer.w_w_w_id;
+        Name = aPlayer.name;
+    }
+
+    public virtual Agent Agent
+    {
+        get
+        {
+            return m_Agent;
+        }
+        set
+        {
+            m_Agent = value;
+            if (OnAgentChanged != null && value != null)
+            {
+                OnAgentChanged(value.PlayerType);
+            }
+        }
+    }
+
+    public ECreatePlayerType CreatedPlayerType { get; set; }
+    public com.zenmerix.Player DOWPlayer { get; set; }
+    public int LocalPlayerID { get; set; }
+    public int WWWPlayerID { get; set; }
+    public string Name { get; set; }
+    public EPlayerPresence Presence { get; set; }
+
+    /// <summary>
+    /// True for a seat played at this device: a human seat offline, the connected player's seat online.
+    /// </summary>
+    public bool IsMe()
+    {
+        if (MonoSingleton<GameManager>.Instance.GameInfo.IsOnline)
+        {
+            return WWWPlayerID == MonoSingleton<AsmodeeManager>.Instance.DowManager.GetMyPlayer().w_w_w_id;
+        }
+        return m_Agent != null && m_Agent.PlayerType == EPlayerType.Human;
+    }
+
+    /// <summary>
+    /// True for the device owner's own seat: online the connected player, offline the first local seat.
+    /// </summary>
+    public bool IsMeReally()
+    {
+        return IsMe() && (MonoSingleton<GameManager>.Instance.GameInfo.IsOnline || LocalPlayerID == 0);
+    }
+
+    public bool ClockArmed()
+    {
+        throw new NotImplementedException();
+    }
+
+    public TimeSpan GetGameTotalTime()
+    {
+        throw new NotImplementedException();
+    }
+
+    public TimeSpan GetRemainingTime()
+    {
+        throw new NotImplementedException();
+    }
+
+    public string GetRemainingTimeText(EPlayerClockTimeFormat aFormat)
+    {
+        return TimeSpanUtil.GetTimeText(GetRemainingTime(), aFormat);
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A region that attacks a field.
+/// </summary>
+public class AttackData
+{
+}

@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Colour of a special (shared) meeple.
+/// </summary>
+[Serializable]
+public class MeepleColorData
+{
+}

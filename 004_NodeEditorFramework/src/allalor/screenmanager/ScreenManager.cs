@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace allalor.screenmanager
+{
+    /// <summary>
+    /// Attaches and removes the screens. Each EScreen value opens its screen class; a value whose
+    /// screen has no class of its own opens as a plain BaseScreen. Screens are children of the
+    /// manager, so they stay across scene loads.
+    /// </summary>
+    public class ScreenManager : MonoSingleton<ScreenManager>
+    {
+        static readonly Dictionary<EScreen, Func<GameObject, BaseScreen>> s_ScreenClasses = new Dictionary<EScreen, Func<GameObject, BaseScreen>>()
+        {
+            { EScreen.AchievementUnlockedNotification, g => g.AddComponent<AchievementUnlockedNotification>() },
+            { EScreen.CheatTileSelector, g => g.AddComponent<CheatTileSelectorScreen>() },
+            { EScreen.CountdownPopup, g => g.AddComponent<CountdownPopup>() },
+            { EScreen.ExpansionSelectionScreen, g => g.AddComponent<ExpansionSelectionScreen>() },
+            { EScreen.GameplayOptionsScreen, g => g.AddComponent<GameplayOptionsScreen>() },
+            { EScreen.GenericPopup, g => g.AddComponent<GenericPopup>() },
+            { EScreen.InGame, g => g.AddComponent<HUDScreen>() },
+            { EScreen.InvitePopup, g => g.AddComponent<InvitationPopup>() },
+            { EScreen.LoadingScreen, g => g.AddComponent<LoadingScreen>() },
+            { EScreen.MainMenuScreen, g => g.AddComponent<MainMenuScreen>() },
+            { EScreen.MatchmakingLobbyScreen, g => g.AddComponent<MatchmakingLobbyScreen>() },
+            { EScreen.NewDLCScreen, g => g.AddComponent<NewDLCScreen>() },
+            { EScreen.OnlineGameplayOptionsScreen, g => g.AddComponent<OnlineGameplayOptionsScreen>() },
+            { EScreen.OptionScreen, g => g.AddComponent<OptionScreen>() },
+            { EScreen.PlayerSelectionScreen, g => g.AddComponent<PlayerSelectionScreen>() },
+            { EScreen.PlayWithFieldInfoPopup, g => g.AddComponent<Popup_FieldExplanation>() },
+            { EScreen.ResultScreen, g => g.AddComponent<ResultScreen>() },
+            { EScreen.RulesScreen, g => g.AddComponent<RulesScreen>() },
+            { EScreen.TooltipScreen, g => g.AddComponent<TooltipScreen>() },
+        };
+
+        List<BaseScreen> m_Screens = new List<BaseScreen>();
+
+        public BaseScreen AttachScreen(EScreen aScreen)
+        {
+            return AttachScreen(aScreen, EScreen.None, null, false);
+        }
+
+        public BaseScreen AttachScreen(EScreen aScreen, bool aAnimated)
+        {
+            return AttachScreen(aScreen, EScreen.None, null, aAnimated);
+        }
+
+        public BaseScreen AttachScreen(EScreen aScreen, EScreen aLastScreen)
+        {
+            return AttachScreen(aScreen, aLastScreen, null, false);
+        }
+
+        /// <summary>
+        /// Creates the screen (its Awake runs now, its Start before its first Update) and hands it
+        /// aInfos. aLastScreen is where the screen's "back" leads.
+        /// </summary>
+        public BaseScreen AttachScreen(EScreen aScreen, EScreen aLastScreen, object aInfos, bool aAnimated = false)
+        {
+            if (ApplicationManager.useDebugLog)
+            {
+                Debug.Log("ScreenManager::AttachScreen " + aScreen);
+            }
+            GameObject aObject = new GameObject(aScreen.ToString());
+            aObject.transform.SetParent(transform);
+            Func<GameObject, BaseScreen> aCreate;
+            BaseScreen aBaseScreen = s_ScreenClasses.TryGetValue(aScreen, out aCreate) ? aCreate(aObject) : aObject.AddComponent<BaseScreen>();
+            aBaseScreen.SetScreen(aScreen, aLastScreen);
+            m_Screens.Add(aBaseScreen);
+            if (aInfos != null)
+            {
+                aBaseScreen.SetInfos(aInfos);
+            }
+            return aBaseScreen;
+        }
+
+        public void RemoveScreen(EScreen aScreen)
+        {
+            foreach (BaseScreen aBaseScreen in GetScreens(aScreen))
+            {
+                RemoveScreen(aBaseScreen);
+            }
+        }
+
+        public void RemoveScreen(BaseScreen aScreen)
+        {
+            if (aScreen == null || !m_Screens.Remove(aScreen))
+            {
+                return;
+            }
+            if (ApplicationManager.useDebugLog)
+            {
+                Debug.Log("ScreenManager::RemoveScreen " + aScreen.Screen);
+            }
+            aScreen.RaiseClosed();
+            Destroy(aScreen.gameObject);
+            foreach (BaseScreen aOther in m_Screens)
+            {
+                aOther.UnlockInputs();
+            }
+        }
+
+        /// <summary>Removes every screen except those of the listed values.</summary>
+        public void RemoveAllScreen(List<EScreen> aScreensToKeep)
+        {
+            foreach (BaseScreen aBaseScreen in m_Screens.ToArray())
+            {
+                if (!aScreensToKeep.Contains(aBaseScreen.Screen))
+                {
+                    RemoveScreen(aBaseScreen);
+                }
+            }
+        }
+
+        public void RemoveAllScreenOnLayer(string aLayerName)
+        {
+            foreach (BaseScreen aBaseScreen in m_Screens.ToArray())
+            {
+                if (aBaseScreen.m_LayerName == aLayerName)
+                {
+                    RemoveScreen(aBaseScreen);
+                }
+            }
+        }
+
+        public BaseScreen GetScreen(EScreen aScreen)
+        {
+            return m_Screens.Find(t => t.Screen == aScreen);
+        }
+
+        public List<BaseScreen> GetScreens(EScreen aScreen)
+        {
+            return m_Screens.FindAll(t => t.Screen == aScreen);
+        }
+
+        public bool ScreenExist(EScreen aScreen)
+        {
+            return GetScreen(aScreen) != null;
+        }
+    }
+}
