@@ -1,11 +1,70 @@
+using System;
+using allalor.igloo.managers;
+using allalor.screenmanager;
+using Allalor.Igloo.CheatManager;
+using LorvaTor.TutorialModule;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
 /// <summary>
-/// The program's start. Until the engine stand-in and part 004 are in the build it does nothing
-/// but return (issue "Engine stand-in, every class of 004 in the build, and the start").
+/// The program's start: it does the engine's part. It registers the scenes' builders, loads the
+/// boot scene (the managers it holds) and runs frames until the program quits, or for the number
+/// of frames given on the command line.
 /// </summary>
 public static class Program
 {
+    public const string BOOT_SCENE = "boot";
+
     public static int Main(string[] args)
     {
+        RegisterScenes();
+        SceneManager.LoadScene(BOOT_SCENE);
+        int aFrames;
+        if (args.Length > 0 && int.TryParse(args[0], out aFrames))
+        {
+            Host.Run(aFrames);
+        }
+        else
+        {
+            Host.RunUntil(() => false, int.MaxValue);
+        }
+        Debug.Log("Program: ended after " + Time.frameCount + " frames");
         return 0;
+    }
+
+    public static void RegisterScenes()
+    {
+        Host.RegisterScene(BOOT_SCENE, BuildBoot);
+        Host.RegisterScene(EScene.MenuScene.ToString(), () => new GameObject("ScreenManager").AddComponent<ScreenManager>());
+        Host.RegisterScene(EScene.GameScene.ToString(), () => new GameObject("GameInstance").AddComponent<GameInstance>());
+        Host.RegisterScene(EScene.TutoScene.ToString(), () =>
+        {
+            new GameObject("GameInstance").AddComponent<GameInstance>();
+            new GameObject("TutorialManager").AddComponent<TutorialManager>();
+        });
+        Host.RegisterScene(EScene.LHTutoScene.ToString(), () =>
+        {
+            new GameObject("GameInstance").AddComponent<GameInstance>();
+            new GameObject("LHTutorialManager").AddComponent<LHTutorialManager>();
+        });
+    }
+
+    /// <summary>The boot scene: the managers, the application manager first.</summary>
+    static void BuildBoot()
+    {
+        new GameObject("ApplicationManager").AddComponent<ApplicationManager>();
+        new GameObject("IglooSaveGameManager").AddComponent<IglooSaveGameManager>();
+        new GameObject("GenericEventManager").AddComponent<GenericEventManager>();
+        new GameObject("ConnectionManager").AddComponent<ConnectionManager>();
+        new GameObject("AsmodeeManager").AddComponent<AsmodeeManager>();
+        new GameObject("AmplitudeManager").AddComponent<AmplitudeManager>();
+        new GameObject("CarcaStoreDataManager").AddComponent<CarcaStoreDataManager>();
+        new GameObject("BuildInfoManager").AddComponent<BuildInfoManager>();
+        new GameObject("SoundManager").AddComponent<SoundManager>();
+        new GameObject("GameSceneManager").AddComponent<GameSceneManager>();
+        new GameObject("CheatManager").AddComponent<CheatManager>();
+        new GameObject("UnitTestManager").AddComponent<UnitTestManager>();
+        new GameObject("AchievementManager").AddComponent<AchievementManager>();
+        new GameObject("GameManager").AddComponent<GameManager>();
     }
 }

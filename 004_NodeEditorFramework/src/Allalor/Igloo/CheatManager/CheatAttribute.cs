@@ -1,0 +1,32 @@
+using System;
+
+namespace Allalor.Igloo.CheatManager
+{
+    /// <summary>
+    /// Marks a static method as a cheat listed by CheatManager under a category and a name, with
+    /// the default values of its parameters.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public class CheatAttribute : Attribute
+    {
+        public string Category { get; private set; }
+        public string Name { get; private set; }
+        public bool CloseAfterUse { get; private set; }
+        public object[] DefaultValues { get; private set; }
+        public int Order { get; private set; }
+
+        public CheatAttribute(string aCategory, string aName)
+            : this(aCategory, aName, true, null, 0)
+        {
+        }
+
+        public CheatAttribute(string aCategory, string aName, bool aCloseAfterUse, object[] aDefaultValues, int aOrder)
+        {
+            Category = aCategory;
+            Name = aName;
+            CloseAfterUse = aCloseAfterUse;
+            DefaultValues = aDefaultValues;
+            Order = aOrder;
+        }
+    }
+}

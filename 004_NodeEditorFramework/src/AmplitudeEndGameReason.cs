@@ -1,0 +1,7 @@
+/// <summary>
+/// Why a match stopped, for analytics.
+/// </summary>
+public enum AmplitudeEndGameReason
+{
+    quit,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Where the player entered the shop from, for analytics.
+/// </summary>
+public enum AmplitudeShopEntryPoint
+{
+    purchasable_item,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Commands that screens send to the online session through AsmodeeManager.
+/// </summary>
+public enum EDowCommand
+{
+    SendChatMessage
+}

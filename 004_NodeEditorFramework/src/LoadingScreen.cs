@@ -1,0 +1,8 @@
+using allalor.screenmanager;
+
+/// <summary>
+/// Covers the screen while a game or the menu loads.
+/// </summary>
+public class LoadingScreen : BaseScreen
+{
+}

@@ -1,0 +1,38 @@
+using TMPro;
+using UnityEngine;
+
+/// <summary>
+/// A seat of the matchmaking lobby: the player it holds and whether that player has joined.
+/// </summary>
+public class MatchmakingLobbyPlayer : MonoBehaviour
+{
+    public TextMeshProUGUI m_NameText;
+    public GameObject m_JoinedIndicator;
+
+    CarcPlayer m_Player;
+
+    public CarcPlayer GetPlayer()
+    {
+        return m_Player;
+    }
+
+    public void SetPlayer(CarcPlayer aPlayer)
+    {
+        m_Player = aPlayer;
+        m_NameText.text = aPlayer != null ? aPlayer.Name : string.Empty;
+        m_JoinedIndicator.SetActive(false);
+    }
+
+    public void PlayerJoinedLobby(com.zenmerix.Player aPlayer)
+    {
+        if (m_Player != null && aPlayer != null && m_Player.DOWPlayer != null && m_Player.DOWPlayer.id == aPlayer.id)
+        {
+            m_JoinedIndicator.SetActive(true);
+        }
+    }
+
+    public void UpdatePresence(com.zenmerix.Player aPlayer)
+    {
+        PlayerJoinedLobby(aPlayer);
+    }
+}

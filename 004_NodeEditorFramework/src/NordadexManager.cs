@@ -1,0 +1,2 @@
+// The code names AsmodeeManager also NordadexManager: one manager.
+global using NordadexManager = AsmodeeManager;

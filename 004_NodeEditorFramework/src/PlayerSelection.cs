@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The seats of a new game: how many local humans and which AI levels. The choice is kept in the
+/// game prefs and turned into the game's players when the set-up moves on.
+/// </summary>
+public class PlayerSelection : MonoBehaviour
+{
+    public Action<int> OnPlayerCountChange;
+
+    int m_NbHumanPlayers = 1;
+    List<int> m_AILevels = new List<int>() { (int)ECreatePlayerType.AIMedium };
+    bool m_IsOnlineGame;
+
+    int PlayerCount
+    {
+        get { return m_NbHumanPlayers + m_AILevels.Count; }
+    }
+
+    public void Initialize(bool aIsOnlineGame, bool aIsPrivateGame, bool aLoadPrefs)
+    {
+        m_IsOnlineGame = aIsOnlineGame;
+        GamePrefsData aPrefs = MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs;
+        int aNbHumans = aIsOnlineGame ? aPrefs.m_NbOnlineHumanPlayers : aPrefs.m_NbLocalHumanPlayers;
+        if (aLoadPrefs && aNbHumans + aPrefs.m_AILevel.Count >= 2)
+        {
+            m_NbHumanPlayers = Mathf.Max(1, aNbHumans);
+            m_AILevels = new List<int>(aPrefs.m_AILevel);
+        }
+        if (OnPlayerCountChange != null)
+        {
+            OnPlayerCountChange(PlayerCount);
+        }
+    }
+
+    public void AddPlayersToGameInfo()
+    {
+        int aId = 0;
+        for (int i = 0; i < m_NbHumanPlayers; i++, aId++)
+        {
+            MonoSingleton<GameManager>.Instance.GameInfo.AddPlayer(ECreatePlayerType.None, "Player " + (aId + 1), aId, aId, aId);
+        }
+        foreach (int aLevel in m_AILevels)
+        {
+            MonoSingleton<GameManager>.Instance.GameInfo.AddPlayer((ECreatePlayerType)aLevel, "AI " + (aId + 1), aId, aId, aId);
+            aId++;
+        }
+    }
+
+    public void SaveGamePrefs()
+    {
+        GamePrefsData aPrefs = MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs;
+        if (m_IsOnlineGame)
+        {
+            aPrefs.m_NbOnlineHumanPlayers = m_NbHumanPlayers;
+        }
+        else
+        {
+            aPrefs.m_NbLocalHumanPlayers = m_NbHumanPlayers;
+        }
+        aPrefs.m_AILevel = new List<int>(m_AILevels);
+        MonoSingleton<IglooSaveGameManager>.Instance.SaveGamePrefs();
+    }
+}
