@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The regions of a board, kept by their GUID; a copy belongs to a board copy of the AI.
+/// </summary>
+public class BoardState
+{
+    private Dictionary<int, Region> m_Regions = new Dictionary<int, Region>();
+
+    public bool IsCopy
+    {
+        get;
+        private set;
+    }
+
+    public Region GetRegion(int aGuid)
+    {
+        Region tRegion;
+        m_Regions.TryGetValue(aGuid, out tRegion);
+        return tRegion;
+    }
+
+    public List<Region> GetAllRegions()
+    {
+        return new List<Region>(m_Regions.Values);
+    }
+
+    public List<Region> GetAllRootRegions()
+    {
+        List<Region> tRoots = new List<Region>();
+        foreach (Region tRegion in m_Regions.Values)
+        {
+            if (tRegion.GetRootRegion() == tRegion)
+            {
+                tRoots.Add(tRegion);
+            }
+        }
+        return tRoots;
+    }
+
+    public List<Region> GetAllNonClosedRegions(bool aRootOnly)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    /// <summary>
+    /// The root region of the region a meeple slot sits on, or null.
+    /// </summary>
+    public Region GetRootRegionByMeepleSlot(MeepleSlot aMeepleSlot)
+    {
+        throw new System.NotImplementedException();
+    }
+
+    /// <summary>
+    /// The root regions the tile of aTileKey is part of, limited to aMeepleSlot's region when one is given.
+    /// </summary>
+    public List<Region> GetRootRegionByTile(int aTileKey, MeepleSlot aMeepleSlot)
+    {
+        throw new System.NotImplementedException();
+    }
+}
