@@ -1,0 +1,13 @@
+namespace Allalor.Carcassonne
+{
+    /// <summary>
+    /// Steps of a turn in GameFlow.
+    /// </summary>
+    public enum GAMEFLOW_STATE
+    {
+        PLACETILE = 0,
+        ROTATETILE = 1,
+        PLACEMEEPLE = 2,
+        CONFIRMTURN = 3
+    }
+}
