@@ -11,4 +11,9 @@ public class OrientTowardsCam : MonoBehaviour
     {
         throw new System.NotImplementedException();
     }
+
+    public void UpdateRotation()
+    {
+        throw new System.NotImplementedException();
+    }
 }
