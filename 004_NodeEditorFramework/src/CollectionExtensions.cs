@@ -49,9 +49,4 @@ public static class CollectionExtensions
             aList[j] = tItem;
         }
     }
-
-    public static List<TKey> ToList<TKey, TValue>(this Dictionary<TKey, TValue>.KeyCollection aKeys)
-    {
-        return new List<TKey>(aKeys);
-    }
 }
