@@ -9,7 +9,6 @@ using TMPro;
 using RentaBex.Common.Plugin.Utils;
 using RentaBex.Common.Plugin.Utils.Extensions;
 using LorvaTor.Localization;
-using LorvaTor.Analytics.Amplitude;
 using LorvaTor.TutorialModule;
 
 public class HUDScreen : BaseScreen

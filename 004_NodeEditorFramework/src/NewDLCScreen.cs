@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
-using Allalor.Tools.Audio;
 using allalor.screenmanager;
 
 /// <summary>
