@@ -1,0 +1,16 @@
+// Replacement for the RentaBex common plugin's Tuple: a pair of values.
+namespace RentaBex.Common.Plugin.Utils
+{
+    public class Tuple<T1, T2>
+    {
+        public Tuple(T1 aItem1, T2 aItem2)
+        {
+            Item1 = aItem1;
+            Item2 = aItem2;
+        }
+
+        public T1 Item1 { get; set; }
+
+        public T2 Item2 { get; set; }
+    }
+}
