@@ -30,5 +30,13 @@ namespace UnityEngine
             }
             return null;
         }
+
+        /// <summary>Nothing is cached, so this completes at once.</summary>
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            AsyncOperation tOperation = new AsyncOperation();
+            tOperation.Complete();
+            return tOperation;
+        }
     }
 }

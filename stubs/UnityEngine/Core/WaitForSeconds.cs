@@ -1,0 +1,13 @@
+// Stand-in for the Unity engine's WaitForSeconds: resumes a coroutine once Time.time has advanced.
+namespace UnityEngine
+{
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float m_Seconds;
+
+        public WaitForSeconds(float seconds)
+        {
+            m_Seconds = seconds;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Unity engine's Event: the current IMGUI event; none, as OnGUI never runs.
+namespace UnityEngine
+{
+    public sealed class Event
+    {
+        public static Event current { get; set; }
+
+        public EventType type { get; set; }
+    }
+}
