@@ -43,14 +43,24 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Steps the ready coroutines; passes repeat while a coroutine waiting on another
+        /// one that has just finished can go on.</summary>
         private static void StepCoroutines(bool aEndOfFrame)
         {
-            foreach (Coroutine tCoroutine in s_Coroutines.ToArray())
+            bool tFirst = true;
+            bool tStepped = true;
+            while (tStepped)
             {
-                if (!tCoroutine.m_Done && IsReady(tCoroutine, aEndOfFrame))
+                tStepped = false;
+                foreach (Coroutine tCoroutine in s_Coroutines.ToArray())
                 {
-                    Step(tCoroutine, aEndOfFrame);
+                    if (!tCoroutine.m_Done && (tFirst || tCoroutine.m_Wait is Coroutine) && IsReady(tCoroutine, aEndOfFrame))
+                    {
+                        Step(tCoroutine, aEndOfFrame);
+                        tStepped = true;
+                    }
                 }
+                tFirst = false;
             }
             s_Coroutines.RemoveAll(c => c.m_Done);
         }
