@@ -66,12 +66,21 @@ namespace UnityEngine
         /// <summary>Destroys every object and clears all state (scenes, clock, quit flag), for tests.</summary>
         public static void Reset()
         {
-            foreach (GameObject tObject in s_Objects.ToArray())
+            s_InFrame = true;
+            for (int i = 0; i < 3; i++)
             {
-                if (tObject.transform.m_Parent == null)
+                foreach (GameObject tObject in s_Objects.ToArray())
                 {
-                    DestroyGameObject(tObject);
+                    if (tObject.transform.m_Parent == null)
+                    {
+                        DestroyGameObject(tObject);
+                    }
                 }
+            }
+            foreach (GameObject tObject in s_Objects)
+            {
+                tObject.m_Destroyed = true;
+                tObject.m_Components.ForEach(c => c.m_Destroyed = true);
             }
             s_Objects.Clear();
             s_Behaviours.Clear();
