@@ -1,0 +1,16 @@
+// Stand-in for the RentaBex cross-promotion plugin's view: it holds the plugin's logic, and its
+// "more games" popup shows nothing.
+using RentaBex.CrossPromo.Plugin.Logic;
+using UnityEngine;
+
+namespace RentaBex.CrossPromo.Plugin.View
+{
+    public class CrossPromoView : MonoBehaviour
+    {
+        public CrossPromoLogic CrossPromoLogic = new CrossPromoLogic();
+
+        public void ShowMoreGamesPopup()
+        {
+        }
+    }
+}
