@@ -22,6 +22,8 @@ namespace UnityEngine
 
         public float depth { get; set; }
 
+        public int cullingMask { get; set; }
+
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
             return position;

@@ -51,6 +51,24 @@ namespace UnityEngine
             return Euler(euler.x, euler.y, euler.z);
         }
 
+        /// <summary>The shortest rotation that turns the direction aFrom into aTo.</summary>
+        public static Quaternion FromToRotation(Vector3 aFrom, Vector3 aTo)
+        {
+            Vector3 tFrom = aFrom.normalized;
+            Vector3 tTo = aTo.normalized;
+            float tDot = Vector3.Dot(tFrom, tTo);
+            if (tDot < -0.999999f)
+            {
+                Vector3 tAxis = Math.Abs(tFrom.x) < 0.9f ? new Vector3(0f, -tFrom.z, tFrom.y) : new Vector3(tFrom.z, 0f, -tFrom.x);
+                tAxis = tAxis.normalized;
+                return new Quaternion(tAxis.x, tAxis.y, tAxis.z, 0f);
+            }
+            Vector3 tCross = new Vector3(tFrom.y * tTo.z - tFrom.z * tTo.y, tFrom.z * tTo.x - tFrom.x * tTo.z, tFrom.x * tTo.y - tFrom.y * tTo.x);
+            float tW = 1f + tDot;
+            float tLength = (float)Math.Sqrt(tCross.x * tCross.x + tCross.y * tCross.y + tCross.z * tCross.z + tW * tW);
+            return new Quaternion(tCross.x / tLength, tCross.y / tLength, tCross.z / tLength, tW / tLength);
+        }
+
         public static Quaternion Inverse(Quaternion q)
         {
             return new Quaternion(-q.x, -q.y, -q.z, q.w);
