@@ -38,9 +38,8 @@ public class ApplicationManager : MonoSingleton<ApplicationManager>
         IglooSaveGameManager aSaveManager = MonoSingleton<IglooSaveGameManager>.Instance;
         Debug.Log("ApplicationManager::Boot save data and settings loaded from " + aSaveManager.SaveFolder);
 
-        // INTEGRATOR: set the language from aSaveManager.DataSettings.m_Language through the
-        // localization driver (part 005) here.
-        Debug.Log("ApplicationManager::Boot language " + aSaveManager.DataSettings.m_Language);
+        LorvaTor.Localization.LocalizationInterface.Initialize(aSaveManager.DataSettings.m_Language);
+        Debug.Log("ApplicationManager::Boot language " + aSaveManager.DataSettings.m_Language + " loaded");
 
         GameManager aGameManager = MonoSingleton<GameManager>.Instance;
         Debug.Log("ApplicationManager::Boot GameManager initialised");

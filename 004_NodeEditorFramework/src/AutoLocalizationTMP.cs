@@ -5,6 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Shows the localized text of a key on the text component of its object.
 /// </summary>
+[RequireComponent(typeof(TextMeshProUGUI))]
 public class AutoLocalizationTMP : MonoBehaviour
 {
     public ELocalizationSections.ESections m_Section = ELocalizationSections.ESections.UI_HUD;

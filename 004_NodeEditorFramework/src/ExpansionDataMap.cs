@@ -17,6 +17,14 @@ public class ExpansionDataMap : ScriptableObject
     private List<ExpansionData> m_ExpansionData;
 
     /// <summary>
+    /// One entry per expansion of the store, named and shown as its store item.
+    /// </summary>
+    private void Awake()
+    {
+        m_ExpansionData = MonoSingleton<CarcaStoreDataManager>.Instance.m_StoreItems.ConvertAll(t => new ExpansionData() { GameVersion = t.GameVersion, ExpansionNameKey = ELocalizationSection.UI_HUD + "/" + t.TitleKey, Icon = t.Img });
+    }
+
+    /// <summary>
     /// Returns the first entry for the version, or null when none exists.
     /// </summary>
     public ExpansionData GetExpansionData(EGameVersion aExpansion)

@@ -81,6 +81,14 @@ public class HudCompass : MonoBehaviour
     private float m_MinDist;
     #endregion
     #region public methods
+    /// <summary>
+    /// The compass object fades through its CanvasGroup, which Start looks up.
+    /// </summary>
+    private void Awake()
+    {
+        m_Compass.AddComponent<CanvasGroup>();
+    }
+
     private void Start()
     {
         if (m_Compass == null)

@@ -7,6 +7,7 @@ using UnityEngine.SceneManagement;
 /// Lists resumable games in one panel and switches between online and offline entries by showing or
 /// hiding them, not by rebuilding the list.
 /// </summary>
+[RequireComponent(typeof(CanvasGroup))]
 public class HudResumeGame : MonoBehaviour
 {
     public GameObject m_ImageBlockerGameObject;

@@ -7,7 +7,8 @@ namespace allalor.screenmanager
     /// <summary>
     /// Attaches and removes the screens. Each EScreen value opens its screen class; a value whose
     /// screen has no class of its own opens as a plain BaseScreen. Screens are children of the
-    /// manager, so they stay across scene loads.
+    /// manager, so they stay across scene loads. The HUD is no screen of the manager: the game
+    /// scene holds it (GameInstance.HUD).
     /// </summary>
     public class ScreenManager : MonoSingleton<ScreenManager>
     {
@@ -19,7 +20,6 @@ namespace allalor.screenmanager
             { EScreen.ExpansionSelectionScreen, g => g.AddComponent<ExpansionSelectionScreen>() },
             { EScreen.GameplayOptionsScreen, g => g.AddComponent<GameplayOptionsScreen>() },
             { EScreen.GenericPopup, g => g.AddComponent<GenericPopup>() },
-            { EScreen.InGame, g => g.AddComponent<HUDScreen>() },
             { EScreen.InvitePopup, g => g.AddComponent<InvitationPopup>() },
             { EScreen.LoadingScreen, g => g.AddComponent<LoadingScreen>() },
             { EScreen.MainMenuScreen, g => g.AddComponent<MainMenuScreen>() },
