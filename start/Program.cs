@@ -49,9 +49,10 @@ public static class Program
         });
     }
 
-    /// <summary>The boot scene: the managers, the application manager first.</summary>
+    /// <summary>The boot scene: the company splash, then the managers, the application manager first.</summary>
     static void BuildBoot()
     {
+        new GameObject("CompanyScreen").AddComponent<CompanyScreen>();
         new GameObject("ApplicationManager").AddComponent<ApplicationManager>();
         new GameObject("IglooSaveGameManager").AddComponent<IglooSaveGameManager>();
         new GameObject("GenericEventManager").AddComponent<GenericEventManager>();

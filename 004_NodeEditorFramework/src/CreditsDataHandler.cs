@@ -8,4 +8,12 @@ public class CreditsDataHandler : MonoBehaviour
     /// </summary>
     [HideInInspector]
     public List<CreditsData> m_CreditsData;
+
+    /// <summary>
+    /// The credits come from their data file.
+    /// </summary>
+    private void Awake()
+    {
+        m_CreditsData = Snowstorm.Serialization.Json.Json.FromJson<List<CreditsData>>(Resources.Load<TextAsset>("Credits").text);
+    }
 }

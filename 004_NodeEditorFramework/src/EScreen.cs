@@ -49,6 +49,7 @@ public enum EScreen
     Tutorial,
     UnitTest,
     WaitingScreen,
+    CrossPromoScreen,
     Rules = RulesScreen,
     RulesNTutorials = RulesAndTutorialScreen,
     Store = StoreScreen

@@ -17,11 +17,11 @@ public class ExpansionDataMap : ScriptableObject
     private List<ExpansionData> m_ExpansionData;
 
     /// <summary>
-    /// One entry per expansion of the store, named and shown as its store item.
+    /// The asset's entries come from its data file (the icons are left blank).
     /// </summary>
     private void Awake()
     {
-        m_ExpansionData = MonoSingleton<CarcaStoreDataManager>.Instance.m_StoreItems.ConvertAll(t => new ExpansionData() { GameVersion = t.GameVersion, ExpansionNameKey = ELocalizationSection.UI_HUD + "/" + t.TitleKey, Icon = t.Img });
+        m_ExpansionData = Snowstorm.Serialization.Json.Json.FromJson<List<ExpansionData>>(Resources.Load<TextAsset>("ExpansionDataMap").text);
     }
 
     /// <summary>

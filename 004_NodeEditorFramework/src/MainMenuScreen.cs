@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using allalor.screenmanager;
 using UnityEngine;
@@ -7,6 +8,9 @@ using UnityEngine;
 /// </summary>
 public class MainMenuScreen : BaseScreen
 {
+    /// <summary>Seconds each expansion of the loop stays on the new-content screen.</summary>
+    const float NEW_DLC_LOOP_DELAY = 5f;
+
     public List<EGameVersion> m_newDLCToLoopList = new List<EGameVersion>();
 
     int m_LoopIndex;
@@ -15,11 +19,33 @@ public class MainMenuScreen : BaseScreen
     {
         Debug.Log("MainMenuScreen::Start");
         MonoSingleton<GameManager>.Instance.OnMainMemnu();
+        foreach (StoreItem aItem in MonoSingleton<CarcaStoreDataManager>.Instance.m_StoreItems)
+        {
+            if (aItem.VisibleOnStore)
+            {
+                m_newDLCToLoopList.Add(aItem.GameVersion);
+            }
+        }
+        ResetLoop();
     }
 
     /// <summary>Starts the loop of new expansions again from the first one.</summary>
     public void ResetLoop()
     {
         m_LoopIndex = 0;
+        StopAllCoroutines();
+        StartCoroutine(LoopNewDLC());
+    }
+
+    /// <summary>Shows the expansions of the list in turn on the new-content screen while any is left.</summary>
+    IEnumerator LoopNewDLC()
+    {
+        while (m_newDLCToLoopList.Count > 0)
+        {
+            BaseScreen aScreen = MonoSingleton<ScreenManager>.Instance.GetScreen(EScreen.NewDLCScreen) ?? MonoSingleton<ScreenManager>.Instance.AttachScreen(EScreen.NewDLCScreen);
+            (aScreen as NewDLCScreen).SelectExpansion(m_newDLCToLoopList[m_LoopIndex % m_newDLCToLoopList.Count]);
+            m_LoopIndex++;
+            yield return new WaitForSeconds(NEW_DLC_LOOP_DELAY);
+        }
     }
 }

@@ -34,6 +34,8 @@ public class NewDLCScreen : BaseScreen
     protected override void Awake()
     {
         base.Awake();
+        m_ExpTitleText.gameObject.AddComponent<AutoLocalizationTMP>();
+        m_ExpDescText.gameObject.AddComponent<AutoLocalizationTMP>();
     }
 
     #region Public Methods
@@ -41,15 +43,15 @@ public class NewDLCScreen : BaseScreen
     {
         m_ExpansionSelected = aExpansion;
         UpdateVisual(m_ExpansionSelected);
-        // Abbot and River have no tutorial, so the button is hidden. Any other value, including
-        // ones not listed, falls to default and shows it.
+        // Only the versions whose tutorial click acts show the button; any other value, including
+        // ones not listed, falls to default and hides it.
         switch (aExpansion)
         {
+            default:
             case EGameVersion.Abbot:
             case EGameVersion.River:
                 m_TutoBtn.gameObject.SetActive(false);
                 break;
-            default:
             case EGameVersion.Classic:
             case EGameVersion.InnsAndCathedrals:
             case EGameVersion.TradersAndBuilders:
@@ -139,7 +141,7 @@ public class NewDLCScreen : BaseScreen
         OnSecureClick(() =>
         {
             // Only these three expansions start a tutorial. For any other value the click does
-            // nothing, matching the button being hidden for Abbot and River.
+            // nothing, matching the button being hidden for them.
             switch (m_ExpansionSelected)
             {
                 case EGameVersion.Classic:

@@ -8,7 +8,7 @@ namespace allalor.screenmanager
     /// Attaches and removes the screens. Each EScreen value opens its screen class; a value whose
     /// screen has no class of its own opens as a plain BaseScreen. Screens are children of the
     /// manager, so they stay across scene loads. The HUD is no screen of the manager: the game
-    /// scene holds it (GameInstance.HUD).
+    /// scene holds it (GameInstance.HUD). The legal screen holds the credits.
     /// </summary>
     public class ScreenManager : MonoSingleton<ScreenManager>
     {
@@ -17,10 +17,12 @@ namespace allalor.screenmanager
             { EScreen.AchievementUnlockedNotification, g => g.AddComponent<AchievementUnlockedNotification>() },
             { EScreen.CheatTileSelector, g => g.AddComponent<CheatTileSelectorScreen>() },
             { EScreen.CountdownPopup, g => g.AddComponent<CountdownPopup>() },
+            { EScreen.CrossPromoScreen, g => g.AddComponent<CrossPromoScreen>() },
             { EScreen.ExpansionSelectionScreen, g => g.AddComponent<ExpansionSelectionScreen>() },
             { EScreen.GameplayOptionsScreen, g => g.AddComponent<GameplayOptionsScreen>() },
             { EScreen.GenericPopup, g => g.AddComponent<GenericPopup>() },
             { EScreen.InvitePopup, g => g.AddComponent<InvitationPopup>() },
+            { EScreen.LegalScreen, g => { g.AddComponent<CreditsDataHandler>(); return g.AddComponent<BaseScreen>(); } },
             { EScreen.LoadingScreen, g => g.AddComponent<LoadingScreen>() },
             { EScreen.MainMenuScreen, g => g.AddComponent<MainMenuScreen>() },
             { EScreen.MatchmakingLobbyScreen, g => g.AddComponent<MatchmakingLobbyScreen>() },
@@ -31,6 +33,7 @@ namespace allalor.screenmanager
             { EScreen.PlayWithFieldInfoPopup, g => g.AddComponent<Popup_FieldExplanation>() },
             { EScreen.ResultScreen, g => g.AddComponent<ResultScreen>() },
             { EScreen.RulesScreen, g => g.AddComponent<RulesScreen>() },
+            { EScreen.StoreScreen, g => g.AddComponent<StoreScreen>() },
             { EScreen.TooltipScreen, g => g.AddComponent<TooltipScreen>() },
         };
 

@@ -1,5 +1,5 @@
 // Stand-in for the RentaBex cross-promotion plugin's view: it holds the plugin's logic, and its
-// "more games" popup shows nothing.
+// "more games" popup draws nothing and only notes that it is shown.
 using RentaBex.CrossPromo.Plugin.Logic;
 using UnityEngine;
 
@@ -9,8 +9,11 @@ namespace RentaBex.CrossPromo.Plugin.View
     {
         public CrossPromoLogic CrossPromoLogic = new CrossPromoLogic();
 
+        public bool IsMoreGamesPopupShown { get; private set; }
+
         public void ShowMoreGamesPopup()
         {
+            IsMoreGamesPopupShown = true;
         }
     }
 }

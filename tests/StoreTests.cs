@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Linq;
+using allalor.screenmanager;
+using Billing;
+using RentaBex.CrossPromo.Plugin.View;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+// The store and new-content screens, cross-promotion, credits and company screens, from the start.
+[Collection("Resources folder")]
+public class StoreTests : IDisposable
+{
+    private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "store-tests-" + Guid.NewGuid().ToString("N"));
+    private readonly TextWriter m_OldError = Console.Error;
+    private readonly StringWriter m_Error = new StringWriter();
+
+    public StoreTests()
+    {
+        IglooSaveGameManager.SaveFolderSetting = m_Folder;
+        Console.SetError(m_Error);
+    }
+
+    public void Dispose()
+    {
+        Host.Reset();
+        Console.SetError(m_OldError);
+        IglooSaveGameManager.SaveFolderSetting = null;
+        if (Directory.Exists(m_Folder))
+        {
+            Directory.Delete(m_Folder, true);
+        }
+        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+    }
+
+    private static void BootToMainMenu()
+    {
+        Host.Reset();
+        Program.RegisterScenes();
+        SceneManager.LoadScene(Program.BOOT_SCENE);
+        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 300));
+    }
+
+    private static NewDLCScreen ShownDLC(EGameVersion aVersion)
+    {
+        NewDLCScreen tScreen = null;
+        Assert.True(Host.RunUntil(() => (tScreen = ScreenManager.Instance.GetScreen(EScreen.NewDLCScreen) as NewDLCScreen) != null && tScreen.m_ExpansionSelected == aVersion, 300));
+        return tScreen;
+    }
+
+    private static GenericPopup Popup()
+    {
+        return (GenericPopup)ScreenManager.Instance.GetScreen(EScreen.GenericPopup);
+    }
+
+    [Fact]
+    public void NewDLCScreenListsTheExpansionsWithTheirOwnedState()
+    {
+        BootToMainMenu();
+        BillingService.RecordPurchase("Winter");
+        Popup().OnOkClick();
+        MainMenuScreen tMenu = (MainMenuScreen)ScreenManager.Instance.GetScreen(EScreen.MainMenuScreen);
+        Host.Run(1);
+
+        Assert.Equal(CarcaStoreDataManager.Instance.m_StoreItems.Select(t => t.GameVersion), tMenu.m_newDLCToLoopList);
+        foreach (EGameVersion tVersion in tMenu.m_newDLCToLoopList)
+        {
+            NewDLCScreen tScreen = ShownDLC(tVersion);
+            Assert.Equal(tVersion != EGameVersion.Winter, tScreen.m_BuyBtn.interactable);
+            Assert.Equal(tVersion == EGameVersion.InnsAndCathedrals || tVersion == EGameVersion.TradersAndBuilders, tScreen.m_TutoBtn.gameObject.activeSelf);
+        }
+        Assert.Equal("Closed Garden", ShownDLC(EGameVersion.ClosedGarden).m_ExpTitleText.text);
+    }
+
+    [Fact]
+    public void ABuyEndsUnpaidWithTheFailPopup()
+    {
+        BootToMainMenu();
+        ShownDLC(EGameVersion.Abbot).OnBuyClick();
+
+        Assert.IsType<StoreScreen>(ScreenManager.Instance.GetScreen(EScreen.StoreScreen));
+        Assert.Equal("CARC_UI_STORE_ABBOT_TITLE could not be downloaded.", Popup().m_Message.text);
+        Popup().OnOkClick();
+        Host.Run(2);
+        Assert.False(IglooSaveGameManager.Instance.DataIAPStore.IsBuy(EGameVersion.Abbot));
+        Assert.False(File.Exists(Path.Combine(m_Folder, "IAPStore.bin")));
+    }
+
+    [Fact]
+    public void ARecordedPurchaseUnlocksTheExpansionInTheSetupScreens()
+    {
+        BootToMainMenu();
+        BillingService.RecordPurchase("Winter");
+        Assert.Equal("Winter is now available", Popup().m_Message.text);
+        Popup().OnOkClick();
+
+        BaseScreen tScreen = ScreenManager.Instance.AttachScreen(EScreen.ExpansionSelectionScreen);
+        Host.Run(2);
+        CreateGameExpansion[] tRows = tScreen.GetComponentsInChildren<CreateGameExpansion>().Where(t => t.Expansion != EGameVersion.Base).ToArray();
+        Assert.Equal(8, tRows.Select(t => t.Expansion).Distinct().Count());
+        foreach (CreateGameExpansion tRow in tRows)
+        {
+            Assert.Equal(tRow.Expansion == EGameVersion.Winter, tRow.GetComponentInChildren<Slider>().interactable);
+        }
+        Assert.True(File.Exists(Path.Combine(m_Folder, "IAPStore.bin")));
+    }
+
+    [Fact]
+    public void TheCrossPromoScreenShowsItsPopupAndEnds()
+    {
+        BootToMainMenu();
+        CrossPromoScreen tScreen = (CrossPromoScreen)ScreenManager.Instance.AttachScreen(EScreen.CrossPromoScreen);
+
+        Assert.True(Host.RunUntil(() => tScreen.m_CrossPromoView.IsMoreGamesPopupShown, 10));
+    }
+
+    [Fact]
+    public void CreditsAndCompanyScreensOpen()
+    {
+        Host.Reset();
+        Program.RegisterScenes();
+        SceneManager.LoadScene(Program.BOOT_SCENE);
+        CompanyScreen tCompany = UnityEngine.Object.FindObjectOfType<CompanyScreen>();
+        tCompany.m_DepthScreen = 5;
+        Host.Run(1);
+        Assert.Equal(5, tCompany.m_Camera.depth);
+
+        BootToMainMenu();
+        ((OptionScreen)ScreenManager.Instance.AttachScreen(EScreen.OptionScreen)).OnLegalClick();
+        CreditsDataHandler tCredits = ScreenManager.Instance.GetScreen(EScreen.LegalScreen).GetComponent<CreditsDataHandler>();
+        Assert.Equal(4, tCredits.m_CreditsData.Count);
+        Assert.Equal("Development", LocalizationUtil.LocalizeString(ELocalizationSection.UI_HUD, tCredits.m_CreditsData[0].m_TextLoc));
+    }
+}
