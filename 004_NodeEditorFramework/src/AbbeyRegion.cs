@@ -5,54 +5,77 @@ using System.Collections.Generic;
 /// </summary>
 public class AbbeyRegion : Region
 {
+    public const int TILES_TO_CLOSE = 9;
+
     public override Region CreateRegionCopy(Board aBoard)
     {
-        throw new System.NotImplementedException();
+        AbbeyRegion tCopy = new AbbeyRegion();
+        tCopy.ResetRegion();
+        return tCopy;
     }
 
     public override void CompilePotentielPointsOnBoard()
     {
-        throw new System.NotImplementedException();
+        m_PotentielScore = TILES_TO_CLOSE;
     }
 
     public override void CompilePointsOnBoard(bool forceCompile = false)
     {
-        throw new System.NotImplementedException();
+        m_ScoreOnBoard = GetRegionScore(true);
     }
 
     public override RegionReward EvaluateRegionRewards(bool aEndOfGame)
     {
-        throw new System.NotImplementedException();
+        return new RegionReward() { PointsWon = GetRegionScore(aEndOfGame), m_ScoreType = EScoreType.Abbey };
     }
 
+    /// <summary>
+    /// One point for the monastery's tile and one per tile around it.
+    /// </summary>
     public override int GetRegionScore(bool aEndOfGame)
     {
-        throw new System.NotImplementedException();
+        return TILES_TO_CLOSE - GetFreePositions().Count;
     }
 
     public override bool IsOccupied()
     {
-        throw new System.NotImplementedException();
+        return _Meeples.Count > 0;
     }
 
     public override bool IsRegionClosed()
     {
-        throw new System.NotImplementedException();
+        return GetFreePositions().Count == 0;
     }
 
+    /// <summary>
+    /// The empty positions among the eight around the monastery's tile.
+    /// </summary>
     public override List<BoardPosition> GetFreePositions()
     {
-        throw new System.NotImplementedException();
+        List<BoardPosition> tFree = new List<BoardPosition>();
+        BoardPosition tCenter = Board.GetTileDataByID(_TileRegionData[0].m_TileDataKey).Position;
+        for (int x = -1; x <= 1; x++)
+        {
+            for (int y = -1; y <= 1; y++)
+            {
+                BoardPosition tPosition = new BoardPosition(tCenter.x + x, tCenter.y + y);
+                if (Board.GetTileAt(tPosition) == null)
+                {
+                    tFree.Add(tPosition);
+                }
+            }
+        }
+        return tFree;
     }
 
     public override int NumberOfOpenEdges()
     {
-        throw new System.NotImplementedException();
+        return GetFreePositions().Count;
     }
 
     public override int NumberTilesNeededToClose()
     {
-        throw new System.NotImplementedException();
+        return GetFreePositions().Count;
     }
 
     public override void ToPool()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using allalor.carcassonne.input;
 using UnityEngine;
 
 /// <summary>
@@ -40,54 +41,323 @@ public class Board
     public int TileLeftCount;
     public int TotalGameTiles;
 
+    // Every tile of the game by key, and the keys still to draw in order.
+    Dictionary<int, TileData> m_TilesByKey = new Dictionary<int, TileData>();
+    List<int> m_Deck = new List<int>();
+    Dictionary<BoardPosition, GameObject> m_SelectionObjs = new Dictionary<BoardPosition, GameObject>();
+    List<GameObject> m_TakeBackObjs = new List<GameObject>();
+    List<GameObject> m_DeadSquares = new List<GameObject>();
+    GameObject m_RotationObj;
+
+    public Board()
+    {
+        BoardState = new BoardState();
+        m_RegionViewerImage = new Texture2D[GameManager.MAX_PLAYERS];
+        m_RegionViewerTiling = new float[GameManager.MAX_PLAYERS];
+    }
+
+    /// <summary>
+    /// Sets up a game's board: its tiles, the start tile in the middle (rotation Top) and the deck
+    /// drawn in the order of aTileList. The board is large enough for a line of every tile from
+    /// the middle in any direction.
+    /// </summary>
+    public void Init(List<TileData> aTiles, List<int> aTileList)
+    {
+        foreach (TileData tTile in aTiles)
+        {
+            m_TilesByKey[tTile.m_Key] = tTile;
+        }
+        m_Deck.AddRange(aTileList);
+        TotalGameTiles = aTileList.Count + 1;
+        m_TileContainer = new TileData[2 * TotalGameTiles + 1, 2 * TotalGameTiles + 1];
+
+        TileData tStart = aTiles.Find(t => t.IsStartingTile);
+        tStart.Rotation = ETileEdge.Top;
+        HypotheticalSetCurrentTilePos(tStart, new BoardPosition(TotalGameTiles, TotalGameTiles));
+        Tile.PlaceTile(tStart, this);
+        LastTilePlaced = tStart;
+        PlayedTiles.Add(tStart.m_Key);
+        Tile tStartTile = MonoSingleton<TileManager>.Instance.GetTileInstance(tStart.m_Key);
+        tStartTile.SetRotation(ETileEdge.Top, false);
+        tStartTile.Hover(GetWorldPosition(tStart.Position));
+        tStartTile.HoverToGround();
+
+        TileLeftCount = m_Deck.Count;
+        NumberTilesRemaining = TileLeftCount;
+    }
+
+    /// <summary>
+    /// Draws the next tile of the deck that fits somewhere on the board; a tile that fits nowhere is
+    /// put out of the game. False when the deck is empty.
+    /// </summary>
+    public bool DrawNextTile()
+    {
+        CurrentTile = null;
+        CurrentTileData = null;
+        while (m_Deck.Count > 0 && CurrentTileData == null)
+        {
+            TileData tTile = m_TilesByKey[m_Deck[0]];
+            m_Deck.RemoveAt(0);
+            if (GetTileConnections(tTile).Count > 0)
+            {
+                CurrentTileData = tTile;
+                CurrentTile = MonoSingleton<TileManager>.Instance.GetTileInstance(tTile.m_Key);
+            }
+        }
+        TileLeftCount = m_Deck.Count;
+        NumberTilesRemaining = TileLeftCount + (CurrentTileData != null ? 1 : 0);
+        return CurrentTileData != null;
+    }
+
+    public TileData GetTileAt(BoardPosition aPosition)
+    {
+        TileData tTile;
+        TileGrid.TryGetValue(aPosition, out tTile);
+        return tTile;
+    }
+
+    public static BoardPosition GetNeighbourPosition(BoardPosition aPosition, ETileEdge aSide)
+    {
+        switch (aSide)
+        {
+            case ETileEdge.Top:
+                return new BoardPosition(aPosition.x, aPosition.y + 1);
+            case ETileEdge.Left:
+                return new BoardPosition(aPosition.x - 1, aPosition.y);
+            case ETileEdge.Bottom:
+                return new BoardPosition(aPosition.x, aPosition.y - 1);
+            default:
+                return new BoardPosition(aPosition.x + 1, aPosition.y);
+        }
+    }
+
+    public static Vector3 GetWorldPosition(BoardPosition aPosition)
+    {
+        return new Vector3(aPosition.x, 0f, aPosition.y);
+    }
+
+    /// <summary>
+    /// True when aTile, turned to aRotation, matches every placed tile beside aPosition and has at
+    /// least one.
+    /// </summary>
+    bool CanPlaceTile(TileData aTile, BoardPosition aPosition, ETileEdge aRotation)
+    {
+        BoardPosition tPosition = aTile.Position;
+        ETileEdge tRotation = aTile.Rotation;
+        aTile.Position = aPosition;
+        aTile.Rotation = aRotation;
+        bool tHasNeighbour = false;
+        bool tFits = true;
+        for (int tSide = 0; tSide < 4 && tFits; tSide++)
+        {
+            TileData tNeighbour = GetTileAt(GetNeighbourPosition(aPosition, (ETileEdge)tSide));
+            if (tNeighbour != null)
+            {
+                tHasNeighbour = true;
+                tFits = aTile.CanConnect(tNeighbour);
+            }
+        }
+        aTile.Position = tPosition;
+        aTile.Rotation = tRotation;
+        return tHasNeighbour && tFits;
+    }
+
+    List<BoardPosition> GetAllFreePositions()
+    {
+        List<BoardPosition> tFree = new List<BoardPosition>();
+        foreach (BoardPosition tPosition in TileGrid.Keys)
+        {
+            foreach (BoardPosition tNext in GetAllAdjacentFreePositions(this, tPosition))
+            {
+                if (!tFree.Contains(tNext))
+                {
+                    tFree.Add(tNext);
+                }
+            }
+        }
+        return tFree;
+    }
+
+    /// <summary>
+    /// The free positions where aTile fits, each with the rotations that fit there.
+    /// </summary>
+    List<TileConnection> GetTileConnections(TileData aTile)
+    {
+        List<TileConnection> tConnections = new List<TileConnection>();
+        foreach (BoardPosition tPosition in GetAllFreePositions())
+        {
+            TileConnection tConnection = new TileConnection();
+            tConnection.m_Pos = tPosition;
+            for (int r = 0; r < 4; r++)
+            {
+                if (CanPlaceTile(aTile, tPosition, (ETileEdge)r))
+                {
+                    tConnection.m_Rotation.Add((ETileEdge)r);
+                }
+            }
+            if (tConnection.m_Rotation.Count > 0)
+            {
+                tConnections.Add(tConnection);
+            }
+        }
+        return tConnections;
+    }
+
+    static GameObject CreateSelectableObj(string aName, EInputSelectionOrder aOrder)
+    {
+        GameObject tObj = new GameObject(aName);
+        ClickDetector tDetector = tObj.AddComponent<ClickDetector>();
+        tDetector.SelectionOrder = aOrder;
+        tDetector.TargetObject = tObj;
+        return tObj;
+    }
+
+    /// <summary>
+    /// Shows a selection square on a free position where the drawn tile can go.
+    /// </summary>
     public void AddSelectionObj(BoardPosition aPosition)
     {
-        throw new System.NotImplementedException();
+        if (IsSelectioSquareExist(aPosition))
+        {
+            return;
+        }
+        GameObject tObj = CreateSelectableObj("SelectionSquare", EInputSelectionOrder.TilePlacement);
+        tObj.AddComponent<SelectionSquare>().Position = aPosition;
+        tObj.transform.position = GetWorldPosition(aPosition);
+        m_SelectionObjs[aPosition] = tObj;
     }
 
     public GameObject GetSelectionObj(BoardPosition aPosition)
     {
-        throw new System.NotImplementedException();
+        GameObject tObj;
+        m_SelectionObjs.TryGetValue(aPosition, out tObj);
+        return tObj;
     }
 
     public void RemoveSelectionObj(GameObject aSelectionObj)
     {
-        throw new System.NotImplementedException();
+        if (aSelectionObj == null)
+        {
+            return;
+        }
+        m_SelectionObjs.Remove(aSelectionObj.GetComponent<SelectionSquare>().Position);
+        UnityEngine.Object.Destroy(aSelectionObj);
     }
 
     public bool IsSelectioSquareExist(BoardPosition aPosition)
     {
-        throw new System.NotImplementedException();
+        return m_SelectionObjs.ContainsKey(aPosition);
     }
 
     public void ReturnAllSelectionObjsToPool()
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject tObj in m_SelectionObjs.Values)
+        {
+            UnityEngine.Object.Destroy(tObj);
+        }
+        m_SelectionObjs.Clear();
     }
 
+    /// <summary>
+    /// The rotation control over the drawn tile; a touch on it turns the tile.
+    /// </summary>
     public void ShowRotationObj(bool aShow)
     {
-        throw new System.NotImplementedException();
+        if (m_RotationObj == null)
+        {
+            m_RotationObj = CreateSelectableObj("RotationObj", EInputSelectionOrder.TileRotation);
+        }
+        m_RotationObj.SetActive(aShow && CurrentTile != null);
+        if (CurrentTile != null)
+        {
+            m_RotationObj.transform.position = CurrentTile.transform.position;
+        }
     }
 
+    public GameObject GetRotationObj()
+    {
+        return m_RotationObj;
+    }
+
+    /// <summary>
+    /// Shows (or hides) the marks of the drawn tile's slots where the player can put a meeple.
+    /// </summary>
     public void SetActiveMeepleSlotObj(bool aActive, CarcPlayer aPlayer)
     {
-        throw new System.NotImplementedException();
+        if (CurrentTileData == null)
+        {
+            return;
+        }
+        if (aActive)
+        {
+            UpdateMeepleSlotObj(aPlayer, MonoSingleton<GameManager>.Instance.Game.HUD.SelectedType);
+            return;
+        }
+        foreach (MeepleSlot tSlot in CurrentTileData.m_MeepleSlot)
+        {
+            GetSlotObj(tSlot).SetActive(false);
+        }
     }
 
+    /// <summary>
+    /// The mark a touch selects a meeple slot by (its ClickDetector's target is a child of the slot).
+    /// </summary>
+    public static GameObject GetSlotObj(MeepleSlot aSlot)
+    {
+        return aSlot.GetComponentInChildren<ClickDetector>(true).gameObject;
+    }
+
+    /// <summary>
+    /// Marks the drawn tile's free slots that take aMeepleType (any type the player has left for
+    /// None), and the slot holding the meeple placed this turn.
+    /// </summary>
     public void UpdateMeepleSlotObj(CarcPlayer aPlayer, EMeepleType aMeepleType)
     {
-        throw new System.NotImplementedException();
+        if (CurrentTileData == null)
+        {
+            return;
+        }
+        List<MeepleSlot> tShared = new List<MeepleSlot>();
+        List<MeepleSlot> tNotShared = new List<MeepleSlot>();
+        List<MeepleSlot> tFree = Tile.GetFreeMeepleSlot(CurrentTileData, this, ref tShared, ref tNotShared);
+        foreach (MeepleSlot tSlot in CurrentTileData.m_MeepleSlot)
+        {
+            bool tUsable = tFree.Contains(tSlot) || tShared.Contains(tSlot) || tNotShared.Contains(tSlot) || (tSlot.MeepleData != null && tSlot.MeepleData.Owner == aPlayer);
+            bool tTakes = aMeepleType == EMeepleType.None ? aPlayer.CanPlayOnSpecificMeepleSlot(tSlot.MeepleType).Count > 0 : tSlot.AcceptMeepleType(aMeepleType);
+            GetSlotObj(tSlot).SetActive(tUsable && tTakes);
+        }
+    }
+
+    /// <summary>
+    /// Shows take-back marks on the given slots, or removes them all.
+    /// </summary>
+    void SetTakeBackObjs(bool aActive, List<MeepleSlot> aSlots)
+    {
+        foreach (GameObject tObj in m_TakeBackObjs)
+        {
+            UnityEngine.Object.Destroy(tObj);
+        }
+        m_TakeBackObjs.Clear();
+        if (!aActive)
+        {
+            return;
+        }
+        foreach (MeepleSlot tSlot in aSlots)
+        {
+            GameObject tObj = CreateSelectableObj("TakeBackObj", EInputSelectionOrder.TakeBackMeeple);
+            tObj.transform.SetParent(tSlot.transform, false);
+            m_TakeBackObjs.Add(tObj);
+        }
     }
 
     public void SetActiveAbbotTakeBack(bool aActive, CarcAgent aAgent)
     {
-        throw new System.NotImplementedException();
+        SetTakeBackObjs(aActive, aActive ? new List<MeepleSlot>() { aAgent.MeepleSlotWithAbbot } : null);
     }
 
     public void SetActivePrincessMeepleTakeBack(bool aActive, CarcAgent aAgent)
     {
-        throw new System.NotImplementedException();
+        SetTakeBackObjs(aActive, aActive ? GetPrincessTakeBackMeeples(CurrentTileData).ConvertAll(m => m.MeepleSlot) : null);
     }
 
     public void SetActiveGingerMeepleSlotObj(bool aActive)
@@ -112,7 +382,9 @@ public class Board
 
     public TileData GetTileDataByID(int aTileKey)
     {
-        throw new System.NotImplementedException();
+        TileData tTile;
+        m_TilesByKey.TryGetValue(aTileKey, out tTile);
+        return tTile;
     }
 
     public Tile GetTileByName(string aTileName)
@@ -122,17 +394,37 @@ public class Board
 
     public List<TileData> GetAllRemainingTiles(bool aIncludeCurrentTile)
     {
-        throw new System.NotImplementedException();
+        List<TileData> tTiles = new List<TileData>();
+        if (aIncludeCurrentTile && CurrentTileData != null)
+        {
+            tTiles.Add(CurrentTileData);
+        }
+        foreach (int tKey in m_Deck)
+        {
+            tTiles.Add(m_TilesByKey[tKey]);
+        }
+        return tTiles;
     }
 
     public bool HasPossibleConnection(TileData aTileData, List<BoardPosition> aPositions)
     {
-        throw new System.NotImplementedException();
+        foreach (BoardPosition tPosition in aPositions)
+        {
+            for (int r = 0; r < 4; r++)
+            {
+                if (CanPlaceTile(aTileData, tPosition, (ETileEdge)r))
+                {
+                    return true;
+                }
+            }
+        }
+        return false;
     }
 
     public int GetPossibleTilesCount(BoardPosition aPosition)
     {
-        throw new System.NotImplementedException();
+        List<BoardPosition> tPositions = new List<BoardPosition>() { aPosition };
+        return GetAllRemainingTiles(false).FindAll(t => HasPossibleConnection(t, tPositions)).Count;
     }
 
     public void UpdateAllTilePositionPossibilities(bool aForce)
@@ -147,47 +439,102 @@ public class Board
 
     public List<TileConnection> GetNextTileAvailableConnections()
     {
-        throw new System.NotImplementedException();
+        return CurrentTileData != null ? GetTileConnections(CurrentTileData) : new List<TileConnection>();
     }
 
+    /// <summary>
+    /// Shows the drawn tile over aPosition, turned to aRotation; it is put on the board when the
+    /// turn moves on to the meeple step.
+    /// </summary>
     public void TryToPlaceTile(BoardPosition aPosition, ETileEdge aRotation, Action aOnPlaced = null)
     {
-        throw new System.NotImplementedException();
+        CurrentTileData.Position = new BoardPosition(aPosition.x, aPosition.y);
+        CurrentTile.SetRotation(aRotation, false);
+        CurrentTile.Hover(GetWorldPosition(aPosition));
+        if (aOnPlaced != null)
+        {
+            aOnPlaced();
+        }
     }
 
     public void SetCurrentTilePos(BoardPosition aPosition, ETileEdge aRotation, Action aOnDone)
     {
-        throw new System.NotImplementedException();
+        TryToPlaceTile(aPosition, aRotation, aOnDone);
     }
 
+    /// <summary>
+    /// Puts a tile in the grid at aPosition (its regions are made by Tile.PlaceTile).
+    /// </summary>
     public void HypotheticalSetCurrentTilePos(TileData aTileData, BoardPosition aPosition)
     {
-        throw new System.NotImplementedException();
+        aTileData.Position = aPosition;
+        TileGrid[aPosition] = aTileData;
+        m_TileContainer[aPosition.x, aPosition.y] = aTileData;
     }
 
     public void RemoveTileFromBoard(TileData aTileData)
     {
-        throw new System.NotImplementedException();
+        TileGrid.Remove(aTileData.Position);
+        m_TileContainer[aTileData.Position.x, aTileData.Position.y] = null;
     }
 
+    /// <summary>
+    /// Marks the free positions where no tile left in the deck fits any more, with the drawn tile
+    /// counted where it is shown.
+    /// </summary>
     public void CheckTemporaryDeadTile()
     {
-        throw new System.NotImplementedException();
+        foreach (GameObject tObj in m_DeadSquares)
+        {
+            UnityEngine.Object.Destroy(tObj);
+        }
+        m_DeadSquares.Clear();
+        bool tShown = CurrentTileData.Position != null && GetTileAt(CurrentTileData.Position) == null;
+        if (tShown)
+        {
+            HypotheticalSetCurrentTilePos(CurrentTileData, CurrentTileData.Position);
+        }
+        List<TileData> tRemaining = GetAllRemainingTiles(false);
+        foreach (BoardPosition tPosition in GetAllFreePositions())
+        {
+            List<BoardPosition> tPositions = new List<BoardPosition>() { tPosition };
+            if (!tRemaining.Exists(t => HasPossibleConnection(t, tPositions)))
+            {
+                GameObject tObj = new GameObject("DeadSquare");
+                tObj.AddComponent<DeadSquare>().Position = tPosition;
+                tObj.transform.position = GetWorldPosition(tPosition);
+                m_DeadSquares.Add(tObj);
+            }
+        }
+        if (tShown)
+        {
+            RemoveTileFromBoard(CurrentTileData);
+        }
     }
 
     public bool CanPlaceMeepleOnCurrentTile(CarcPlayer aPlayer)
     {
-        throw new System.NotImplementedException();
+        List<MeepleSlot> tShared = new List<MeepleSlot>();
+        List<MeepleSlot> tNotShared = new List<MeepleSlot>();
+        List<MeepleSlot> tFree = Tile.GetFreeMeepleSlot(CurrentTileData, this, ref tShared, ref tNotShared);
+        foreach (KeyValuePair<EMeepleType, MeepleQuantity> tMeeples in aPlayer.MeeplesLeft)
+        {
+            if (tMeeples.Key != EMeepleType.Fairy && tMeeples.Value > 0 && Tile.CanPlaceMeeple(tMeeples.Key, tFree, tShared, tNotShared))
+            {
+                return true;
+            }
+        }
+        return false;
     }
 
     public bool CanPlaceFairy(CarcPlayer aPlayer)
     {
-        throw new System.NotImplementedException();
+        return aPlayer.HasMeepleTypeAvailable(EMeepleType.Fairy) && GetFreeFairyMeepleSlots(aPlayer).Count > 0;
     }
 
     public bool CanPrincessTakeBack()
     {
-        throw new System.NotImplementedException();
+        return MonoSingleton<GameManager>.Instance.GameInfo.GameVersions.HasFlag(EGameVersion.PrincessAndDragon) && GetPrincessTakeBackMeeples(CurrentTileData).Count > 0;
     }
 
     public bool CanPlaceGingerMeeple()
@@ -217,12 +564,30 @@ public class Board
 
     public static List<BoardPosition> GetAllAdjacentFreePositions(Board aBoard, BoardPosition aPosition)
     {
-        throw new System.NotImplementedException();
+        List<BoardPosition> tPositions = new List<BoardPosition>();
+        for (int tSide = 0; tSide < 4; tSide++)
+        {
+            BoardPosition tNext = GetNeighbourPosition(aPosition, (ETileEdge)tSide);
+            if (aBoard.GetTileAt(tNext) == null)
+            {
+                tPositions.Add(tNext);
+            }
+        }
+        return tPositions;
     }
 
     public static List<BoardPosition> GetAllAdjacentBusyPositions(Board aBoard, BoardPosition aPosition)
     {
-        throw new System.NotImplementedException();
+        List<BoardPosition> tPositions = new List<BoardPosition>();
+        for (int tSide = 0; tSide < 4; tSide++)
+        {
+            BoardPosition tNext = GetNeighbourPosition(aPosition, (ETileEdge)tSide);
+            if (aBoard.GetTileAt(tNext) != null)
+            {
+                tPositions.Add(tNext);
+            }
+        }
+        return tPositions;
     }
 
     public static bool CanTileConnectToRegion(TileData aTileData, Board aBoard, Region aRegion, List<BoardPosition> aPositions)

@@ -13,6 +13,11 @@ public class BoardState
         private set;
     }
 
+    public void AddRegion(Region aRegion)
+    {
+        m_Regions[aRegion.GUID] = aRegion;
+    }
+
     public Region GetRegion(int aGuid)
     {
         Region tRegion;
@@ -40,7 +45,9 @@ public class BoardState
 
     public List<Region> GetAllNonClosedRegions(bool aRootOnly)
     {
-        throw new System.NotImplementedException();
+        List<Region> tRegions = aRootOnly ? GetAllRootRegions() : GetAllRegions();
+        tRegions.RemoveAll(r => r.IsRegionClosed());
+        return tRegions;
     }
 
     /// <summary>
@@ -48,7 +55,8 @@ public class BoardState
     /// </summary>
     public Region GetRootRegionByMeepleSlot(MeepleSlot aMeepleSlot)
     {
-        throw new System.NotImplementedException();
+        Region tRegion = GetRegion(Tile.GetSection(aMeepleSlot.TileDataRef, aMeepleSlot.m_AssociatedRegion).RegionId);
+        return tRegion != null ? tRegion.GetRootRegion() : null;
     }
 
     /// <summary>
@@ -56,6 +64,11 @@ public class BoardState
     /// </summary>
     public List<Region> GetRootRegionByTile(int aTileKey, MeepleSlot aMeepleSlot)
     {
-        throw new System.NotImplementedException();
+        if (aMeepleSlot != null)
+        {
+            Region tRegion = GetRootRegionByMeepleSlot(aMeepleSlot);
+            return tRegion != null ? new List<Region>() { tRegion } : new List<Region>();
+        }
+        return GetAllRootRegions().FindAll(r => r._TileRegionData.Exists(t => t.m_TileDataKey == aTileKey));
     }
 }

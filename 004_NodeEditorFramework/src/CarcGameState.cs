@@ -9,6 +9,9 @@ using RentaBex.WelviNor.Plugin.Domain.GameState;
 /// </summary>
 public class CarcGameState
 {
+    // The version of the event log a game writes.
+    public const int EVENT_VERSION = 1;
+
     public List<IEvent> Events = new List<IEvent>();
 
     // Local ids of the players in turn order.
@@ -50,14 +53,29 @@ public class CarcGameState
         Events.Add(new PickedColorEvent(aPlayerLocalId, aColor));
     }
 
+    /// <summary>
+    /// Each player without a colour picks one, in seat order.
+    /// </summary>
     public void StartColorAssignment()
     {
-        throw new System.NotImplementedException();
+        CarcGameInfo tInfo = MonoSingleton<GameManager>.Instance.GameInfo;
+        List<int> tSeats = new List<int>(tInfo.PlayersBySlotIndex.Keys);
+        tSeats.Sort();
+        foreach (int tSeat in tSeats)
+        {
+            ((CarcPlayer)tInfo.PlayersBySlotIndex[tSeat]).ChooseColor();
+        }
     }
 
+    /// <summary>
+    /// Starts the log with its version, once.
+    /// </summary>
     public void MakeEventVersion()
     {
-        throw new System.NotImplementedException();
+        if (!Events.Exists(e => e is VersionEvent))
+        {
+            Events.Insert(0, new VersionEvent(EVENT_VERSION));
+        }
     }
 
     public void AddFirstPlayerEvent(int aPlayerLocalId)
@@ -65,9 +83,40 @@ public class CarcGameState
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// Records the start of a new game: versions, options, the deck (every tile of the game but the
+    /// start tile, shuffled) and the players in seat order, which is also the turn order. Online
+    /// the event would go to the server as well.
+    /// </summary>
     public void SendStartGame(bool aSendToServer)
     {
-        throw new System.NotImplementedException();
+        CarcGameInfo tInfo = MonoSingleton<GameManager>.Instance.GameInfo;
+        int tOptions = 0;
+        foreach (EGameOption tOption in System.Enum.GetValues(typeof(EGameOption)))
+        {
+            if (tInfo.IsOptionEnabled(tOption))
+            {
+                tOptions |= 1 << (int)tOption;
+            }
+        }
+        List<int> tTileList = MonoSingleton<TileManager>.Instance.GameTiles.FindAll(t => !t.IsStartingTile).ConvertAll(t => t.m_Key);
+        tTileList.ShuffleWithSeed(-1);
+
+        List<int> tSeats = new List<int>(tInfo.PlayersBySlotIndex.Keys);
+        tSeats.Sort();
+        List<int> tLocalIds = new List<int>();
+        List<int> tWWWIds = new List<int>();
+        List<int> tTypes = new List<int>();
+        List<string> tNames = new List<string>();
+        foreach (int tSeat in tSeats)
+        {
+            AsmodeePlayer tPlayer = tInfo.PlayersBySlotIndex[tSeat];
+            tLocalIds.Add(tPlayer.LocalPlayerID);
+            tWWWIds.Add(tPlayer.WWWPlayerID);
+            tTypes.Add((int)tPlayer.CreatedPlayerType);
+            tNames.Add(tPlayer.Name);
+        }
+        Events.Add(new StartGameEvent(tLocalIds[0], tInfo.GameVersions.FlagValue, tOptions, tTileList, tLocalIds, tWWWIds, tTypes, tNames, new List<int>(tLocalIds)));
     }
 
     public StartGameEvent GetStartGameEvent()

@@ -5,56 +5,63 @@ using System.Collections.Generic;
 /// </summary>
 public class CastleRegion : MergeableRegion
 {
+    public const int POINTS_PER_TILE_CLOSED = 2;
+    public const int POINTS_PER_TILE_OPEN = 1;
+
     public int NumberOfCathedral;
 
     public override Region CreateRegionCopy(Board aBoard)
     {
-        throw new System.NotImplementedException();
+        CastleRegion tCopy = new CastleRegion();
+        tCopy.ResetRegion();
+        tCopy.NumberOfCathedral = NumberOfCathedral;
+        return tCopy;
     }
 
-    public override void CompilePotentielPointsOnBoard()
+    public override void AddChildRegion(MergeableRegion aRegion)
     {
-        throw new System.NotImplementedException();
+        base.AddChildRegion(aRegion);
+        NumberOfCathedral += ((CastleRegion)aRegion).NumberOfCathedral;
     }
 
-    public override void CompilePointsOnBoard(bool forceCompile = false)
+    /// <summary>
+    /// Tiles whose part of the castle carries a pennant (the cell of its slot).
+    /// </summary>
+    public int GetNumberOfPennants()
     {
-        throw new System.NotImplementedException();
+        return GetNumberOfTilesWithSection(ETileSectionType.CastleWithPennantAndShield);
+    }
+
+    int GetNumberOfTilesWithSection(ETileSectionType aType)
+    {
+        List<int> tKeys = new List<int>();
+        foreach (TileRegionData tPart in _TileRegionData)
+        {
+            if (tPart.m_MeepleSlot != null && !tKeys.Contains(tPart.m_TileDataKey) && Tile.GetSection(tPart.m_MeepleSlot.TileDataRef, tPart.m_MeepleSlot.m_AssociatedRegion).HasType(aType))
+            {
+                tKeys.Add(tPart.m_TileDataKey);
+            }
+        }
+        return tKeys.Count;
     }
 
     public override RegionReward EvaluateRegionRewards(bool aEndOfGame)
     {
-        throw new System.NotImplementedException();
+        return new RegionReward() { PointsWon = GetRegionScore(aEndOfGame), m_ScoreType = EScoreType.Castle };
     }
 
+    /// <summary>
+    /// Closed: 2 per tile and per pennant; at the end of the game, open: 1 each.
+    /// </summary>
     public override int GetRegionScore(bool aEndOfGame)
     {
-        throw new System.NotImplementedException();
-    }
-
-    public override bool IsOccupied()
-    {
-        throw new System.NotImplementedException();
+        int tPoints = aEndOfGame ? POINTS_PER_TILE_OPEN : POINTS_PER_TILE_CLOSED;
+        return tPoints * (GetNbTiles() + GetNumberOfPennants());
     }
 
     public override bool IsRegionClosed()
     {
-        throw new System.NotImplementedException();
-    }
-
-    public override List<BoardPosition> GetFreePositions()
-    {
-        throw new System.NotImplementedException();
-    }
-
-    public override int NumberOfOpenEdges()
-    {
-        throw new System.NotImplementedException();
-    }
-
-    public override int NumberTilesNeededToClose()
-    {
-        throw new System.NotImplementedException();
+        return GetOpenSides(true).Count == 0;
     }
 
     public override void ToPool()
@@ -64,7 +71,7 @@ public class CastleRegion : MergeableRegion
 
     public int GetNumberOfCastleResources(ETradersResources aResource)
     {
-        throw new System.NotImplementedException();
+        return GetNumberOfTilesWithSection(TileData.ConvertTraderResourceToTileSectionFlag(aResource));
     }
 
     public float GetGingerBreadPoint(CarcPlayer aPlayer)

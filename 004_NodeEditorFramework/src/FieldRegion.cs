@@ -5,56 +5,71 @@ using System.Collections.Generic;
 /// </summary>
 public class FieldRegion : MergeableRegion
 {
+    public const int POINTS_PER_CLOSED_CASTLE = 3;
+
     public List<Region> _ClosedCastle = new List<Region>();
+
+    // The castle regions the field's cells touch on its tiles.
+    List<Region> m_AdjacentCastles = new List<Region>();
+
+    public void AddAdjacentCastle(CastleRegion aCastle)
+    {
+        if (aCastle != null && !m_AdjacentCastles.Contains(aCastle))
+        {
+            m_AdjacentCastles.Add(aCastle);
+        }
+    }
+
+    public override void AddChildRegion(MergeableRegion aRegion)
+    {
+        base.AddChildRegion(aRegion);
+        foreach (Region tCastle in ((FieldRegion)aRegion).m_AdjacentCastles)
+        {
+            AddAdjacentCastle((CastleRegion)tCastle);
+        }
+    }
 
     public override Region CreateRegionCopy(Board aBoard)
     {
-        throw new System.NotImplementedException();
+        FieldRegion tCopy = new FieldRegion();
+        tCopy.ResetRegion();
+        tCopy.m_AdjacentCastles.AddRange(m_AdjacentCastles);
+        return tCopy;
     }
 
-    public override void CompilePotentielPointsOnBoard()
+    /// <summary>
+    /// Fills _ClosedCastle with the closed castles (root regions) the field touches.
+    /// </summary>
+    void UpdateClosedCastles()
     {
-        throw new System.NotImplementedException();
-    }
-
-    public override void CompilePointsOnBoard(bool forceCompile = false)
-    {
-        throw new System.NotImplementedException();
+        _ClosedCastle.Clear();
+        foreach (Region tCastle in m_AdjacentCastles)
+        {
+            Region tRoot = tCastle.GetRootRegion();
+            if (!_ClosedCastle.Contains(tRoot) && tRoot.IsRegionClosed())
+            {
+                _ClosedCastle.Add(tRoot);
+            }
+        }
     }
 
     public override RegionReward EvaluateRegionRewards(bool aEndOfGame)
     {
-        throw new System.NotImplementedException();
+        return new RegionReward() { PointsWon = GetRegionScore(aEndOfGame), m_ScoreType = EScoreType.Field };
     }
 
+    /// <summary>
+    /// A field scores only at the end of the game: 3 per closed castle it touches.
+    /// </summary>
     public override int GetRegionScore(bool aEndOfGame)
     {
-        throw new System.NotImplementedException();
-    }
-
-    public override bool IsOccupied()
-    {
-        throw new System.NotImplementedException();
+        UpdateClosedCastles();
+        return aEndOfGame ? POINTS_PER_CLOSED_CASTLE * _ClosedCastle.Count : 0;
     }
 
     public override bool IsRegionClosed()
     {
-        throw new System.NotImplementedException();
-    }
-
-    public override List<BoardPosition> GetFreePositions()
-    {
-        throw new System.NotImplementedException();
-    }
-
-    public override int NumberOfOpenEdges()
-    {
-        throw new System.NotImplementedException();
-    }
-
-    public override int NumberTilesNeededToClose()
-    {
-        throw new System.NotImplementedException();
+        return false;
     }
 
     public override void ToPool()
@@ -64,6 +79,6 @@ public class FieldRegion : MergeableRegion
 
     public bool HasPigMeepleInRootField(CarcPlayer aPlayer)
     {
-        throw new System.NotImplementedException();
+        return GetRootRegion()._Meeples.Exists(m => m.Owner == aPlayer && m.MeepleType == EMeepleType.Pig);
     }
 }

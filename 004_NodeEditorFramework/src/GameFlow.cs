@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using Allalor.Carcassonne;
+using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
 
 /// <summary>
 /// The turn flow of a game: moves the current player's agent through the steps of a turn
@@ -13,6 +15,34 @@ public class GameFlow
     public Action OnConfirmMeeplePlacement;
     public Action OnConfirmEndTurn;
 
+    StateMachine m_StateMachine = new StateMachine();
+    GAMEFLOW_STATE m_State;
+    bool m_HasState;
+    bool m_IsGameOver;
+
+    public GameFlow()
+    {
+        m_StateMachine.AddState(GAMEFLOW_STATE.PLACETILE, StateMachine.TypeActionState.OnEnter, () => CurrentAgent.EnterPlaceTile());
+        m_StateMachine.AddState(GAMEFLOW_STATE.ROTATETILE, StateMachine.TypeActionState.OnEnter, () => CurrentAgent.EnterRotateTile());
+        m_StateMachine.AddState(GAMEFLOW_STATE.PLACEMEEPLE, StateMachine.TypeActionState.OnEnter, EnterPlaceMeeple);
+        m_StateMachine.AddState(GAMEFLOW_STATE.CONFIRMTURN, StateMachine.TypeActionState.OnEnter, EnterConfirmTurn);
+    }
+
+    static GameInstance Game
+    {
+        get { return MonoSingleton<GameManager>.Instance.Game; }
+    }
+
+    static CarcGameInfo GameInfo
+    {
+        get { return MonoSingleton<GameManager>.Instance.GameInfo; }
+    }
+
+    static CarcAgent CurrentAgent
+    {
+        get { return (CarcAgent)GameInfo.CurrentPlayer.Agent; }
+    }
+
     /// <summary>
     /// The end-of-game trade goods rewards for aResource: each player holding the most of it.
     /// </summary>
@@ -23,31 +53,204 @@ public class GameFlow
 
     public bool IsGameOver()
     {
-        throw new System.NotImplementedException();
+        return m_IsGameOver;
     }
 
+    /// <summary>
+    /// Starts the first turn: the first player in GameState.NextPlayers draws.
+    /// </summary>
+    public void StartGame()
+    {
+        StartTurn(GameInfo.GetPlayerByLocalId(GameInfo.GameState.NextPlayers[0]));
+    }
+
+    /// <summary>
+    /// Draws the player's tile and gives them the turn; with the deck empty the game ends.
+    /// </summary>
+    void StartTurn(AsmodeePlayer aPlayer)
+    {
+        if (!Game.Board.DrawNextTile())
+        {
+            EndGame();
+            return;
+        }
+        GameInfo.CurrentPlayer = aPlayer;
+        Game.HUD.SetRemainingNumberOfTiles(Game.Board.NumberTilesRemaining);
+        Game.HUD.ShowTile();
+        Game.HUD.ShowConfirm(false);
+        Game.HUD.PlaceUITile(Game.Board.CurrentTileData.m_Key, true);
+        GameInfo.OnCurrentPlayerChanged.SafeInvoke(aPlayer);
+        SetState(GAMEFLOW_STATE.PLACETILE);
+    }
+
+    /// <summary>
+    /// Leaves the current step (the agent's Exit hook) and enters aState (its Enter hook).
+    /// </summary>
+    void SetState(GAMEFLOW_STATE aState)
+    {
+        if (m_HasState)
+        {
+            switch (m_State)
+            {
+                case GAMEFLOW_STATE.PLACETILE:
+                    CurrentAgent.ExitPlaceTile();
+                    break;
+                case GAMEFLOW_STATE.ROTATETILE:
+                    CurrentAgent.ExitRotateTile();
+                    break;
+                case GAMEFLOW_STATE.PLACEMEEPLE:
+                    CurrentAgent.ExitPlaceMeeple();
+                    break;
+                case GAMEFLOW_STATE.CONFIRMTURN:
+                    CurrentAgent.ExitConfirmTurn();
+                    break;
+            }
+        }
+        m_State = aState;
+        m_HasState = true;
+        m_StateMachine.SetState(aState);
+    }
+
+    /// <summary>
+    /// The tile is put down where it is shown: it joins the board and its regions, then the agent
+    /// may place a meeple.
+    /// </summary>
+    void EnterPlaceMeeple()
+    {
+        Board tBoard = Game.Board;
+        tBoard.HypotheticalSetCurrentTilePos(tBoard.CurrentTileData, tBoard.CurrentTileData.Position);
+        Tile.PlaceTile(tBoard.CurrentTileData, tBoard);
+        tBoard.m_LastMeepleSlotPlaced = null;
+        Game.HUD.OnPlaceTile();
+        OnConfirmTilePlacement.SafeInvoke();
+        CurrentAgent.EnterPlaceMeeple();
+    }
+
+    void EnterConfirmTurn()
+    {
+        CarcAgent tAgent = CurrentAgent;
+        TileData tTile = Game.Board.CurrentTileData;
+        int tPlayerId = GameInfo.CurrentPlayer.LocalPlayerID;
+        GameInfo.CarcGameState.Events.Add(new PlaceTileEvent(tPlayerId, tPlayerId, tTile.Position.x, tTile.Position.y, (int)tTile.Rotation));
+        if (tAgent.m_CurMeeple != null && tAgent.m_CurMeeple.MeepleSlot != null)
+        {
+            MeepleSlot tSlot = tAgent.m_CurMeeple.MeepleSlot;
+            GameInfo.CarcGameState.Events.Add(new PlaceMeepleEvent(tPlayerId, tPlayerId, tSlot.m_AssociatedRegion.x, tSlot.m_AssociatedRegion.y, (int)tAgent.m_CurMeeple.MeepleType, tTile.m_Key));
+        }
+        Game.HUD.HideConfirmCancel();
+        Game.HUD.HideMeepleDispensor();
+        OnConfirmMeeplePlacement.SafeInvoke();
+        tAgent.EnterConfirmTurn();
+    }
+
+    /// <summary>
+    /// The agent has done its step: the turn moves to the next one.
+    /// </summary>
     public void StepDone()
     {
-        throw new System.NotImplementedException();
+        switch (m_State)
+        {
+            case GAMEFLOW_STATE.PLACETILE:
+                SetState(GAMEFLOW_STATE.ROTATETILE);
+                break;
+            case GAMEFLOW_STATE.ROTATETILE:
+                SetState(GAMEFLOW_STATE.PLACEMEEPLE);
+                break;
+            case GAMEFLOW_STATE.PLACEMEEPLE:
+                SetState(GAMEFLOW_STATE.CONFIRMTURN);
+                break;
+            case GAMEFLOW_STATE.CONFIRMTURN:
+                if (m_HasState)
+                {
+                    EndTurn();
+                }
+                break;
+        }
     }
 
+    /// <summary>
+    /// A selection square was chosen: the tile may now be turned (again, if it was moved).
+    /// </summary>
     public void TileClicked()
     {
-        throw new System.NotImplementedException();
+        if (m_State == GAMEFLOW_STATE.PLACETILE || m_State == GAMEFLOW_STATE.ROTATETILE)
+        {
+            SetState(GAMEFLOW_STATE.ROTATETILE);
+        }
     }
 
+    /// <summary>
+    /// The confirm button: the shown tile is put down, or the meeple step is over.
+    /// </summary>
     public void ConfirmPlacement()
     {
-        throw new System.NotImplementedException();
+        if (m_State == GAMEFLOW_STATE.ROTATETILE || m_State == GAMEFLOW_STATE.PLACEMEEPLE)
+        {
+            StepDone();
+        }
     }
 
     public void ChooseMeepleType(EMeepleType aMeepleType, CarcAgent aAgent)
     {
-        throw new System.NotImplementedException();
+        if (m_State == GAMEFLOW_STATE.PLACEMEEPLE)
+        {
+            Game.Board.UpdateMeepleSlotObj((CarcPlayer)aAgent.Player, aMeepleType);
+        }
     }
 
     public void CancelPlaceMeeple()
     {
-        throw new System.NotImplementedException();
+        if (m_State == GAMEFLOW_STATE.PLACEMEEPLE)
+        {
+            CurrentAgent.ReturnCurrentMeeple();
+            Game.Board.UpdateMeepleSlotObj((CarcPlayer)GameInfo.CurrentPlayer, Game.HUD.SelectedType);
+        }
+    }
+
+    /// <summary>
+    /// After the confirmed turn the next player in turn order plays, or the same player again on a
+    /// double turn.
+    /// </summary>
+    void EndTurn()
+    {
+        CarcPlayer tPlayer = (CarcPlayer)GameInfo.CurrentPlayer;
+        CurrentAgent.ExitConfirmTurn();
+        m_HasState = false;
+        GameInfo.CarcGameState.CurrentTurnPlayed++;
+        OnConfirmEndTurn.SafeInvoke();
+
+        AsmodeePlayer tNext = tPlayer;
+        if (!tPlayer.HasDoubleTurn)
+        {
+            List<int> tOrder = GameInfo.GameState.NextPlayers;
+            tNext = GameInfo.GetPlayerByLocalId(tOrder[(tOrder.IndexOf(tPlayer.LocalPlayerID) + 1) % tOrder.Count]);
+        }
+        GameInfo.CarcGameState.Events.Add(new NextPlayerEvent(tNext.LocalPlayerID, tPlayer.LocalPlayerID));
+        if (tPlayer.HasDoubleTurn && Game.Board.NumberTilesRemaining > 0)
+        {
+            GameInfo.OnDoubleTurn.SafeInvoke(tPlayer);
+        }
+        StartTurn(tNext);
+    }
+
+    /// <summary>
+    /// The deck is empty: every open feature is closed and scored at its end-of-game value (fields
+    /// only when the game plays them), then the game shows its result.
+    /// </summary>
+    void EndGame()
+    {
+        m_IsGameOver = true;
+        Game.HUD.SetRemainingNumberOfTiles(0);
+        foreach (Region tRegion in Game.Board.BoardState.GetAllNonClosedRegions(true))
+        {
+            if (tRegion is FieldRegion && !GameInfo.IsOptionEnabled(EGameOption.Fields))
+            {
+                continue;
+            }
+            tRegion.OnRegionClosed = Tile.OnRegionClose;
+            tRegion.CompilePointsOnBoard();
+            tRegion.ForceCloseRegion();
+        }
+        Game.StartEndGameSequence();
     }
 }

@@ -1,6 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
+using allalor.screenmanager;
 using NodeEditorFramework;
+using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
 using UnityEngine;
 
 /// <summary>
@@ -11,13 +13,17 @@ public class GameInstance : MonoBehaviour
 {
     // Indexed by EAILevel.
     public AiCanvasData[] AICanvasByType;
-    public HUDScreen HUD;
+    [System.NonSerialized]
     public HUDScreen m_ScoreboardScreen;
+    // The game scene's camera; it registers itself as GameManager.CamTarget.
+    [SerializeField]
+    private CameraTarget m_CameraTarget;
     // Indexed by LocalPlayerID % 6.
     public MaterialPropertyBlock[] m_RegionViewerSingleMaterialPropertyBlocks = new MaterialPropertyBlock[6];
     // Keyed by the owners' colours in order.
     public Dictionary<string, MaterialPropertyBlock> m_RegionViewerMultiMaterialPropertyBlocks = new Dictionary<string, MaterialPropertyBlock>();
 
+    public HUDScreen HUD { get; private set; }
     public AICanvas AICanvas { get; set; }
     public Board Board { get; private set; }
     public GameFlow GameFlow { get; private set; }
@@ -29,6 +35,54 @@ public class GameInstance : MonoBehaviour
     public bool IsMainThread { get; set; } = true;
     public bool RegionViewerActive { get; set; }
 
+    void Start()
+    {
+        MonoSingleton<GameManager>.Instance.SetGameInstance(this);
+        StartCoroutine(StartGame());
+    }
+
+    /// <summary>
+    /// Builds the game from GameInfo: a new game gets its version, colours and start event (the deck
+    /// shuffled, players in seat order) unless the game state already holds them; then the board,
+    /// scores, dragon phase, turn flow and HUD, and the first turn.
+    /// </summary>
+    IEnumerator StartGame()
+    {
+        CarcGameInfo tInfo = MonoSingleton<GameManager>.Instance.GameInfo;
+        CarcGameState tState = tInfo.CarcGameState;
+        tState.MakeEventVersion();
+        tState.StartColorAssignment();
+        List<TileData> tTiles = MonoSingleton<TileManager>.Instance.CreateGameTiles(tInfo.GameVersions);
+        if (tState.GetStartGameEvent() == null)
+        {
+            tState.SendStartGame(false);
+        }
+        StartGameEvent tStart = tState.GetStartGameEvent();
+        tState.NextPlayers = new List<int>(tStart.PlayerOrder.Count > 0 ? tStart.PlayerOrder : tStart.PlayerLocalId);
+
+        List<CarcPlayer> tPlayers = new List<CarcPlayer>();
+        foreach (int tId in tState.NextPlayers)
+        {
+            CarcPlayer tPlayer = tInfo.GetCarcPlayer(tId);
+            tPlayer.AssignColor();
+            tPlayers.Add(tPlayer);
+        }
+
+        ScoreSystem = new ScoreSystem(tPlayers);
+        DragonPhaseSystem = new DragonPhaseSystem();
+        Board = new Board();
+        Board.Init(tTiles, tStart.TileList);
+        GameFlow = new GameFlow();
+
+        HUD = MonoSingleton<ScreenManager>.Instance.AttachScreen(EScreen.InGame) as HUDScreen;
+        yield return HUD.Initialize(tPlayers);
+        HUD.FirstTilePlaced();
+
+        GameStarted = true;
+        MonoSingleton<ScreenManager>.Instance.RemoveScreen(EScreen.LoadingScreen);
+        GameFlow.StartGame();
+    }
+
     /// <summary>
     /// A copy of the board for simulation; aFull is false for every given caller (the AI).
     /// </summary>
@@ -37,33 +91,69 @@ public class GameInstance : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// Shows the owners' colours over the fields while the region viewer is on.
+    /// </summary>
     public void RefreshRegionViewer(bool aForce)
     {
-        throw new System.NotImplementedException();
+        foreach (Region tRegion in Board.BoardState.GetAllRootRegions())
+        {
+            if (tRegion is FieldRegion)
+            {
+                tRegion.ActivateRegionViewer(RegionViewerActive, aForce);
+            }
+        }
     }
 
     public IEnumerator StartAnimMoveMeeples()
     {
-        throw new System.NotImplementedException();
+        yield break;
     }
 
     public IEnumerator StartAnimReturnMeeples()
     {
-        throw new System.NotImplementedException();
+        yield break;
     }
 
     public IEnumerator StartAnimPlaceMeeples()
     {
-        throw new System.NotImplementedException();
+        yield break;
+    }
+
+    /// <summary>
+    /// Called by GameFlow once the deck is empty and the open features are scored: the HUD stands
+    /// down and the result screen counts the end-of-game points up to the final scores.
+    /// </summary>
+    public void StartEndGameSequence()
+    {
+        StartCoroutine(EndGameSequence());
+    }
+
+    IEnumerator EndGameSequence()
+    {
+        EndGameSequenceStarted = true;
+        HUD.SetupHUDForEndOfGame();
+        ResultScreen tResult = MonoSingleton<ScreenManager>.Instance.AttachScreen(EScreen.ResultScreen) as ResultScreen;
+        yield return tResult.Initialize(OnGameResultDone);
+    }
+
+    void OnGameResultDone()
+    {
+        HUD.StartEndPanel();
     }
 
     public void SkipGameResult()
     {
-        throw new System.NotImplementedException();
+        OnGameResultDone();
     }
 
+    /// <summary>
+    /// Leaves the game: the HUD, result and tiles go; the scene change follows.
+    /// </summary>
     public IEnumerator QuitGame()
     {
-        throw new System.NotImplementedException();
+        MonoSingleton<ScreenManager>.Instance.RemoveScreen(EScreen.InGame);
+        MonoSingleton<ScreenManager>.Instance.RemoveScreen(EScreen.ResultScreen);
+        yield return null;
     }
 }

@@ -18,6 +18,13 @@ public class Meeple : MonoBehaviour
     /// </summary>
     public void Initialize(CarcPlayer aOwner, bool aApplyOwnerColor)
     {
-        throw new System.NotImplementedException();
+        Owner = aOwner;
+        if (aApplyOwnerColor)
+        {
+            foreach (Renderer tRenderer in GetComponentsInChildren<Renderer>())
+            {
+                tRenderer.material.SetColor("_Color", aOwner.PlayerColor);
+            }
+        }
     }
 }

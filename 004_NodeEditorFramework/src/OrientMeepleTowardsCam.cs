@@ -9,11 +9,15 @@ public class OrientMeepleTowardsCam : MonoBehaviour
 
     public void Init()
     {
-        throw new System.NotImplementedException();
+        ChangeRotation(MonoSingleton<GameManager>.Instance.CamTarget.IsBirdView);
     }
 
+    /// <summary>
+    /// Seen from above the meeple keeps the board's axes; in perspective it turns with the camera's
+    /// angle over the board.
+    /// </summary>
     public void ChangeRotation(bool aIsBirdView)
     {
-        throw new System.NotImplementedException();
+        transform.rotation = Quaternion.Euler(0f, aIsBirdView ? 0f : GameManager.GAME_ROTATION, 0f);
     }
 }

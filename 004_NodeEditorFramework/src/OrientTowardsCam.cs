@@ -7,13 +7,27 @@ public class OrientTowardsCam : MonoBehaviour
 {
     public Camera mainCam;
 
+    bool m_UpdateNextFrame;
+
     public void ForceUpdateNextFrame()
     {
-        throw new System.NotImplementedException();
+        m_UpdateNextFrame = true;
+    }
+
+    void LateUpdate()
+    {
+        if (m_UpdateNextFrame)
+        {
+            m_UpdateNextFrame = false;
+            UpdateRotation();
+        }
     }
 
     public void UpdateRotation()
     {
-        throw new System.NotImplementedException();
+        if (mainCam != null)
+        {
+            transform.rotation = mainCam.transform.rotation;
+        }
     }
 }

@@ -1315,8 +1315,7 @@ public abstract class Region
     }
 
     /// <summary>
-    /// Despite its name, each list is filled with the tile position once per adjacent free
-    /// position, not with the free positions themselves.
+    /// For each tile position of the region, the free positions of the region beside it.
     /// </summary>
     public virtual void UpdateOpenEdgePos()
     {
@@ -1333,7 +1332,7 @@ public abstract class Region
             {
                 if(openPos.IsAdjacentTo(pos))
                 {
-                    freeAdjacentPos.Add(pos);
+                    freeAdjacentPos.Add(openPos);
                 }
             }
             if(freeAdjacentPos.Count > 0)

@@ -1,3 +1,4 @@
+using TMPro;
 using UnityEngine;
 
 /// <summary>
@@ -5,18 +6,25 @@ using UnityEngine;
 /// </summary>
 public class RegionScore : MonoBehaviour
 {
+    public TextMeshProUGUI m_ScoreText;
+    // One icon per trade good, indexed by ETradersResources; None shows none.
+    public GameObject[] m_ResourceIcons;
+
     public void SetTextAmount(string aText)
     {
-        throw new System.NotImplementedException();
+        m_ScoreText.text = aText;
     }
 
     public void SetResourcesType(ETradersResources aResourceType)
     {
-        throw new System.NotImplementedException();
+        for (int i = 0; i < m_ResourceIcons.Length; i++)
+        {
+            m_ResourceIcons[i].SetActive(i == (int)aResourceType);
+        }
     }
 
     public void SetTextColor(Color aColor)
     {
-        throw new System.NotImplementedException();
+        m_ScoreText.color = aColor;
     }
 }

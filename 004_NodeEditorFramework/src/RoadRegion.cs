@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 /// <summary>
 /// A road: scored by tiles, with the inn rule; merges with the roads it joins.
 /// </summary>
@@ -9,52 +7,34 @@ public class RoadRegion : MergeableRegion
 
     public override Region CreateRegionCopy(Board aBoard)
     {
-        throw new System.NotImplementedException();
+        RoadRegion tCopy = new RoadRegion();
+        tCopy.ResetRegion();
+        tCopy.NumberOnInns = NumberOnInns;
+        return tCopy;
     }
 
-    public override void CompilePotentielPointsOnBoard()
+    public override void AddChildRegion(MergeableRegion aRegion)
     {
-        throw new System.NotImplementedException();
-    }
-
-    public override void CompilePointsOnBoard(bool forceCompile = false)
-    {
-        throw new System.NotImplementedException();
+        base.AddChildRegion(aRegion);
+        NumberOnInns += ((RoadRegion)aRegion).NumberOnInns;
     }
 
     public override RegionReward EvaluateRegionRewards(bool aEndOfGame)
     {
-        throw new System.NotImplementedException();
+        return new RegionReward() { PointsWon = GetRegionScore(aEndOfGame), m_ScoreType = EScoreType.Road };
     }
 
+    /// <summary>
+    /// One point per tile, closed or not.
+    /// </summary>
     public override int GetRegionScore(bool aEndOfGame)
     {
-        throw new System.NotImplementedException();
-    }
-
-    public override bool IsOccupied()
-    {
-        throw new System.NotImplementedException();
+        return GetNbTiles();
     }
 
     public override bool IsRegionClosed()
     {
-        throw new System.NotImplementedException();
-    }
-
-    public override List<BoardPosition> GetFreePositions()
-    {
-        throw new System.NotImplementedException();
-    }
-
-    public override int NumberOfOpenEdges()
-    {
-        throw new System.NotImplementedException();
-    }
-
-    public override int NumberTilesNeededToClose()
-    {
-        throw new System.NotImplementedException();
+        return GetOpenSides(true).Count == 0;
     }
 
     public override void ToPool()

@@ -8,12 +8,15 @@ using UnityEngine;
 /// </summary>
 public class Tile : MonoBehaviour
 {
-    // Scores the regions a placed tile closes.
-    public static Action<Region> OnRegionClose;
+    // Scores the regions a placed tile closes; at the end of the game, the regions left open.
+    public static Action<Region> OnRegionClose = ScoreRegion;
 
     public TileData m_TileData;
     public List<OrientTowardsCam> m_OrientTowardsCams = new List<OrientTowardsCam>();
     public bool m_IsDropingToGround;
+
+    // Height of a drawn tile above the board until it is put down.
+    const float HOVER_HEIGHT = 0.3f;
 
     public int TileUniqueId
     {
@@ -21,34 +24,197 @@ public class Tile : MonoBehaviour
         private set;
     }
 
+    public void SetTileData(TileData aTileData)
+    {
+        m_TileData = aTileData;
+        TileUniqueId = aTileData.m_Key;
+        name = aTileData.m_Name + "_" + aTileData.m_Key;
+    }
+
     public void SetRotation(ETileEdge aRotation, bool aAnimate)
     {
-        throw new System.NotImplementedException();
+        m_TileData.Rotation = aRotation;
+        transform.localRotation = Quaternion.Euler(0f, 90f * (int)aRotation, 0f);
+    }
+
+    /// <summary>
+    /// Shows the tile above aPosition of the board, waiting to be put down.
+    /// </summary>
+    public void Hover(Vector3 aPosition)
+    {
+        gameObject.SetActive(true);
+        transform.position = aPosition + Vector3.up * HOVER_HEIGHT;
     }
 
     public void HoverToGround()
     {
-        throw new System.NotImplementedException();
+        transform.position = new Vector3(transform.position.x, 0f, transform.position.z);
+        m_IsDropingToGround = false;
     }
 
     public void OptimizeVisual(bool aOptimize)
     {
-        throw new System.NotImplementedException();
+        foreach (OrientTowardsCam tOrient in m_OrientTowardsCams)
+        {
+            tOrient.enabled = !aOptimize;
+        }
     }
 
+    /// <summary>
+    /// The owners' feedback over the tile of a scored region: the owners' colour on its slots.
+    /// </summary>
     public void ShowScoreFeedback(List<CarcPlayer> aOwners)
     {
-        throw new System.NotImplementedException();
+        foreach (MeepleSlot tSlot in m_TileData.m_MeepleSlot)
+        {
+            tSlot.DeactivateRegionViewer(true);
+        }
     }
 
+    /// <summary>
+    /// The section at aCell, given as (column, row) of the unrotated grid.
+    /// </summary>
     public static TileSection GetSection(TileData aTileData, Vector2 aCell)
     {
-        throw new System.NotImplementedException();
+        return aTileData.m_TileGrid[(int)aCell.y].m_TileLine[(int)aCell.x];
     }
 
+    /// <summary>
+    /// Makes a region for each default region of a tile put on the board and joins it with the
+    /// regions of the same kind on the neighbouring tiles; a field also learns the castles it touches.
+    /// </summary>
     public static void PlaceTile(TileData aTileData, Board aBoard)
     {
-        throw new System.NotImplementedException();
+        Dictionary<int, Region> tRegions = new Dictionary<int, Region>();
+        for (int r = 0; r < TileData.GRIDLENGTH; r++)
+        {
+            for (int c = 0; c < TileData.GRIDLENGTH; c++)
+            {
+                TileSection tSection = aTileData.m_TileGrid[r].m_TileLine[c];
+                if (tSection.DefaultRegionId <= 0)
+                {
+                    tSection.RegionId = 0;
+                    continue;
+                }
+                Region tRegion;
+                if (!tRegions.TryGetValue(tSection.DefaultRegionId, out tRegion))
+                {
+                    tRegion = CreateRegion(tSection, aBoard);
+                    tRegions.Add(tSection.DefaultRegionId, tRegion);
+                }
+                tSection.RegionId = tRegion.GUID;
+            }
+        }
+
+        foreach (KeyValuePair<int, Region> tPair in tRegions)
+        {
+            MeepleSlot tSlot = aTileData.m_MeepleSlot.Find(s => GetSection(aTileData, s.m_AssociatedRegion).DefaultRegionId == tPair.Key);
+            tPair.Value.AddTileToRegion(aTileData.m_Key, tSlot);
+        }
+
+        // A field touches the castles whose cells lie beside its own in the grid.
+        for (int r = 0; r < TileData.GRIDLENGTH; r++)
+        {
+            for (int c = 0; c < TileData.GRIDLENGTH; c++)
+            {
+                FieldRegion tField = aBoard.BoardState.GetRegion(aTileData.m_TileGrid[r].m_TileLine[c].RegionId) as FieldRegion;
+                if (tField == null)
+                {
+                    continue;
+                }
+                if (r + 1 < TileData.GRIDLENGTH)
+                {
+                    tField.AddAdjacentCastle(aBoard.BoardState.GetRegion(aTileData.m_TileGrid[r + 1].m_TileLine[c].RegionId) as CastleRegion);
+                }
+                if (r > 0)
+                {
+                    tField.AddAdjacentCastle(aBoard.BoardState.GetRegion(aTileData.m_TileGrid[r - 1].m_TileLine[c].RegionId) as CastleRegion);
+                }
+                if (c + 1 < TileData.GRIDLENGTH)
+                {
+                    tField.AddAdjacentCastle(aBoard.BoardState.GetRegion(aTileData.m_TileGrid[r].m_TileLine[c + 1].RegionId) as CastleRegion);
+                }
+                if (c > 0)
+                {
+                    tField.AddAdjacentCastle(aBoard.BoardState.GetRegion(aTileData.m_TileGrid[r].m_TileLine[c - 1].RegionId) as CastleRegion);
+                }
+            }
+        }
+
+        // The three border cells of each side meet the three cells of the neighbour's facing side,
+        // listed in the same board order by GetAllTileSection.
+        for (int tSide = 0; tSide < 4; tSide++)
+        {
+            TileData tNeighbour = aBoard.GetTileAt(Board.GetNeighbourPosition(aTileData.Position, (ETileEdge)tSide));
+            if (tNeighbour == null)
+            {
+                continue;
+            }
+            List<TileSection> tMine = aTileData.GetAllTileSection(TileData.GetOppositeEdge((ETileEdge)tSide));
+            List<TileSection> tTheirs = tNeighbour.GetAllTileSection((ETileEdge)tSide);
+            for (int i = 0; i < tMine.Count; i++)
+            {
+                MergeRegions(aBoard, tTheirs[i].RegionId, tMine[i].RegionId);
+            }
+        }
+    }
+
+    static Region CreateRegion(TileSection aSection, Board aBoard)
+    {
+        Region tRegion;
+        if (aSection.HasType(ETileSectionType.Castle))
+        {
+            tRegion = new CastleRegion();
+            tRegion.ResetRegion();
+            tRegion.RegionType = ERegion.Castle;
+            tRegion.m_RegionMeepleSlotType = EMeepleSlotType.Castle;
+        }
+        else if (aSection.HasType(ETileSectionType.Road))
+        {
+            tRegion = new RoadRegion();
+            tRegion.ResetRegion();
+            tRegion.RegionType = ERegion.Road;
+            tRegion.m_RegionMeepleSlotType = EMeepleSlotType.Road;
+        }
+        else if (aSection.HasType(ETileSectionType.Abbey) || aSection.HasType(ETileSectionType.Garden))
+        {
+            bool tGarden = aSection.HasType(ETileSectionType.Garden);
+            tRegion = new AbbeyRegion();
+            tRegion.ResetRegion();
+            tRegion.RegionType = tGarden ? ERegion.Garden : ERegion.Abbey;
+            tRegion.m_RegionMeepleSlotType = tGarden ? EMeepleSlotType.Garden : EMeepleSlotType.Abbey;
+        }
+        else
+        {
+            tRegion = new FieldRegion();
+            tRegion.ResetRegion();
+            tRegion.RegionType = ERegion.Field;
+            tRegion.m_RegionMeepleSlotType = EMeepleSlotType.Field;
+        }
+        tRegion.Board = aBoard;
+        aBoard.BoardState.AddRegion(tRegion);
+        return tRegion;
+    }
+
+    /// <summary>
+    /// Joins the features of two sections when they are of one kind: the second root becomes a child
+    /// of the first.
+    /// </summary>
+    static void MergeRegions(Board aBoard, int aRootId, int aChildId)
+    {
+        Region tRoot = aBoard.BoardState.GetRegion(aRootId);
+        Region tChild = aBoard.BoardState.GetRegion(aChildId);
+        if (tRoot == null || tChild == null)
+        {
+            return;
+        }
+        MergeableRegion tRootRegion = tRoot.GetRootRegion() as MergeableRegion;
+        MergeableRegion tChildRegion = tChild.GetRootRegion() as MergeableRegion;
+        if (tRootRegion == null || tChildRegion == null || tRootRegion == tChildRegion || tRootRegion.GetType() != tChildRegion.GetType())
+        {
+            return;
+        }
+        tRootRegion.AddChildRegion(tChildRegion);
     }
 
     public static void RemoveTile(TileData aTileData, Board aBoard)
@@ -56,14 +222,147 @@ public class Tile : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// Commits a turn: the tile becomes the last placed, and every feature it is part of and every
+    /// monastery beside it is checked for closing, aOnRegionClose scoring those that close.
+    /// </summary>
     public static void ConfirmTilePlacement(TileData aTileData, Board aBoard, MeepleSlot aMeepleSlot, MeepleData aMeeple, Action<Region> aOnRegionClose)
     {
-        throw new System.NotImplementedException();
+        aBoard.LastTilePlaced = aTileData;
+        if (!aBoard.PlayedTiles.Contains(aTileData.m_Key))
+        {
+            aBoard.PlayedTiles.Add(aTileData.m_Key);
+        }
+
+        List<Region> tRegions = new List<Region>();
+        foreach (int tId in GetTileRegionIds(aTileData, aBoard))
+        {
+            Region tRegion = aBoard.BoardState.GetRegion(tId).GetRootRegion();
+            if (!tRegions.Contains(tRegion))
+            {
+                tRegions.Add(tRegion);
+            }
+        }
+        for (int x = -1; x <= 1; x++)
+        {
+            for (int y = -1; y <= 1; y++)
+            {
+                TileData tTile = aBoard.GetTileAt(new BoardPosition(aTileData.Position.x + x, aTileData.Position.y + y));
+                if (tTile == null || tTile == aTileData)
+                {
+                    continue;
+                }
+                foreach (int tId in GetTileRegionIds(tTile, aBoard))
+                {
+                    Region tRegion = aBoard.BoardState.GetRegion(tId);
+                    if (tRegion is AbbeyRegion && !tRegions.Contains(tRegion))
+                    {
+                        tRegions.Add(tRegion);
+                    }
+                }
+            }
+        }
+
+        foreach (Region tRegion in tRegions)
+        {
+            tRegion.OnRegionClosed = aOnRegionClose;
+            tRegion.CheckCloseRegion();
+        }
     }
 
+    /// <summary>
+    /// The GUIDs of the regions of a tile's sections.
+    /// </summary>
+    static List<int> GetTileRegionIds(TileData aTileData, Board aBoard)
+    {
+        List<int> tIds = new List<int>();
+        for (int r = 0; r < TileData.GRIDLENGTH; r++)
+        {
+            for (int c = 0; c < TileData.GRIDLENGTH; c++)
+            {
+                int tId = aTileData.m_TileGrid[r].m_TileLine[c].RegionId;
+                if (tId > 0 && aBoard.BoardState.GetRegion(tId) != null && !tIds.Contains(tId))
+                {
+                    tIds.Add(tId);
+                }
+            }
+        }
+        return tIds;
+    }
+
+    /// <summary>
+    /// Gives the owners of a region the region's reward; during the game the meeples on it go back
+    /// to their players, at the end they stay for the result screen.
+    /// </summary>
+    static void ScoreRegion(Region aRegion)
+    {
+        GameInstance tGame = MonoSingleton<GameManager>.Instance.Game;
+        bool tEndOfGame = tGame.GameFlow.IsGameOver();
+        List<Eppy.Tuple<CarcPlayer, RegionReward>> tRewards = aRegion.GetRewardsPerRegionOwners(tEndOfGame);
+        List<CarcPlayer> tOwners = new List<CarcPlayer>();
+        foreach (Eppy.Tuple<CarcPlayer, RegionReward> tReward in tRewards)
+        {
+            tGame.ScoreSystem.AddRewardToPlayer(tReward.Item1, tReward.Item2, tEndOfGame);
+            if (tReward.Item1 != null && !tOwners.Contains(tReward.Item1))
+            {
+                tOwners.Add(tReward.Item1);
+            }
+        }
+        aRegion.PointsHaveBeenDistributed = true;
+        if (tEndOfGame)
+        {
+            return;
+        }
+
+        switch (aRegion.RegionType)
+        {
+            case ERegion.Castle:
+                MonoSingleton<AchievementManager>.Instance.CompleteCastle(tOwners, aRegion.GetNbTiles(), new List<MeepleData>(aRegion._Meeples), ((CastleRegion)aRegion).GetNumberOfPennants(), ((CastleRegion)aRegion).NumberOfCathedral);
+                break;
+            case ERegion.Road:
+                MonoSingleton<AchievementManager>.Instance.CompleteRoad(tOwners, aRegion.GetNbTiles(), ((RoadRegion)aRegion).NumberOnInns > 0);
+                break;
+            case ERegion.Abbey:
+                MonoSingleton<AchievementManager>.Instance.CompleteAbbey(tOwners);
+                break;
+        }
+
+        foreach (MeepleData tMeeple in new List<MeepleData>(aRegion._Meeples))
+        {
+            if (tMeeple.MeepleSlot != null)
+            {
+                TakeBackMeeple(tGame.Board, tMeeple.MeepleSlot, tMeeple.MeepleType);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Puts a meeple on a slot and in the slot's feature; a meeple already on another slot leaves it.
+    /// </summary>
     public static void PlaceMeeple(MeepleSlot aMeepleSlot, MeepleData aMeeple, Board aBoard)
     {
-        throw new System.NotImplementedException();
+        if (aMeeple.MeepleSlot != null && aMeeple.MeepleSlot != aMeepleSlot && aMeeple.MeepleSlot.MeepleData == aMeeple)
+        {
+            RemoveMeepleFromSlot(aBoard, aMeeple.MeepleSlot);
+        }
+        aMeeple.MeepleSlot = aMeepleSlot;
+        aMeepleSlot.MeepleData = aMeeple;
+        Region tRegion = aBoard.BoardState.GetRootRegionByMeepleSlot(aMeepleSlot);
+        if (tRegion != null)
+        {
+            tRegion.AddMeepleToRegion(aMeeple);
+        }
+        aBoard.m_LastMeepleSlotPlaced = aMeepleSlot;
+    }
+
+    static void RemoveMeepleFromSlot(Board aBoard, MeepleSlot aMeepleSlot)
+    {
+        Region tRegion = aBoard.BoardState.GetRootRegionByMeepleSlot(aMeepleSlot);
+        if (tRegion != null && tRegion._Meeples.Contains(aMeepleSlot.MeepleData))
+        {
+            tRegion.RemoveMeepleFromRegion(aMeepleSlot.MeepleData);
+        }
+        aMeepleSlot.MeepleData = null;
     }
 
     public static void PlaceMeepleAfterConfirmTurn(Board aBoard, MeepleData aMeeple)
@@ -81,9 +380,29 @@ public class Tile : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// Takes the meeple on a slot off the board and gives it back to its owner.
+    /// </summary>
     public static void TakeBackMeeple(Board aBoard, MeepleSlot aMeepleSlot, EMeepleType aMeepleType)
     {
-        throw new System.NotImplementedException();
+        MeepleData tMeeple = aMeepleSlot.MeepleData;
+        if (tMeeple == null)
+        {
+            return;
+        }
+        RemoveMeepleFromSlot(aBoard, aMeepleSlot);
+        if (tMeeple.MeepleObject != null)
+        {
+            if (tMeeple.Owner != null)
+            {
+                tMeeple.Owner.ReturnMeepleToPlayer(tMeeple.MeepleObject);
+            }
+            MonoSingleton<GameManager>.Instance.PoolCreatorGame.ReturnObject(tMeeple.MeepleObject.gameObject);
+        }
+        if (aBoard.m_LastMeepleSlotPlaced == aMeepleSlot)
+        {
+            aBoard.m_LastMeepleSlotPlaced = null;
+        }
     }
 
     public static void TakeBackAbbot(Board aBoard, MeepleSlot aMeepleSlot)
@@ -91,9 +410,17 @@ public class Tile : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// Takes the meeple placed this turn off its slot and feature (its object is handled by the agent).
+    /// </summary>
     public static void RemoveLastMeeple(Board aBoard)
     {
-        throw new System.NotImplementedException();
+        if (aBoard.m_LastMeepleSlotPlaced == null || aBoard.m_LastMeepleSlotPlaced.MeepleData == null)
+        {
+            return;
+        }
+        RemoveMeepleFromSlot(aBoard, aBoard.m_LastMeepleSlotPlaced);
+        aBoard.m_LastMeepleSlotPlaced = null;
     }
 
     public static Region FindRegionWithAbbot(Board aBoard, TileData aTileData)
@@ -101,18 +428,74 @@ public class Tile : MonoBehaviour
         throw new System.NotImplementedException();
     }
 
+    /// <summary>
+    /// The slots of a tile where a new meeple may stand: its feature holds no meeple yet (or only the
+    /// one placed on this tile this turn), and fields only when the game plays them. aSharedFieldSlots
+    /// gets the field slots whose feature holds a follower of the current player (a pig's place),
+    /// aNotSharedSlots the other slots whose feature holds one (a builder's place).
+    /// </summary>
     public static List<MeepleSlot> GetFreeMeepleSlot(TileData aTileData, Board aBoard, ref List<MeepleSlot> aSharedFieldSlots, ref List<MeepleSlot> aNotSharedSlots, bool aIncludeOtherTiles = false)
     {
-        throw new System.NotImplementedException();
+        List<MeepleSlot> tFree = new List<MeepleSlot>();
+        aSharedFieldSlots.Clear();
+        aNotSharedSlots.Clear();
+        CarcGameInfo tInfo = MonoSingleton<GameManager>.Instance.GameInfo;
+        bool tFields = tInfo.IsOptionEnabled(EGameOption.Fields);
+        foreach (MeepleSlot tSlot in aTileData.m_MeepleSlot)
+        {
+            if (tSlot.MeepleSlotType == EMeepleSlotType.Dragon || (tSlot.MeepleSlotType == EMeepleSlotType.Field && !tFields))
+            {
+                continue;
+            }
+            Region tRegion = aBoard.BoardState.GetRootRegionByMeepleSlot(tSlot);
+            if (tRegion == null)
+            {
+                continue;
+            }
+            if (!tRegion._Meeples.Exists(m => m.MeepleSlot == null || m.MeepleSlot.TileDataRef != aTileData))
+            {
+                tFree.Add(tSlot);
+            }
+            else if (tRegion._Meeples.Exists(m => m.Owner == tInfo.CurrentPlayer && (m.MeepleType == EMeepleType.Follower || m.MeepleType == EMeepleType.BigFollower)))
+            {
+                if (tSlot.MeepleSlotType == EMeepleSlotType.Field)
+                {
+                    aSharedFieldSlots.Add(tSlot);
+                }
+                else
+                {
+                    aNotSharedSlots.Add(tSlot);
+                }
+            }
+        }
+        return tFree;
     }
 
     public static bool CanPlaceMeeple(EMeepleType aMeepleType, List<MeepleSlot> aFreeSlots, List<MeepleSlot> aSharedFieldSlots, List<MeepleSlot> aNotSharedSlots)
     {
-        throw new System.NotImplementedException();
+        switch (aMeepleType)
+        {
+            case EMeepleType.Pig:
+                return aSharedFieldSlots.Count > 0;
+            case EMeepleType.Builder:
+                return aNotSharedSlots.Count > 0;
+            default:
+                return aFreeSlots.Exists(s => s.AcceptMeepleType(aMeepleType));
+        }
     }
 
+    /// <summary>
+    /// True when a meeple matching aMatch stands in one of the features the tile is part of.
+    /// </summary>
     public static bool HasMeepleInAnyAdjacentRegions(TileData aTileData, Board aBoard, Predicate<MeepleData> aMatch)
     {
-        throw new System.NotImplementedException();
+        foreach (int tId in GetTileRegionIds(aTileData, aBoard))
+        {
+            if (aBoard.BoardState.GetRegion(tId).GetRootRegion()._Meeples.Exists(aMatch))
+            {
+                return true;
+            }
+        }
+        return false;
     }
 }

@@ -799,7 +799,7 @@ public class TileData
     public ETileEdge[] RiverTurnOrientation()
     {
         if (MaskFlag.HasFlag(m_TileGrid[0].m_TileLine[3].m_TileSectionType, m_TileSectionTypeRiver)
-            && MaskFlag.HasFlag(m_TileGrid[3].m_TileLine[5].m_TileSectionType, m_TileSectionTypeRiver))
+            && MaskFlag.HasFlag(m_TileGrid[3].m_TileLine[6].m_TileSectionType, m_TileSectionTypeRiver))
         {
             m_RiverTurnOrientation[0] = ETileEdge.Top;
             m_RiverTurnOrientation[1] = ETileEdge.Right;
@@ -864,11 +864,11 @@ public class TileData
     }
 
     /// <summary>
-    /// Rotates the section grid itself; values 0 and 1 leave it as it is.
+    /// Rotates the section grid itself by aRotation quarter turns clockwise; 0 leaves it as it is.
     /// </summary>
     public static void RotateSection(TileData aData, ETileEdge aRotation)
     {
-        if ((int)aRotation <= 1) return;
+        if ((int)aRotation <= 0) return;
 
         var N = aData.m_TileGrid.Length;
 
@@ -880,9 +880,8 @@ public class TileData
             tempTileData.m_TileGrid[j] = new TileLine();
         } 
 
-        // Each pass reads from aData, which is not changed until the end, so every pass writes the
-        // same single quarter turn.
-        for (int k = (int)aRotation; k >= 0; k--)
+        // Each pass turns the grid of the pass before by a quarter.
+        for (int k = (int)aRotation; k > 0; k--)
         {
             for(int i = 0 ; i < N ; ++i)
             {
@@ -891,9 +890,14 @@ public class TileData
                     tempTileData.m_TileGrid[i].m_TileLine[j] = aData.m_TileGrid[N - j - 1].m_TileLine[i];
                 }
             }
-        }
 
-        aData.m_TileGrid = tempTileData.m_TileGrid;
+            aData.m_TileGrid = tempTileData.m_TileGrid;
+            tempTileData.m_TileGrid = new TileLine[N];
+            for (int j = 0; j < N; j++)
+            {
+                tempTileData.m_TileGrid[j] = new TileLine();
+            }
+        }
     }
 
     /// <summary>

@@ -79,29 +79,7 @@ public class TileLine
 
 	public static bool operator!=(TileLine t1, TileLine t2)
 	{
-		if(t1.m_TileLine.Length == t2.m_TileLine.Length)
-		{
-			return false;
-		}
-		for (int i = 1; i < t1.m_TileLine.Length - 1; ++i)
-		{
-			if ((t1.m_TileLine[i].m_TileSectionType & t2.m_TileLine[i].m_TileSectionType) != 0)
-			{
-                //Collision road-river
-			    if (MaskFlag.HasFlag(t1.m_TileLine[i].m_TileSectionType, (int)ETileSectionType.River)
-			        && MaskFlag.HasFlag(t2.m_TileLine[i].m_TileSectionType, (int)ETileSectionType.Road)
-			        || MaskFlag.HasFlag(t2.m_TileLine[i].m_TileSectionType, (int)ETileSectionType.River)
-			        && MaskFlag.HasFlag(t1.m_TileLine[i].m_TileSectionType, (int)ETileSectionType.Road)
-			        || MaskFlag.HasFlag(t2.m_TileLine[i].m_TileSectionType, (int)ETileSectionType.River)
-			        && MaskFlag.HasFlag(t1.m_TileLine[i].m_TileSectionType, (int)ETileSectionType.RiverRoad)
-			        || MaskFlag.HasFlag(t2.m_TileLine[i].m_TileSectionType, (int)ETileSectionType.RiverRoad)
-			        && MaskFlag.HasFlag(t1.m_TileLine[i].m_TileSectionType, (int)ETileSectionType.Road))
-			    {
-			        return false;
-			    }
-			}
-		}
-		return true;
+		return !(t1 == t2);
 	}
 
 	public override bool Equals(object obj)

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Makes the tiles of a game from the tile definitions of its versions: one scene tile per tile key,
@@ -6,24 +8,212 @@ using System.Collections.Generic;
 /// </summary>
 public class TileManager : MonoSingleton<TileManager>
 {
-    public Tile GetTileInstance(int aTileKey)
+    // One text file per game version in Resources, named after the version.
+    public const string TILES_PATH = "Tiles/";
+
+    Dictionary<int, Tile> m_Tiles = new Dictionary<int, Tile>();
+    Dictionary<int, Tile> m_UITiles = new Dictionary<int, Tile>();
+    List<TileData> m_TileDatas = new List<TileData>();
+
+    // Every tile of the current game.
+    public List<TileData> GameTiles
     {
-        throw new System.NotImplementedException();
+        get { return m_TileDatas; }
     }
 
+    /// <summary>
+    /// Makes every tile of the versions in aVersions, keys numbered in file order; the scene tiles
+    /// stay hidden until they are drawn.
+    /// </summary>
+    public List<TileData> CreateGameTiles(MaskFlag aVersions)
+    {
+        foreach (Tile tTile in m_Tiles.Values)
+        {
+            Destroy(tTile.gameObject);
+        }
+        ReturnAllUiTile();
+        m_Tiles.Clear();
+        m_TileDatas.Clear();
+        foreach (EGameVersion tVersion in Enum.GetValues(typeof(EGameVersion)))
+        {
+            TextAsset tFile = aVersions.HasFlag(tVersion) ? Resources.Load<TextAsset>(TILES_PATH + tVersion) : null;
+            if (tFile == null)
+            {
+                continue;
+            }
+            foreach (string tLine in tFile.text.Split('\n'))
+            {
+                string[] tFields = tLine.Trim().Split(' ');
+                if (tFields.Length < 14 || tFields[0].StartsWith("#"))
+                {
+                    continue;
+                }
+                int tCount = int.Parse(tFields[1]);
+                for (int i = 0; i < tCount; i++)
+                {
+                    TileData tData = CreateTileData(tFields, m_TileDatas.Count);
+                    tData.IsStartingTile = i == 0 && tFields.Length > 14 && tFields[14] == "S";
+                    m_TileDatas.Add(tData);
+                    m_Tiles.Add(tData.m_Key, CreateTile(tData, tFields[6]));
+                }
+            }
+        }
+        return new List<TileData>(m_TileDatas);
+    }
+
+    /// <summary>
+    /// One tile from a line of the tile file: name, copies, version, special type, edges, region
+    /// types, slot cells, then the seven grid rows of default region ids.
+    /// </summary>
+    static TileData CreateTileData(string[] aFields, int aKey)
+    {
+        TileData tData = new TileData();
+        tData.m_Key = aKey;
+        tData.m_Name = aFields[0];
+        tData.m_RefCount = int.Parse(aFields[1]);
+        tData.GameVersion = (EGameVersion)int.Parse(aFields[2]);
+        tData.SpecialTileType = (ETileSpecialType)int.Parse(aFields[3]);
+        tData.m_EdgeConnections = new ETileSectionType[4];
+        for (int i = 0; i < 4; i++)
+        {
+            tData.m_EdgeConnections[i] = GetSectionType(aFields[4][i]);
+        }
+        string tRegionTypes = aFields[5];
+        for (int r = 0; r < TileData.GRIDLENGTH; r++)
+        {
+            tData.m_TileGrid[r] = new TileLine();
+            for (int c = 0; c < TileData.GRIDLENGTH; c++)
+            {
+                TileSection tSection = new TileSection();
+                tSection.DefaultRegionId = aFields[7 + r][c] - '0';
+                tSection.Owner = aKey;
+                if (tSection.DefaultRegionId > 0)
+                {
+                    char tType = tRegionTypes[tSection.DefaultRegionId - 1];
+                    tSection.m_TileSectionType = 1 << (int)GetSectionType(tType);
+                    if (tType == 'P')
+                    {
+                        tSection.m_TileSectionType |= 1 << (int)ETileSectionType.CastleWithPennantAndShield;
+                    }
+                }
+                tData.m_TileGrid[r].m_TileLine[c] = tSection;
+            }
+        }
+        tData.m_MeepleSlot = new List<MeepleSlot>();
+        return tData;
+    }
+
+    static ETileSectionType GetSectionType(char aType)
+    {
+        switch (aType)
+        {
+            case 'R':
+                return ETileSectionType.Road;
+            case 'C':
+            case 'P':
+                return ETileSectionType.Castle;
+            case 'A':
+                return ETileSectionType.Abbey;
+            default:
+                return ETileSectionType.Field;
+        }
+    }
+
+    /// <summary>
+    /// The scene object of a tile: a slot per region of its grid (on the cell the file gives), each
+    /// with a hidden mark a touch selects it by.
+    /// </summary>
+    Tile CreateTile(TileData aData, string aSlots)
+    {
+        GameObject tObj = new GameObject("Tile");
+        Tile tTile = tObj.AddComponent<Tile>();
+        tTile.SetTileData(aData);
+        for (int i = 0; i + 1 < aSlots.Length; i += 2)
+        {
+            GameObject tSlotObj = new GameObject("MeepleSlot");
+            tSlotObj.transform.SetParent(tObj.transform, false);
+            MeepleSlot tSlot = tSlotObj.AddComponent<MeepleSlot>();
+            tSlot.m_AssociatedRegion = new Vector2(aSlots[i] - '0', aSlots[i + 1] - '0');
+            tSlot.TileRef = tTile;
+            tSlot.transform.localPosition = new Vector3((tSlot.m_AssociatedRegion.x - TileData.GRIDMIDDLE) / TileData.GRIDLENGTH, 0f, (TileData.GRIDMIDDLE - tSlot.m_AssociatedRegion.y) / TileData.GRIDLENGTH);
+            TileSection tSection = Tile.GetSection(aData, tSlot.m_AssociatedRegion);
+            tSlot.MeepleType = new MaskFlag();
+            tSlot.MeepleType.AddFlag((int)EMeepleType.Follower);
+            tSlot.MeepleType.AddFlag((int)EMeepleType.BigFollower);
+            if (tSection.HasType(ETileSectionType.Castle))
+            {
+                tSlot.MeepleSlotType = EMeepleSlotType.Castle;
+                tSlot.MeepleType.AddFlag((int)EMeepleType.Builder);
+            }
+            else if (tSection.HasType(ETileSectionType.Road))
+            {
+                tSlot.MeepleSlotType = EMeepleSlotType.Road;
+                tSlot.MeepleType.AddFlag((int)EMeepleType.Builder);
+            }
+            else if (tSection.HasType(ETileSectionType.Abbey))
+            {
+                tSlot.MeepleSlotType = EMeepleSlotType.Abbey;
+                tSlot.MeepleType.AddFlag((int)EMeepleType.Abbot);
+            }
+            else
+            {
+                tSlot.MeepleSlotType = EMeepleSlotType.Field;
+                tSlot.MeepleType.AddFlag((int)EMeepleType.Pig);
+            }
+            GameObject tMark = new GameObject("MeepleSlotObj");
+            tMark.transform.SetParent(tSlotObj.transform, false);
+            ClickDetector tDetector = tMark.AddComponent<ClickDetector>();
+            tDetector.SelectionOrder = allalor.carcassonne.input.EInputSelectionOrder.PlaceMeeple;
+            tDetector.TargetObject = tMark;
+            tMark.SetActive(false);
+            aData.m_MeepleSlot.Add(tSlot);
+        }
+        tObj.SetActive(false);
+        return tTile;
+    }
+
+    public Tile GetTileInstance(int aTileKey)
+    {
+        Tile tTile;
+        m_Tiles.TryGetValue(aTileKey, out tTile);
+        return tTile;
+    }
+
+    /// <summary>
+    /// The preview of a tile shown by the HUD (its own object, sharing the tile's data).
+    /// </summary>
     public Tile GetUITileInstance(int aTileKey)
     {
-        throw new System.NotImplementedException();
+        Tile tTile;
+        if (!m_UITiles.TryGetValue(aTileKey, out tTile))
+        {
+            TileData tData = m_TileDatas.Find(t => t.m_Key == aTileKey);
+            if (tData == null)
+            {
+                return null;
+            }
+            tTile = new GameObject("UITile").AddComponent<Tile>();
+            tTile.SetTileData(tData);
+            m_UITiles.Add(aTileKey, tTile);
+        }
+        tTile.gameObject.SetActive(true);
+        return tTile;
     }
 
     public void ReturnUiTile(Tile aTile)
     {
-        throw new System.NotImplementedException();
+        if (aTile != null)
+        {
+            aTile.gameObject.SetActive(false);
+        }
     }
 
     public void ReturnAllUiTile()
     {
-        throw new System.NotImplementedException();
+        foreach (Tile tTile in m_UITiles.Values)
+        {
+            ReturnUiTile(tTile);
+        }
     }
 
     /// <summary>
@@ -31,7 +221,14 @@ public class TileManager : MonoSingleton<TileManager>
     /// </summary>
     public Dictionary<string, int> GetRemaingTileLeftInGame()
     {
-        throw new System.NotImplementedException();
+        Dictionary<string, int> tLeft = new Dictionary<string, int>();
+        foreach (TileData tTile in MonoSingleton<GameManager>.Instance.Game.Board.GetAllRemainingTiles(false))
+        {
+            int tCount;
+            tLeft.TryGetValue(tTile.m_Name, out tCount);
+            tLeft[tTile.m_Name] = tCount + 1;
+        }
+        return tLeft;
     }
 
     /// <summary>
@@ -39,6 +236,6 @@ public class TileManager : MonoSingleton<TileManager>
     /// </summary>
     public int GetAmountOfTiles(string aTileName)
     {
-        throw new System.NotImplementedException();
+        return m_TileDatas.FindAll(t => t.m_Name == aTileName).Count;
     }
 }

@@ -25,13 +25,14 @@ public class TileSection
 	}
 	
 	/// <summary>
-	/// Returns a new section owned by aModel's key and marks this source, not the new section, as
-	/// copied.
+	/// Returns a new section owned by aModel's key, with the same default region, and marks this
+	/// source, not the new section, as copied.
 	/// </summary>
 	public TileSection CreateCopy(TileData aModel)
 	{
 		TileSection tileSection = new TileSection();
 		tileSection.m_TileSectionType = this.m_TileSectionType;
+		tileSection.DefaultRegionId = this.DefaultRegionId;
 		tileSection.RegionId = this.RegionId;
 		tileSection.Owner = aModel.m_Key;
 		this.IsCopy = true;
@@ -39,12 +40,12 @@ public class TileSection
 	}
 	
 	/// <summary>
-	/// Overwrites this section in place from aModel; DefaultRegionId is kept, only the type and
-	/// RegionId are taken.
+	/// Overwrites this section in place from aModel: its type, default region and RegionId.
 	/// </summary>
 	public void CopyFrom(TileSection aModel, TileData aOwner)
 	{
 		this.m_TileSectionType = aModel.m_TileSectionType;
+		this.DefaultRegionId = aModel.DefaultRegionId;
 		this.RegionId = aModel.RegionId;
 		this.Owner = aOwner.m_Key;
 		this.IsCopy = true;

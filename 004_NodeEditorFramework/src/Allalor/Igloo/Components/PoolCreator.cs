@@ -29,7 +29,7 @@ namespace Allalor.Igloo.Components
                 Stack<GameObject> aFree = GetFree(aEntry.m_Type);
                 for (int i = aFree.Count; i < aEntry.m_InitialCount; i++)
                 {
-                    GameObject aObject = Create(aEntry);
+                    GameObject aObject = Create(aEntry, aEntry.m_Type);
                     aObject.SetActive(false);
                     aFree.Push(aObject);
                 }
@@ -43,7 +43,7 @@ namespace Allalor.Igloo.Components
         public GameObject GetObject(EPooledObject aType)
         {
             Stack<GameObject> aFree = GetFree(aType);
-            GameObject aObject = aFree.Count > 0 ? aFree.Pop() : Create(m_Pools.Find(t => t.m_Type == aType));
+            GameObject aObject = aFree.Count > 0 ? aFree.Pop() : Create(m_Pools.Find(t => t.m_Type == aType), aType);
             aObject.SetActive(true);
             m_Taken[aObject] = aType;
             return aObject;
@@ -90,11 +90,41 @@ namespace Allalor.Igloo.Components
             return aFree;
         }
 
-        GameObject Create(PoolEntry aEntry)
+        GameObject Create(PoolEntry aEntry, EPooledObject aType)
         {
-            GameObject aObject = aEntry != null && aEntry.m_Prefab != null ? Instantiate(aEntry.m_Prefab) : new GameObject(aEntry != null ? aEntry.m_Type.ToString() : "PooledObject");
+            GameObject aObject;
+            if (aEntry != null && aEntry.m_Prefab != null)
+            {
+                aObject = Instantiate(aEntry.m_Prefab);
+            }
+            else
+            {
+                aObject = new GameObject(aType.ToString());
+                AddParts(aObject, aType);
+            }
             aObject.transform.SetParent(transform);
             return aObject;
+        }
+
+        /// <summary>
+        /// The parts of an object the pool has no prefab for: a meeple of the type the pool entry
+        /// stands for, turned towards the camera, or the floating region score.
+        /// </summary>
+        static void AddParts(GameObject aObject, EPooledObject aType)
+        {
+            foreach (EMeepleType aMeepleType in System.Enum.GetValues(typeof(EMeepleType)))
+            {
+                if (aMeepleType != EMeepleType.None && CarcAgent.GetMeeplePoolObject(aMeepleType) == aType)
+                {
+                    aObject.AddComponent<Meeple>().MeepleType = aMeepleType;
+                    aObject.AddComponent<OrientMeepleTowardsCam>();
+                    return;
+                }
+            }
+            if (aType == EPooledObject.ERegionScore)
+            {
+                aObject.AddComponent<RegionScore>();
+            }
         }
     }
 }
