@@ -65,6 +65,7 @@ public static class Program
         new GameObject("CheatManager").AddComponent<CheatManager>();
         new GameObject("UnitTestManager").AddComponent<UnitTestManager>();
         new GameObject("AchievementManager").AddComponent<AchievementManager>();
-        new GameObject("GameManager").AddComponent<GameManager>();
+        // The player colours the boot scene gives the game manager.
+        new GameObject("GameManager").AddComponent<GameManager>().m_PlayerColor = new Color[] { new Color(0.8f, 0.1f, 0.1f), new Color(0.1f, 0.3f, 0.8f), new Color(0.1f, 0.6f, 0.2f), new Color(0.9f, 0.8f, 0.1f), new Color(0.1f, 0.1f, 0.1f), new Color(0.9f, 0.4f, 0.7f) };
     }
 }

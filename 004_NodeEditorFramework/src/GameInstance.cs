@@ -76,7 +76,6 @@ public class GameInstance : MonoBehaviour
 
         HUD = MonoSingleton<ScreenManager>.Instance.AttachScreen(EScreen.InGame) as HUDScreen;
         yield return HUD.Initialize(tPlayers);
-        HUD.FirstTilePlaced();
 
         GameStarted = true;
         MonoSingleton<ScreenManager>.Instance.RemoveScreen(EScreen.LoadingScreen);

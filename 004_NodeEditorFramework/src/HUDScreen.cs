@@ -147,6 +147,7 @@ public class HUDScreen : BaseScreen
 
     public IEnumerator Initialize(List<CarcPlayer> aPlayers)
     {
+        WirePrefabParts();
         SetActiveCameraHUD(false);
 
         OnHideWaitConnection();
@@ -216,6 +217,30 @@ public class HUDScreen : BaseScreen
         {
             Debug.LogError("HUDScreen::Initialize HudResumeGame ref is null");
         }
+    }
+
+    /// <summary>
+    /// The parts the screen's prefab holds: the buttons, the connection animation, the resume panel's
+    /// canvas group, the closed tiles-left popup, the compass with no target, and a player panel whose
+    /// counters read 0 and whose inventory has the follower.
+    /// </summary>
+    private void WirePrefabParts()
+    {
+        foreach (GameObject tButton in new GameObject[] { ChatButton, ResumeButton, MenuButton, ConfirmButton, CancelButton })
+        {
+            tButton.AddComponent<Button>();
+        }
+        m_WaitConnectionLoading.AddComponent<Animator>();
+        HudResumeGame.gameObject.AddComponent<CanvasGroup>();
+        m_PopupTilesLeft.gameObject.SetActive(false);
+        m_Compass.RemoveCompass();
+        HUDPlayer tPanel = HUDPlayerPrefab.AddComponent<HUDPlayer>();
+        tPanel.MeepleNumberTxt.text = tPanel.PointsNumberTxt.text = "0";
+        MeepleInventoryStructure tFollower = new MeepleInventoryStructure() { m_Type = EMeepleType.Follower, m_MeepleObj = new GameObject("Follower") };
+        tFollower.m_Text = tFollower.m_MeepleObj.AddComponent<TextMeshProUGUI>();
+        tFollower.m_Image = tFollower.m_MeepleObj.AddComponent<Image>();
+        tFollower.m_MeepleObj.transform.SetParent(tPanel.m_PlayerMeepleInventory.transform);
+        tPanel.m_PlayerMeepleInventory.m_List.Add(tFollower);
     }
 
     public void FirstTilePlaced()

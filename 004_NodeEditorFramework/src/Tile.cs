@@ -299,32 +299,14 @@ public class Tile : MonoBehaviour
         GameInstance tGame = MonoSingleton<GameManager>.Instance.Game;
         bool tEndOfGame = tGame.GameFlow.IsGameOver();
         List<Eppy.Tuple<CarcPlayer, RegionReward>> tRewards = aRegion.GetRewardsPerRegionOwners(tEndOfGame);
-        List<CarcPlayer> tOwners = new List<CarcPlayer>();
         foreach (Eppy.Tuple<CarcPlayer, RegionReward> tReward in tRewards)
         {
             tGame.ScoreSystem.AddRewardToPlayer(tReward.Item1, tReward.Item2, tEndOfGame);
-            if (tReward.Item1 != null && !tOwners.Contains(tReward.Item1))
-            {
-                tOwners.Add(tReward.Item1);
-            }
         }
         aRegion.PointsHaveBeenDistributed = true;
         if (tEndOfGame)
         {
             return;
-        }
-
-        switch (aRegion.RegionType)
-        {
-            case ERegion.Castle:
-                MonoSingleton<AchievementManager>.Instance.CompleteCastle(tOwners, aRegion.GetNbTiles(), new List<MeepleData>(aRegion._Meeples), ((CastleRegion)aRegion).GetNumberOfPennants(), ((CastleRegion)aRegion).NumberOfCathedral);
-                break;
-            case ERegion.Road:
-                MonoSingleton<AchievementManager>.Instance.CompleteRoad(tOwners, aRegion.GetNbTiles(), ((RoadRegion)aRegion).NumberOnInns > 0);
-                break;
-            case ERegion.Abbey:
-                MonoSingleton<AchievementManager>.Instance.CompleteAbbey(tOwners);
-                break;
         }
 
         foreach (MeepleData tMeeple in new List<MeepleData>(aRegion._Meeples))
