@@ -36,7 +36,7 @@ public class LocalGameTests : IDisposable
     }
 
     /// <summary>
-    /// Boots as the program does, seats two humans with fields as the setup screens do, and loads
+    /// Boots as the program does, seats two humans with fields and dead tiles as the setup screens do, and loads
     /// the game with a start event whose deck holds the named tiles (keys from the game's tile data).
     /// </summary>
     static void StartGame(params string[] aDeck)
@@ -50,6 +50,7 @@ public class LocalGameTests : IDisposable
         tInfo.AddPlayer(ECreatePlayerType.None, "Player 1", 0, 0, 0);
         tInfo.AddPlayer(ECreatePlayerType.None, "Player 2", 1, 1, 1);
         tInfo.AddOption(EGameOption.Fields);
+        tInfo.AddOption(EGameOption.DeadTile);
         List<TileData> tTiles = TileManager.Instance.CreateGameTiles(tInfo.GameVersions);
         List<int> tDeck = new List<int>();
         foreach (string tName in aDeck)
@@ -57,7 +58,7 @@ public class LocalGameTests : IDisposable
             tDeck.Add(tTiles.Find(t => t.m_Name == tName && !t.IsStartingTile && !tDeck.Contains(t.m_Key)).m_Key);
         }
         List<int> tIds = new List<int>() { 0, 1 };
-        tInfo.CarcGameState.Events.Add(new StartGameEvent(0, tInfo.GameVersions.FlagValue, 1 << (int)EGameOption.Fields, tDeck, tIds, tIds, new List<int>() { 0, 0 }, new List<string>() { "Player 1", "Player 2" }, tIds));
+        tInfo.CarcGameState.Events.Add(new StartGameEvent(0, tInfo.GameVersions.FlagValue, (1 << (int)EGameOption.Fields) | (1 << (int)EGameOption.DeadTile), tDeck, tIds, tIds, new List<int>() { 0, 0 }, new List<string>() { "Player 1", "Player 2" }, tIds));
 
         GameManager.Instance.LoadGame();
         Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 300));

@@ -1,3 +1,4 @@
+using TMPro;
 using UnityEngine;
 
 /// <summary>
@@ -5,13 +6,18 @@ using UnityEngine;
 /// </summary>
 public class TileRemaining : MonoBehaviour
 {
+    public TextMeshProUGUI m_NameText;
+    public TextMeshProUGUI m_CountText;
+
     public void SetTile(string aTileName, int aLeftCount, int aTotalCount)
     {
-        throw new System.NotImplementedException();
+        m_NameText.text = aTileName;
+        m_CountText.text = aLeftCount + "/" + aTotalCount;
     }
 
     public void Reset()
     {
-        throw new System.NotImplementedException();
+        m_NameText.text = string.Empty;
+        m_CountText.text = string.Empty;
     }
 }

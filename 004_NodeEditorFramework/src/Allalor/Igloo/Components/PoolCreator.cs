@@ -108,7 +108,7 @@ namespace Allalor.Igloo.Components
 
         /// <summary>
         /// The parts of an object the pool has no prefab for: a meeple of the type the pool entry
-        /// stands for, turned towards the camera, or the floating region score.
+        /// stands for, turned towards the camera, the floating region score or a tiles-left entry.
         /// </summary>
         static void AddParts(GameObject aObject, EPooledObject aType)
         {
@@ -124,6 +124,10 @@ namespace Allalor.Igloo.Components
             if (aType == EPooledObject.ERegionScore)
             {
                 aObject.AddComponent<RegionScore>();
+            }
+            else if (aType == EPooledObject.ETileLeftHud)
+            {
+                aObject.AddComponent<TileRemaining>();
             }
         }
     }
