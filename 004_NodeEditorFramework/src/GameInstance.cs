@@ -74,7 +74,7 @@ public class GameInstance : MonoBehaviour
         Board.Init(tTiles, tStart.TileList);
         GameFlow = new GameFlow();
 
-        HUD = MonoSingleton<ScreenManager>.Instance.AttachScreen(EScreen.InGame) as HUDScreen;
+        HUD = new GameObject("HUDScreen").AddComponent<HUDScreen>();
         yield return HUD.Initialize(tPlayers);
 
         GameStarted = true;
