@@ -1,6 +1,6 @@
 /// <summary>
-/// The achievements, in the order of their counters in AchievementsData. The upper-case names are
-/// the online award tags; the other spellings are aliases.
+/// The achievements, in the order of their counters in AchievementsData and of the achievement
+/// definitions; each name is the online award tag.
 /// </summary>
 public enum AchievementList
 {
@@ -49,50 +49,5 @@ public enum AchievementList
     PICKING_UP_THE_CRUMBS,
     CRUMB_TASTIC,
     A_TASTY_TREAT,
-    NONE,
-    WelcomeWagon = WELCOME_WAGON,
-    TheVillageMeeple = THE_VILLAGE_MEEPLE,
-    LoyalSubject = LOYAL_SUBJECT,
-    WellMet = WELL_MET,
-    HearYeHearYe = HEAR_YE_HEAR_YE,
-    KnightInShiningArmor = KNIGHT_IN_SHINING_ARMOR,
-    NobleOfTheCourt = NOBLE_OF_THE_COURT,
-    TileProdigy = TILE_PRODIGY,
-    FarmerFrenzy = FARMER_FRENZY,
-    UnderConstruction = UNDER_CONSTRUCTION,
-    MakingConnections = MAKING_CONNECTIONS,
-    AHigherCalling = A_HIGHER_CALLING,
-    RoyalRumble = ROYAL_RUMBLE,
-    TheLongandWindingRoad = THE_LONG_AND_WINDING_ROAD,
-    Metropolis = METROPOLIS,
-    SmellTheRoses = SMELL_THE_ROSES,
-    YouAreAWhizArd = YOU_ARE_A_WHIZ_ARD,
-    HostileTakeover = HOSTILE_TAKEOVER,
-    HatchingAPlot = HATCHING_A_PLOT,
-    JustAroundTheRiverBend = JUST_AROUND_THE_RIVER_BEND,
-    Pious = PIOUS,
-    BedAndBreakfast = BED_AND_BREAKFAST,
-    ChurchSndState = CHURCH_AND_STATE,
-    SizeMatters = SIZE_MATTERS,
-    ShieldsUp = SHIELDS_UP,
-    PigHerder = PIG_HERDER,
-    Builder = BUILDER,
-    WineTrader = WINE_TRADER,
-    ClothTrader = CLOTH_TRADER,
-    WheatTrader = WHEAT_TRADER,
-    UltimateTrader = ULTIMATE_TRADER,
-    DragonFood = DRAGON_FOOD,
-    Sacrifice = SACRIFICE,
-    FairyWings = FAIRY_WINGS,
-    MagicalBodyguard = MAGICAL_BODYGUARD,
-    CityGodmother = CITY_GODMOTHER,
-    MagicalPortal = MAGIC_PORTAL,
-    Banishment = BANISHMENT,
-    FallBack = FALL_BACK,
-    RoyalAcquisition = ROYAL_ACQUISITION,
-    GingerbreadHouse = GINGERBREAD_HOUSE,
-    HolidayRun = HOLIDAY_RUN,
-    PickingUpTheCrumbs = PICKING_UP_THE_CRUMBS,
-    CrumbTastic = CRUMB_TASTIC,
-    ATastyTreat = A_TASTY_TREAT
+    NONE
 }

@@ -20,7 +20,10 @@ public class AchievementManager : MonoSingleton<AchievementManager> {
 	List<AchievementList>		m_AchievementNotificationToShow = new List<AchievementList>();
 
 
-	protected override void Init (){}
+	protected override void Init ()
+	{
+		m_Data = Snowstorm.Serialization.Json.Json.FromJson<AchievementData[]>(UnityEngine.Resources.Load<UnityEngine.TextAsset>("Achievements").text);
+	}
 	void Start()
 	{
 		StartCoroutine(WaitAllManagerIsReady());
@@ -120,20 +123,20 @@ public class AchievementManager : MonoSingleton<AchievementManager> {
 	void Unlockaward(string aAward)
 	{
 		MonoSingleton<GenericEventManager>.Instance.AddListener(EGlobalEvent.OnAchievementUnlockSuccess, OnAchievementUnlockSuccess);
-		MonoSingleton<GenericEventManager>.Instance.AddListener(EGlobalEvent.OnAchievementUnlockFail, OnAchievementUnlockFail);
+		MonoSingleton<GenericEventManager>.Instance.AddListener<string>(EGlobalEvent.OnAchievementUnlockFail, OnAchievementUnlockFail);
 		MonoSingleton<AsmodeeManager>.Instance.DowManager.RestAPI_UnlockAward(aAward);
 	}
 
 	void OnAchievementUnlockSuccess()
 	{
 		MonoSingleton<GenericEventManager>.Instance.RemoveListener(EGlobalEvent.OnAchievementUnlockSuccess, OnAchievementUnlockSuccess);
-		MonoSingleton<GenericEventManager>.Instance.RemoveListener(EGlobalEvent.OnAchievementUnlockFail, OnAchievementUnlockFail);
+		MonoSingleton<GenericEventManager>.Instance.RemoveListener<string>(EGlobalEvent.OnAchievementUnlockFail, OnAchievementUnlockFail);
 	}
 
-	void OnAchievementUnlockFail()
+	void OnAchievementUnlockFail(string aAward)
 	{
 		MonoSingleton<GenericEventManager>.Instance.RemoveListener(EGlobalEvent.OnAchievementUnlockSuccess, OnAchievementUnlockSuccess);
-		MonoSingleton<GenericEventManager>.Instance.RemoveListener(EGlobalEvent.OnAchievementUnlockFail, OnAchievementUnlockFail);
+		MonoSingleton<GenericEventManager>.Instance.RemoveListener<string>(EGlobalEvent.OnAchievementUnlockFail, OnAchievementUnlockFail);
 	}
 
 	// Used when the user connected during the play
@@ -834,7 +837,7 @@ public class AchievementManager : MonoSingleton<AchievementManager> {
 		ValidateAIAchievement(AchievementList.THE_VILLAGE_MEEPLE, t_NumberOfLevel1Opponents);
 		ValidateAIAchievement(AchievementList.LOYAL_SUBJECT, t_NumberOfLevel2Opponents);
 		//All expert win
-		if( t_NumberOfLevel2Opponents == 5 )
+		if( t_NumberOfLevel3Opponents == 5 )
 		{
 			ValidateAchievement(AchievementList.ROYAL_RUMBLE);
 		}

@@ -195,95 +195,95 @@ public class AchievementsData : ISerializable<AchievementsData>
 	{
 		switch (aAchievement)
 		{
-		case AchievementList.WelcomeWagon:
+		case AchievementList.WELCOME_WAGON:
 			return m_WelcomeWagon;
-		case AchievementList.TheVillageMeeple:
+		case AchievementList.THE_VILLAGE_MEEPLE:
 			return m_TheVillageMeeple;
-		case AchievementList.LoyalSubject:
+		case AchievementList.LOYAL_SUBJECT:
 			return m_LoyalSubject;
-		case AchievementList.WellMet:
+		case AchievementList.WELL_MET:
 			return m_WellMet;
-		case AchievementList.HearYeHearYe:
+		case AchievementList.HEAR_YE_HEAR_YE:
 			return m_HearYeHearYe;
-		case AchievementList.KnightInShiningArmor:
+		case AchievementList.KNIGHT_IN_SHINING_ARMOR:
 			return m_KnightInShiningArmor;
-		case AchievementList.NobleOfTheCourt:
+		case AchievementList.NOBLE_OF_THE_COURT:
 			return m_NobleOfTheCourt;
-		case AchievementList.TileProdigy:
+		case AchievementList.TILE_PRODIGY:
 			return m_TileProdigy;
-		case AchievementList.FarmerFrenzy:
+		case AchievementList.FARMER_FRENZY:
 			return m_FarmerFrenzy;
-		case AchievementList.UnderConstruction:
+		case AchievementList.UNDER_CONSTRUCTION:
 			return m_UnderConstruction;
-		case AchievementList.MakingConnections:
+		case AchievementList.MAKING_CONNECTIONS:
 			return m_MakingConnections;
-		case AchievementList.AHigherCalling:
+		case AchievementList.A_HIGHER_CALLING:
 			return m_AHigherCalling;
-		case AchievementList.RoyalRumble:
+		case AchievementList.ROYAL_RUMBLE:
 			return m_RoyalRumble;
-		case AchievementList.TheLongandWindingRoad:
+		case AchievementList.THE_LONG_AND_WINDING_ROAD:
 			return m_TheLongandWindingRoad;
-		case AchievementList.Metropolis:
+		case AchievementList.METROPOLIS:
 			return m_Metropolis;
-		case AchievementList.SmellTheRoses:
+		case AchievementList.SMELL_THE_ROSES:
 			return m_SmellTheRoses;
-		case AchievementList.YouAreAWhizArd:
+		case AchievementList.YOU_ARE_A_WHIZ_ARD:
 			return m_YouAreAWhizArd;
-		case AchievementList.HostileTakeover:
+		case AchievementList.HOSTILE_TAKEOVER:
 			return m_HostileTakeover;
-		case AchievementList.HatchingAPlot:
+		case AchievementList.HATCHING_A_PLOT:
 			return m_HatchingAPlot;
-		case AchievementList.JustAroundTheRiverBend:
+		case AchievementList.JUST_AROUND_THE_RIVER_BEND:
 			return m_JustAroundTheRiverBend;
-		case AchievementList.Pious:
+		case AchievementList.PIOUS:
 			return m_Pious;
-		case AchievementList.BedAndBreakfast:
+		case AchievementList.BED_AND_BREAKFAST:
 			return m_BedAndBreakfast;
-		case AchievementList.ChurchSndState:
+		case AchievementList.CHURCH_AND_STATE:
 			return m_ChurchSndState;
-		case AchievementList.SizeMatters:
+		case AchievementList.SIZE_MATTERS:
 			return m_SizeMatters;
-		case AchievementList.ShieldsUp:
+		case AchievementList.SHIELDS_UP:
 			return m_ShieldsUp;
-		case AchievementList.PigHerder:
+		case AchievementList.PIG_HERDER:
 			return m_PigHerder;
-		case AchievementList.Builder:
+		case AchievementList.BUILDER:
 			return m_Builder;
-		case AchievementList.WineTrader:
+		case AchievementList.WINE_TRADER:
 			return m_WineTrader;
-		case AchievementList.ClothTrader:
+		case AchievementList.CLOTH_TRADER:
 			return m_ClothTrader;
-		case AchievementList.WheatTrader:
+		case AchievementList.WHEAT_TRADER:
 			return m_WheatTrader;
-		case AchievementList.UltimateTrader:
+		case AchievementList.ULTIMATE_TRADER:
 			return m_UltimateTrader;
-		case AchievementList.DragonFood:
+		case AchievementList.DRAGON_FOOD:
 			return m_DragonFood;
-		case AchievementList.Sacrifice:
+		case AchievementList.SACRIFICE:
 			return m_Sacrifice;
-		case AchievementList.FairyWings:
+		case AchievementList.FAIRY_WINGS:
 			return m_FairyWings;
-		case AchievementList.MagicalBodyguard:
+		case AchievementList.MAGICAL_BODYGUARD:
 			return m_MagicalBodyguard;
-		case AchievementList.CityGodmother:
+		case AchievementList.CITY_GODMOTHER:
 			return m_CityGodmother;
-		case AchievementList.MagicalPortal:
+		case AchievementList.MAGIC_PORTAL:
 			return m_MagicalPortal;
-		case AchievementList.Banishment:
+		case AchievementList.BANISHMENT:
 			return m_Banishment;
-		case AchievementList.FallBack:
+		case AchievementList.FALL_BACK:
 			return m_FallBack;
-		case AchievementList.RoyalAcquisition:
+		case AchievementList.ROYAL_ACQUISITION:
 			return m_RoyalAcquisition;
-		case AchievementList.GingerbreadHouse:
+		case AchievementList.GINGERBREAD_HOUSE:
 			return m_GingerbreadHouse;
-		case AchievementList.HolidayRun:
+		case AchievementList.HOLIDAY_RUN:
 			return m_HolidayRun;
-		case AchievementList.PickingUpTheCrumbs:
+		case AchievementList.PICKING_UP_THE_CRUMBS:
 			return m_PickingUpTheCrumbs;
-		case AchievementList.CrumbTastic:
+		case AchievementList.CRUMB_TASTIC:
 			return m_CrumbTastic;
-		case AchievementList.ATastyTreat:
+		case AchievementList.A_TASTY_TREAT:
 			return m_ATastyTreat;
 		// A value added to AchievementList without a case here lands on this branch, as it does in
 		// the increment and set methods below. All three switches need the same new case.
@@ -300,95 +300,95 @@ public class AchievementsData : ISerializable<AchievementsData>
 	{
 		switch (aAchievement)
 		{
-		case AchievementList.WelcomeWagon:
+		case AchievementList.WELCOME_WAGON:
 			return m_WelcomeWagon++;
-		case AchievementList.TheVillageMeeple:
+		case AchievementList.THE_VILLAGE_MEEPLE:
 			return m_TheVillageMeeple++;
-		case AchievementList.LoyalSubject:
+		case AchievementList.LOYAL_SUBJECT:
 			return m_LoyalSubject++;
-		case AchievementList.WellMet:
+		case AchievementList.WELL_MET:
 			return m_WellMet++;
-		case AchievementList.HearYeHearYe:
+		case AchievementList.HEAR_YE_HEAR_YE:
 			return m_HearYeHearYe++;
-		case AchievementList.KnightInShiningArmor:
+		case AchievementList.KNIGHT_IN_SHINING_ARMOR:
 			return m_KnightInShiningArmor++;
-		case AchievementList.NobleOfTheCourt:
+		case AchievementList.NOBLE_OF_THE_COURT:
 			return m_NobleOfTheCourt++;
-		case AchievementList.TileProdigy:
+		case AchievementList.TILE_PRODIGY:
 			return m_TileProdigy++;
-		case AchievementList.FarmerFrenzy:
+		case AchievementList.FARMER_FRENZY:
 			return m_FarmerFrenzy++;
-		case AchievementList.UnderConstruction:
+		case AchievementList.UNDER_CONSTRUCTION:
 			return m_UnderConstruction++;
-		case AchievementList.MakingConnections:
+		case AchievementList.MAKING_CONNECTIONS:
 			return m_MakingConnections++;
-		case AchievementList.AHigherCalling:
+		case AchievementList.A_HIGHER_CALLING:
 			return m_AHigherCalling++;
-		case AchievementList.RoyalRumble:
+		case AchievementList.ROYAL_RUMBLE:
 			return m_RoyalRumble++;
-		case AchievementList.TheLongandWindingRoad:
+		case AchievementList.THE_LONG_AND_WINDING_ROAD:
 			return m_TheLongandWindingRoad++;
-		case AchievementList.Metropolis:
+		case AchievementList.METROPOLIS:
 			return m_Metropolis++;
-		case AchievementList.SmellTheRoses:
+		case AchievementList.SMELL_THE_ROSES:
 			return m_SmellTheRoses++;
-		case AchievementList.YouAreAWhizArd:
+		case AchievementList.YOU_ARE_A_WHIZ_ARD:
 			return m_YouAreAWhizArd++;
-		case AchievementList.HostileTakeover:
+		case AchievementList.HOSTILE_TAKEOVER:
 			return m_HostileTakeover++;
-		case AchievementList.HatchingAPlot:
+		case AchievementList.HATCHING_A_PLOT:
 			return m_HatchingAPlot++;
-		case AchievementList.JustAroundTheRiverBend:
+		case AchievementList.JUST_AROUND_THE_RIVER_BEND:
 			return m_JustAroundTheRiverBend++;
-		case AchievementList.Pious:
+		case AchievementList.PIOUS:
 			return m_Pious++;
-		case AchievementList.BedAndBreakfast:
+		case AchievementList.BED_AND_BREAKFAST:
 			return m_BedAndBreakfast++;
-		case AchievementList.ChurchSndState:
+		case AchievementList.CHURCH_AND_STATE:
 			return m_ChurchSndState++;
-		case AchievementList.SizeMatters:
+		case AchievementList.SIZE_MATTERS:
 			return m_SizeMatters++;
-		case AchievementList.ShieldsUp:
+		case AchievementList.SHIELDS_UP:
 			return m_ShieldsUp++;
-		case AchievementList.PigHerder:
+		case AchievementList.PIG_HERDER:
 			return m_PigHerder++;
-		case AchievementList.Builder:
+		case AchievementList.BUILDER:
 			return m_Builder++;
-		case AchievementList.WineTrader:
+		case AchievementList.WINE_TRADER:
 			return m_WineTrader++;
-		case AchievementList.ClothTrader:
+		case AchievementList.CLOTH_TRADER:
 			return m_ClothTrader++;
-		case AchievementList.WheatTrader:
+		case AchievementList.WHEAT_TRADER:
 			return m_WheatTrader++;
-		case AchievementList.UltimateTrader:
+		case AchievementList.ULTIMATE_TRADER:
 			return m_UltimateTrader++;
-		case AchievementList.DragonFood:
+		case AchievementList.DRAGON_FOOD:
 			return m_DragonFood++;
-		case AchievementList.Sacrifice:
+		case AchievementList.SACRIFICE:
 			return m_Sacrifice++;
-		case AchievementList.FairyWings:
+		case AchievementList.FAIRY_WINGS:
 			return m_FairyWings++;
-		case AchievementList.MagicalBodyguard:
+		case AchievementList.MAGICAL_BODYGUARD:
 			return m_MagicalBodyguard++;
-		case AchievementList.CityGodmother:
+		case AchievementList.CITY_GODMOTHER:
 			return m_CityGodmother++;
-		case AchievementList.MagicalPortal:
+		case AchievementList.MAGIC_PORTAL:
 			return m_MagicalPortal++;
-		case AchievementList.Banishment:
+		case AchievementList.BANISHMENT:
 			return m_Banishment++;
-		case AchievementList.FallBack:
+		case AchievementList.FALL_BACK:
 			return m_FallBack++;
-		case AchievementList.RoyalAcquisition:
+		case AchievementList.ROYAL_ACQUISITION:
 			return m_RoyalAcquisition++;
-		case AchievementList.GingerbreadHouse:
+		case AchievementList.GINGERBREAD_HOUSE:
 			return m_GingerbreadHouse++;
-		case AchievementList.HolidayRun:
+		case AchievementList.HOLIDAY_RUN:
 			return m_HolidayRun++;
-		case AchievementList.PickingUpTheCrumbs:
+		case AchievementList.PICKING_UP_THE_CRUMBS:
 			return m_PickingUpTheCrumbs++;
-		case AchievementList.CrumbTastic:
+		case AchievementList.CRUMB_TASTIC:
 			return m_CrumbTastic++;
-		case AchievementList.ATastyTreat:
+		case AchievementList.A_TASTY_TREAT:
 			return m_ATastyTreat++;
 		// An unhandled achievement changes nothing and returns -1.
 		default:
@@ -404,95 +404,95 @@ public class AchievementsData : ISerializable<AchievementsData>
 	{
 		switch (aAchievement)
 		{
-		case AchievementList.WelcomeWagon:
+		case AchievementList.WELCOME_WAGON:
 			return m_WelcomeWagon = aValue;
-		case AchievementList.TheVillageMeeple:
+		case AchievementList.THE_VILLAGE_MEEPLE:
 			return m_TheVillageMeeple = aValue;
-		case AchievementList.LoyalSubject:
+		case AchievementList.LOYAL_SUBJECT:
 			return m_LoyalSubject = aValue;
-		case AchievementList.WellMet:
+		case AchievementList.WELL_MET:
 			return m_WellMet = aValue;
-		case AchievementList.HearYeHearYe:
+		case AchievementList.HEAR_YE_HEAR_YE:
 			return m_HearYeHearYe = aValue;
-		case AchievementList.KnightInShiningArmor:
+		case AchievementList.KNIGHT_IN_SHINING_ARMOR:
 			return m_KnightInShiningArmor = aValue;
-		case AchievementList.NobleOfTheCourt:
+		case AchievementList.NOBLE_OF_THE_COURT:
 			return m_NobleOfTheCourt = aValue;
-		case AchievementList.TileProdigy:
+		case AchievementList.TILE_PRODIGY:
 			return m_TileProdigy = aValue;
-		case AchievementList.FarmerFrenzy:
+		case AchievementList.FARMER_FRENZY:
 			return m_FarmerFrenzy = aValue;
-		case AchievementList.UnderConstruction:
+		case AchievementList.UNDER_CONSTRUCTION:
 			return m_UnderConstruction = aValue;
-		case AchievementList.MakingConnections:
+		case AchievementList.MAKING_CONNECTIONS:
 			return m_MakingConnections = aValue;
-		case AchievementList.AHigherCalling:
+		case AchievementList.A_HIGHER_CALLING:
 			return m_AHigherCalling = aValue;
-		case AchievementList.RoyalRumble:
+		case AchievementList.ROYAL_RUMBLE:
 			return m_RoyalRumble = aValue;
-		case AchievementList.TheLongandWindingRoad:
+		case AchievementList.THE_LONG_AND_WINDING_ROAD:
 			return m_TheLongandWindingRoad = aValue;
-		case AchievementList.Metropolis:
+		case AchievementList.METROPOLIS:
 			return m_Metropolis = aValue;
-		case AchievementList.SmellTheRoses:
+		case AchievementList.SMELL_THE_ROSES:
 			return m_SmellTheRoses = aValue;
-		case AchievementList.YouAreAWhizArd:
+		case AchievementList.YOU_ARE_A_WHIZ_ARD:
 			return m_YouAreAWhizArd = aValue;
-		case AchievementList.HostileTakeover:
+		case AchievementList.HOSTILE_TAKEOVER:
 			return m_HostileTakeover = aValue;
-		case AchievementList.HatchingAPlot:
+		case AchievementList.HATCHING_A_PLOT:
 			return m_HatchingAPlot = aValue;
-		case AchievementList.JustAroundTheRiverBend:
+		case AchievementList.JUST_AROUND_THE_RIVER_BEND:
 			return m_JustAroundTheRiverBend = aValue;
-		case AchievementList.Pious:
+		case AchievementList.PIOUS:
 			return m_Pious = aValue;
-		case AchievementList.BedAndBreakfast:
+		case AchievementList.BED_AND_BREAKFAST:
 			return m_BedAndBreakfast = aValue;
-		case AchievementList.ChurchSndState:
+		case AchievementList.CHURCH_AND_STATE:
 			return m_ChurchSndState = aValue;
-		case AchievementList.SizeMatters:
+		case AchievementList.SIZE_MATTERS:
 			return m_SizeMatters = aValue;
-		case AchievementList.ShieldsUp:
+		case AchievementList.SHIELDS_UP:
 			return m_ShieldsUp = aValue;
-		case AchievementList.PigHerder:
+		case AchievementList.PIG_HERDER:
 			return m_PigHerder = aValue;
-		case AchievementList.Builder:
+		case AchievementList.BUILDER:
 			return m_Builder = aValue;
-		case AchievementList.WineTrader:
+		case AchievementList.WINE_TRADER:
 			return m_WineTrader = aValue;
-		case AchievementList.ClothTrader:
+		case AchievementList.CLOTH_TRADER:
 			return m_ClothTrader = aValue;
-		case AchievementList.WheatTrader:
+		case AchievementList.WHEAT_TRADER:
 			return m_WheatTrader = aValue;
-		case AchievementList.UltimateTrader:
+		case AchievementList.ULTIMATE_TRADER:
 			return m_UltimateTrader = aValue;
-		case AchievementList.DragonFood:
+		case AchievementList.DRAGON_FOOD:
 			return m_DragonFood = aValue;
-		case AchievementList.Sacrifice:
+		case AchievementList.SACRIFICE:
 			return m_Sacrifice = aValue;
-		case AchievementList.FairyWings:
+		case AchievementList.FAIRY_WINGS:
 			return m_FairyWings = aValue;
-		case AchievementList.MagicalBodyguard:
+		case AchievementList.MAGICAL_BODYGUARD:
 			return m_MagicalBodyguard = aValue;
-		case AchievementList.CityGodmother:
+		case AchievementList.CITY_GODMOTHER:
 			return m_CityGodmother = aValue;
-		case AchievementList.MagicalPortal:
+		case AchievementList.MAGIC_PORTAL:
 			return m_MagicalPortal = aValue;
-		case AchievementList.Banishment:
+		case AchievementList.BANISHMENT:
 			return m_Banishment = aValue;
-		case AchievementList.FallBack:
+		case AchievementList.FALL_BACK:
 			return m_FallBack = aValue;
-		case AchievementList.RoyalAcquisition:
+		case AchievementList.ROYAL_ACQUISITION:
 			return m_RoyalAcquisition = aValue;
-		case AchievementList.GingerbreadHouse:
+		case AchievementList.GINGERBREAD_HOUSE:
 			return m_GingerbreadHouse = aValue;
-		case AchievementList.HolidayRun:
+		case AchievementList.HOLIDAY_RUN:
 			return m_HolidayRun = aValue;
-		case AchievementList.PickingUpTheCrumbs:
+		case AchievementList.PICKING_UP_THE_CRUMBS:
 			return m_PickingUpTheCrumbs = aValue;
-		case AchievementList.CrumbTastic:
+		case AchievementList.CRUMB_TASTIC:
 			return m_CrumbTastic = aValue;
-		case AchievementList.ATastyTreat:
+		case AchievementList.A_TASTY_TREAT:
 			return m_ATastyTreat = aValue;
 		default:
 			return -1;

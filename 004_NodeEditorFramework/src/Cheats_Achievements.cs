@@ -150,6 +150,8 @@ public class Cheats_Achievements {
             aValue = achievementData.m_Goal;
         }
 
+        MonoSingleton<IglooSaveGameManager>.Instance.DataAchievements.SetAchievementGoal(aAward, aValue);
+        MonoSingleton<IglooSaveGameManager>.Instance.SaveAchievement();
         // Runs once for every achievement that is not skipped, so up to 45 cloud saves per call.
         MonoSingleton<IglooSaveGameManager>.Instance.SaveAchievementCloudData();
     }

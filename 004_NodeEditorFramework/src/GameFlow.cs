@@ -75,6 +75,10 @@ public class GameFlow
             return;
         }
         GameInfo.CurrentPlayer = aPlayer;
+        if (Game.Board.m_Fairy != null && Game.Board.m_Fairy.Owner == aPlayer)
+        {
+            MonoSingleton<AchievementManager>.Instance.GiveStartTurnFairyPoint();
+        }
         Game.HUD.SetRemainingNumberOfTiles(Game.Board.NumberTilesRemaining);
         Game.HUD.ShowTile();
         Game.HUD.ShowConfirm(false);
@@ -235,7 +239,7 @@ public class GameFlow
 
     /// <summary>
     /// The deck is empty: every open feature is closed and scored at its end-of-game value (fields
-    /// only when the game plays them), then the game shows its result.
+    /// only when the game plays them), then the game shows its result and counts for the achievements.
     /// </summary>
     void EndGame()
     {
@@ -251,6 +255,11 @@ public class GameFlow
             tRegion.CompilePointsOnBoard();
             tRegion.ForceCloseRegion();
         }
+        if (GameInfo.GameVersions.HasFlag(EGameVersion.TradersAndBuilders))
+        {
+            MonoSingleton<AchievementManager>.Instance.ValidateResourcesPoints();
+        }
         Game.StartEndGameSequence();
+        MonoSingleton<AchievementManager>.Instance.NewGameDone(Game.ScoreSystem.GetAllPlayerScore());
     }
 }

@@ -291,8 +291,9 @@ public class Tile : MonoBehaviour
     }
 
     /// <summary>
-    /// Gives the owners of a region the region's reward; during the game the meeples on it go back
-    /// to their players, at the end they stay for the result screen.
+    /// Gives the owners of a region the region's reward; during the game the completed feature
+    /// counts for the achievements and the meeples on it go back to their players, at the end they
+    /// stay for the result screen.
     /// </summary>
     static void ScoreRegion(Region aRegion)
     {
@@ -307,6 +308,22 @@ public class Tile : MonoBehaviour
         if (tEndOfGame)
         {
             return;
+        }
+        switch (aRegion.RegionType)
+        {
+            case ERegion.Castle:
+                MonoSingleton<AchievementManager>.Instance.CompleteCastle(aRegion.GetRegionOwners(), aRegion.GetNbTiles(), aRegion._Meeples, ((CastleRegion)aRegion).GetNumberOfPennants(), ((CastleRegion)aRegion).NumberOfCathedral);
+                break;
+            case ERegion.Road:
+                MonoSingleton<AchievementManager>.Instance.CompleteRoad(aRegion.GetRegionOwners(), aRegion.GetNbTiles(), ((RoadRegion)aRegion).NumberOnInns > 0);
+                break;
+            case ERegion.Abbey:
+                MonoSingleton<AchievementManager>.Instance.CompleteAbbey(aRegion.GetRegionOwners());
+                break;
+        }
+        if (tGame.Board.m_Ginger != null && aRegion._Meeples.Contains(tGame.Board.m_Ginger))
+        {
+            MonoSingleton<AchievementManager>.Instance.OnGiveGingerPoint(tRewards);
         }
 
         foreach (MeepleData tMeeple in new List<MeepleData>(aRegion._Meeples))
