@@ -143,6 +143,7 @@ public class AchievementTests : IDisposable
             AchievementUnlockedNotification tScreen = ScreenManager.Instance.GetScreen(EScreen.AchievementUnlockedNotification) as AchievementUnlockedNotification;
             if (tScreen != null && tScreen.m_AchievementData.m_Type == AchievementList.UNDER_CONSTRUCTION)
             {
+                Assert.Equal("Under Construction", tScreen.AchievementUnloked.GetComponent<TMPro.TextMeshProUGUI>().text);
                 tScreen.Closed += r => tShown++;
                 return true;
             }
