@@ -44,6 +44,8 @@ public class CreateGameExpansion : MonoBehaviour
         // elsewhere; OnDestroy removes both handlers.
         GameManager.Instance.GameInfo.OnGameVersionAdded += OnGameVersionAdded;
         GameManager.Instance.GameInfo.OnGameVersionRemoved += OnGameVersionRemoved;
+        // The row's prefab wires its slider to the select handler.
+        m_ActivationSlider.onValueChanged.AddListener(aValue => OnSelectClick());
     }
 
     private void OnDestroy()

@@ -50,7 +50,8 @@ public class ExpansionSelectionScreen : GameCreationBaseScreen
         MonoSingleton<GameManager>.Instance.GameInfo.OnGameVersionAdded += OnGameVersionAdded;
         MonoSingleton<GameManager>.Instance.GameInfo.OnGameVersionRemoved += OnGameVersionRemoved;
 
-        foreach (EGameVersion value in System.Enum.GetValues(typeof(EGameVersion)))
+        // Distinct: the enum's alias names repeat values.
+        foreach (EGameVersion value in System.Enum.GetValues(typeof(EGameVersion)).Cast<EGameVersion>().Distinct())
         {
             // Last is skipped here, so it never gets an indicator or a toggle.
             if (value == EGameVersion.Last)
@@ -125,7 +126,7 @@ public class ExpansionSelectionScreen : GameCreationBaseScreen
     protected override void LoadGamePrefs()
     {
         // Rebuilds the selection from saved prefs, dropping saved expansions that are no longer
-        // purchasable or visible.
+        // purchasable or visible, or not bought.
         MonoSingleton<GameManager>.Instance.GameInfo.ResetExpansions();
 
         foreach (EGameVersion version in MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs.m_ExpansionsSelected)
@@ -139,7 +140,7 @@ public class ExpansionSelectionScreen : GameCreationBaseScreen
                     continue;
                 }
 
-                if (!storeItem.CanBePurchased || !storeItem.VisibleOnStore)
+                if (!storeItem.CanBePurchased || !storeItem.VisibleOnStore || !MonoSingleton<IglooSaveGameManager>.Instance.DataIAPStore.IsBuy(storeItem.Item))
                 {
                     continue;
                 }
@@ -161,7 +162,7 @@ public class ExpansionSelectionScreen : GameCreationBaseScreen
 
         List<int> expsToSave = new List<int>();
         // Saves every enum value whose flag is set, including zero and Last if they test as set.
-        foreach (EGameVersion value in System.Enum.GetValues(typeof(EGameVersion)))
+        foreach (EGameVersion value in System.Enum.GetValues(typeof(EGameVersion)).Cast<EGameVersion>().Distinct())
         {
             if (MonoSingleton<GameManager>.Instance.GameInfo.GameVersions.HasFlag((int)value))
             {

@@ -6,10 +6,14 @@ public partial class OptionScreen
     #region Android Methods
     /// <summary>
     /// Android-only: asks the PackageManager for every installed package and compares names
-    /// exactly. It walks the full list on each call.
+    /// exactly. It walks the full list on each call. Off Android it answers false.
     /// </summary>
     private bool CheckPackageAppIsPresent(string package)
     {
+        if (Application.platform != RuntimePlatform.Android)
+        {
+            return false;
+        }
         AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaObject context = currentActivity.Call<AndroidJavaObject>("getPackageManager");

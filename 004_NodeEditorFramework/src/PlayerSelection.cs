@@ -29,6 +29,55 @@ public class PlayerSelection : MonoBehaviour
             m_NbHumanPlayers = Mathf.Max(1, aNbHumans);
             m_AILevels = new List<int>(aPrefs.m_AILevel);
         }
+        RaisePlayerCountChange();
+    }
+
+    #region Seat buttons
+    /// <summary>One human seat more, up to GameManager.MAX_PLAYERS seats.</summary>
+    public void OnAddHumanClick()
+    {
+        if (PlayerCount < GameManager.MAX_PLAYERS)
+        {
+            m_NbHumanPlayers++;
+            RaisePlayerCountChange();
+        }
+    }
+
+    /// <summary>One human seat less; one human always stays.</summary>
+    public void OnRemoveHumanClick()
+    {
+        if (m_NbHumanPlayers > 1)
+        {
+            m_NbHumanPlayers--;
+            RaisePlayerCountChange();
+        }
+    }
+
+    /// <summary>One AI seat more, at the medium level, up to GameManager.MAX_PLAYERS seats.</summary>
+    public void OnAddAIClick()
+    {
+        if (PlayerCount < GameManager.MAX_PLAYERS)
+        {
+            m_AILevels.Add((int)ECreatePlayerType.AIMedium);
+            RaisePlayerCountChange();
+        }
+    }
+
+    public void OnRemoveAIClick(int aIndex)
+    {
+        m_AILevels.RemoveAt(aIndex);
+        RaisePlayerCountChange();
+    }
+
+    /// <summary>The next level of that AI seat, from expert back to easy.</summary>
+    public void OnAILevelClick(int aIndex)
+    {
+        m_AILevels[aIndex] = m_AILevels[aIndex] % (int)ECreatePlayerType.AIExpert + 1;
+    }
+    #endregion
+
+    void RaisePlayerCountChange()
+    {
         if (OnPlayerCountChange != null)
         {
             OnPlayerCountChange(PlayerCount);

@@ -56,13 +56,13 @@ public class PlayerSelectionScreen : GameCreationBaseScreen
     protected override void OnNavigateNextScreen()
     {
         // The player list is cleared before AddPlayersToGameInfo, so moving forward twice rebuilds
-        // the list instead of adding the same players again.
-        base.OnNavigateNextScreen();
-
+        // the list instead of adding the same players again; the next screen then sees it.
         // nettoyer les joueurs du gameinfo car on va refaire la liste des joueurs
         GameManager.Instance.GameInfo.RemoveAllPlayer();
 
         m_PlayerSelection.AddPlayersToGameInfo();
+
+        base.OnNavigateNextScreen();
     }
 
     // ------------------------------------

@@ -57,6 +57,7 @@ public class PopupTilesLeft : MonoBehaviour
             // build that is still running may add entries after DestroyList.
             StopCoroutine(CreateList());
             DestroyList();
+            this.gameObject.SetActive(false);
         }
     }
 
@@ -122,8 +123,5 @@ public class PopupTilesLeft : MonoBehaviour
         {
             Debug.LogWarning("PopupTilesLeft::DestroyList Tile list is null");
         }
-
-        // Destroying the list also hides the popup, including when it is rebuilt from CreateList.
-        this.gameObject.SetActive(false);
     }
 }

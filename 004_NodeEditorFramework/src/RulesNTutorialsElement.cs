@@ -19,6 +19,14 @@ public class RulesNTutorialsElement : MonoBehaviour
 
     private EGameVersion m_Expansion;
 
+    /// <summary>
+    /// The name text localizes its key through the AutoLocalizationTMP beside it.
+    /// </summary>
+    private void Awake()
+    {
+        m_ExpNameText.gameObject.AddComponent<AutoLocalizationTMP>();
+    }
+
     public void SetElement(StoreItem aExpData, EGameVersion expansion)
     {
         this.m_ExpNameText.gameObject.GetComponent<AutoLocalizationTMP>().SetNewKey(aExpData.TitleKey, ELocalizationSections.ESections.UI_HUD);

@@ -1,3 +1,4 @@
+using TMPro;
 using UnityEngine;
 
 /// <summary>
@@ -5,13 +6,18 @@ using UnityEngine;
 /// </summary>
 public class TileRemaining : MonoBehaviour
 {
+    public TextMeshProUGUI m_TileName;
+    public TextMeshProUGUI m_Count;
+
     public void SetTile(string aTileName, int aLeftCount, int aTotalCount)
     {
-        throw new System.NotImplementedException();
+        m_TileName.text = aTileName;
+        m_Count.text = aLeftCount + "/" + aTotalCount;
     }
 
     public void Reset()
     {
-        throw new System.NotImplementedException();
+        m_TileName.text = string.Empty;
+        m_Count.text = string.Empty;
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's Application: a desktop, non-mobile player without a browser.
-// Quit makes the host stop running frames; the data path is the host's save folder.
+// Quit makes the host stop running frames; the data path is the host's save folder; OpenURL only
+// logs the URL.
 namespace UnityEngine
 {
     public static class Application
@@ -7,6 +8,11 @@ namespace UnityEngine
         public static bool isMobilePlatform
         {
             get { return false; }
+        }
+
+        public static RuntimePlatform platform
+        {
+            get { return RuntimePlatform.LinuxPlayer; }
         }
 
         public static int targetFrameRate { get; set; } = -1;

@@ -18,6 +18,7 @@ namespace allalor.screenmanager
             { EScreen.CheatTileSelector, g => g.AddComponent<CheatTileSelectorScreen>() },
             { EScreen.CountdownPopup, g => g.AddComponent<CountdownPopup>() },
             { EScreen.ExpansionSelectionScreen, g => g.AddComponent<ExpansionSelectionScreen>() },
+            { EScreen.GameOverviewScreen, g => g.AddComponent<GameOverviewScreen>() },
             { EScreen.GameplayOptionsScreen, g => g.AddComponent<GameplayOptionsScreen>() },
             { EScreen.GenericPopup, g => g.AddComponent<GenericPopup>() },
             { EScreen.InvitePopup, g => g.AddComponent<InvitationPopup>() },
@@ -28,13 +29,28 @@ namespace allalor.screenmanager
             { EScreen.OnlineGameplayOptionsScreen, g => g.AddComponent<OnlineGameplayOptionsScreen>() },
             { EScreen.OptionScreen, g => g.AddComponent<OptionScreen>() },
             { EScreen.PlayerSelectionScreen, g => g.AddComponent<PlayerSelectionScreen>() },
-            { EScreen.PlayWithFieldInfoPopup, g => g.AddComponent<Popup_FieldExplanation>() },
+            { EScreen.PlayWithFieldInfoPopup, g => NewFieldExplanation(g) },
             { EScreen.ResultScreen, g => g.AddComponent<ResultScreen>() },
             { EScreen.RulesScreen, g => g.AddComponent<RulesScreen>() },
             { EScreen.TooltipScreen, g => g.AddComponent<TooltipScreen>() },
         };
 
+        const int FIELD_EXPLANATION_PAGES = 3;
+
         List<BaseScreen> m_Screens = new List<BaseScreen>();
+
+        /// <summary>The field explanation popup with the pages its prefab holds.</summary>
+        static BaseScreen NewFieldExplanation(GameObject aObject)
+        {
+            Popup_FieldExplanation aPopup = aObject.AddComponent<Popup_FieldExplanation>();
+            aPopup.m_Pages = new GameObject[FIELD_EXPLANATION_PAGES];
+            for (int i = 0; i < FIELD_EXPLANATION_PAGES; i++)
+            {
+                aPopup.m_Pages[i] = new GameObject("Page" + (i + 1));
+                aPopup.m_Pages[i].transform.SetParent(aObject.transform);
+            }
+            return aPopup;
+        }
 
         public BaseScreen AttachScreen(EScreen aScreen)
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -19,6 +20,12 @@ namespace Allalor.Igloo.Components
 
         public List<PoolEntry> m_Pools = new List<PoolEntry>();
 
+        /// <summary>The component that a pooled type's prefab holds, which its takers look up.</summary>
+        static readonly Dictionary<EPooledObject, Type> s_PrefabComponents = new Dictionary<EPooledObject, Type>()
+        {
+            { EPooledObject.ETileLeftHud, typeof(TileRemaining) },
+        };
+
         Dictionary<EPooledObject, Stack<GameObject>> m_Free = new Dictionary<EPooledObject, Stack<GameObject>>();
         Dictionary<GameObject, EPooledObject> m_Taken = new Dictionary<GameObject, EPooledObject>();
 
@@ -29,7 +36,7 @@ namespace Allalor.Igloo.Components
                 Stack<GameObject> aFree = GetFree(aEntry.m_Type);
                 for (int i = aFree.Count; i < aEntry.m_InitialCount; i++)
                 {
-                    GameObject aObject = Create(aEntry);
+                    GameObject aObject = Create(aEntry.m_Type, aEntry);
                     aObject.SetActive(false);
                     aFree.Push(aObject);
                 }
@@ -43,7 +50,7 @@ namespace Allalor.Igloo.Components
         public GameObject GetObject(EPooledObject aType)
         {
             Stack<GameObject> aFree = GetFree(aType);
-            GameObject aObject = aFree.Count > 0 ? aFree.Pop() : Create(m_Pools.Find(t => t.m_Type == aType));
+            GameObject aObject = aFree.Count > 0 ? aFree.Pop() : Create(aType, m_Pools.Find(t => t.m_Type == aType));
             aObject.SetActive(true);
             m_Taken[aObject] = aType;
             return aObject;
@@ -90,9 +97,18 @@ namespace Allalor.Igloo.Components
             return aFree;
         }
 
-        GameObject Create(PoolEntry aEntry)
+        /// <summary>
+        /// A copy of the entry's prefab; without one, a new object with the component that prefab
+        /// holds.
+        /// </summary>
+        GameObject Create(EPooledObject aType, PoolEntry aEntry)
         {
-            GameObject aObject = aEntry != null && aEntry.m_Prefab != null ? Instantiate(aEntry.m_Prefab) : new GameObject(aEntry != null ? aEntry.m_Type.ToString() : "PooledObject");
+            GameObject aObject = aEntry != null && aEntry.m_Prefab != null ? Instantiate(aEntry.m_Prefab) : new GameObject(aType.ToString());
+            Type aComponent;
+            if ((aEntry == null || aEntry.m_Prefab == null) && s_PrefabComponents.TryGetValue(aType, out aComponent))
+            {
+                aObject.AddComponent(aComponent);
+            }
             aObject.transform.SetParent(transform);
             return aObject;
         }
