@@ -132,4 +132,144 @@ public class MenuTests : IDisposable
         Assert.Equal((1 << (int)EGameVersion.Base) | (1 << (int)EGameVersion.River), GameInfo.GameVersions.FlagValue);
         AssertNoException();
     }
+
+    [Fact]
+    public void OptionsOpenTheirScreensAndLinks()
+    {
+        Boot();
+        OptionScreen tOptions = Open<OptionScreen>(EScreen.OptionScreen);
+        Assert.Equal("v.1.0.0", tOptions.m_VersionText.text);
+        Assert.False(ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen));
+        tOptions.OnFacebookClick();
+        tOptions.OnTwitterClick();
+        Assert.Contains("Application.OpenURL: https://social.example/facebook" + Environment.NewLine, m_Out.ToString());
+        Assert.Contains("Application.OpenURL: https://social.example/twitter/en" + Environment.NewLine, m_Out.ToString());
+        // Offline, support shows an error instead of its page.
+        tOptions.OnSupportClick();
+        Assert.Equal("No connection to the server.", ((GenericPopup)ScreenManager.Instance.GetScreen(EScreen.GenericPopup)).m_Message.text);
+        Assert.DoesNotContain("support.example", m_Out.ToString());
+
+        tOptions.OnRuleClick();
+        RulesScreen tRules = Shown<RulesScreen>(EScreen.RulesScreen);
+        Assert.Equal("Rules of the game", tRules.m_TabTitle.text);
+        tRules.OnCloseClick();
+        Shown<OptionScreen>(EScreen.OptionScreen).OnBackClick();
+        Assert.NotNull(Shown<MainMenuScreen>(EScreen.MainMenuScreen));
+        Assert.False(ScreenManager.Instance.ScreenExist(EScreen.OptionScreen));
+        AssertNoException();
+    }
+
+    [Fact]
+    public void RulesAndTutorialsOpenTheRulesAndLoadTheTutorial()
+    {
+        Boot();
+        Open<OptionScreen>(EScreen.OptionScreen).OnRulesNTutorialsClick();
+        BaseScreen tList = Shown<BaseScreen>(EScreen.RulesAndTutorialScreen);
+        // Rows as the list screen (a screen the code only names) would make them.
+        RulesNTutorialsElement tRiver = new GameObject("River").AddComponent<RulesNTutorialsElement>();
+        tRiver.transform.SetParent(tList.transform);
+        tRiver.SetElement(CarcaStoreDataManager.Instance.GetStoreItem(EGameVersion.River), EGameVersion.River);
+        RulesNTutorialsElement tBase = new GameObject("Base").AddComponent<RulesNTutorialsElement>();
+        tBase.transform.SetParent(tList.transform);
+        tBase.SetElement(new StoreItem() { TitleKey = "CARC_UI_RULES_TAB_MAINRULES" }, EGameVersion.Base);
+        Assert.False(tRiver.m_TutorialButton.gameObject.activeSelf);
+        Assert.True(tBase.m_TutorialButton.gameObject.activeSelf);
+        Assert.Equal("Rules of the game", tBase.m_ExpNameText.text);
+
+        tBase.OnTutorialClick();
+        GenericPopup tAsk = Shown<GenericPopup>(EScreen.GenericPopup);
+        Assert.Equal("Play the tutorial for this expansion?", tAsk.m_Message.text);
+        tAsk.OnNoClick();
+        Assert.Equal(EScene.MenuScene.ToString(), SceneManager.GetActiveScene().name);
+
+        tRiver.OnRulesClick();
+        RulesScreen tRules = Shown<RulesScreen>(EScreen.RulesScreen);
+        Assert.Equal("The River", tRules.m_TabTitle.text);
+        Assert.False(ScreenManager.Instance.ScreenExist(EScreen.RulesAndTutorialScreen));
+        tRules.OnCloseClick();
+        Assert.Null(Shown<RulesScreen>(EScreen.RulesScreen));
+        AssertNoException();
+
+        tBase.OnTutorialClick();
+        Shown<GenericPopup>(EScreen.GenericPopup).OnYesClick();
+        Assert.Equal(EGameVersion.Base, GameManager.Instance.CurrentTutorialGameVersion);
+        Assert.Equal(EScene.TutoScene.ToString(), SceneManager.GetActiveScene().name);
+        Assert.True(ScreenManager.Instance.ScreenExist(EScreen.LoadingScreen));
+    }
+
+    [Fact]
+    public void PopupsAnswerAndClose()
+    {
+        Boot();
+        GenericPopup.EPopupResult? tResult = null;
+        GenericPopup tPopup = GenericPopup.Show("Plain words", ELocalizationSection.UI_HUD, GenericPopup.EPopupButtons.Ok, r => tResult = r);
+        Assert.Equal("Plain words", tPopup.m_Message.text);
+        Assert.False(tPopup.m_YesButton.activeSelf);
+        tPopup.OnOkClick();
+        Assert.Equal(GenericPopup.EPopupResult.Ok, tResult);
+        tPopup = GenericPopup.Show("CARC_UI_GENERIC_TUTORIAL_POPUP_DESC", ELocalizationSection.UI_HUD, "CARC_UI_GENERIC_TUTORIAL_POPUP_TITLE", ELocalizationSection.UI_HUD, GenericPopup.EPopupButtons.YesNo, r => tResult = r);
+        Assert.Equal("Tutorial", tPopup.m_Title.text);
+        Assert.False(tPopup.m_OkButton.activeSelf);
+        tPopup.OnYesClick();
+        Assert.Equal(GenericPopup.EPopupResult.Yes, tResult);
+        Assert.Null(Shown<GenericPopup>(EScreen.GenericPopup));
+
+        bool tCompleted = false;
+        CountdownPopup tCountdown = Open<CountdownPopup>(EScreen.CountdownPopup, new CountdownPopup.SCountdownPopupConfig() { mClosureCallback = () => tCompleted = true });
+        tCountdown.OnNumberDisplay(new AnimationEvent() { intParameter = 3 });
+        tCountdown.OnTimerCompleted();
+        Assert.True(tCompleted);
+
+        // Fields switched on the first time open their explanation; the options' info buttons
+        // open tooltips.
+        GameplayOptionsScreen tOptions = Open<GameplayOptionsScreen>(EScreen.GameplayOptionsScreen, new GameCreationInfo());
+        tOptions.OnWithFieldOptionValueChanged(1f);
+        Assert.True(IglooSaveGameManager.Instance.DataGamePrefs.m_HasSeenPlayWithFieldPopupOnce);
+        Popup_FieldExplanation tPages = Shown<Popup_FieldExplanation>(EScreen.PlayWithFieldInfoPopup);
+        Func<string> tState = () => string.Concat(tPages.m_Pages.Select(p => p.activeSelf ? "P" : "-")) + (tPages.Btn_Previous.gameObject.activeSelf ? "<" : "") + (tPages.Btn_Next.gameObject.activeSelf ? ">" : "") + (tPages.Btn_Ok.gameObject.activeSelf ? "ok" : "");
+        Assert.Equal("P-->", tState());
+        tPages.OnClickNext();
+        Assert.Equal("-P-<>", tState());
+        tPages.OnClickNext();
+        tPages.OnClickNext();
+        Assert.Equal("--P<ok", tState());
+        tPages.OnClickPrevious();
+        Assert.Equal("-P-<>", tState());
+        tPages.OnClickOk();
+        Assert.Null(Shown<Popup_FieldExplanation>(EScreen.PlayWithFieldInfoPopup));
+
+        tOptions.OnRemaningTileInfoClick();
+        TooltipScreen tTooltip = Shown<TooltipScreen>(EScreen.TooltipScreen);
+        Assert.Equal("Remaining tiles", tTooltip.m_Title.text);
+        Assert.Equal("Show the list of tiles left in the pile.", tTooltip.m_Message.text);
+        tTooltip.OnCloseClick();
+        Assert.Null(Shown<TooltipScreen>(EScreen.TooltipScreen));
+        AssertNoException();
+    }
+
+    [Fact(Skip = "Needs TileManager's counts of the tiles left and the game's start (issue 5).")]
+    public void TilesLeftListsTheRemainingTilesAndStaysShownWhenRebuilt()
+    {
+        Boot();
+        GameInfo.AddPlayer(ECreatePlayerType.None, "Player 1", 0, 0, 0);
+        GameInfo.AddPlayer(ECreatePlayerType.AIEasy, "AI 2", 1, 1, 1);
+        GameInfo.AddOption(EGameOption.TileRemainingList);
+        GameManager.Instance.LoadGame();
+        Assert.True(Host.RunUntil(() => GameManager.Instance.Game != null && GameManager.Instance.Game.GameStarted, 600));
+        PopupTilesLeft tPopup = GameManager.Instance.Game.HUD.m_PopupTilesLeft;
+        tPopup.gameObject.SetActive(true);
+        tPopup.ActiveList(true);
+        Host.Run(60);
+        tPopup.ActiveList(true);
+        Host.Run(60);
+
+        Assert.True(tPopup.gameObject.activeSelf);
+        TileRemaining[] tRows = tPopup.GetComponentsInChildren<TileRemaining>();
+        Assert.Equal(TileManager.Instance.GetRemaingTileLeftInGame().Count, tRows.Length);
+        Assert.Matches("^[0-9]+/[0-9]+$", tRows[0].m_Count.text);
+        tPopup.ActiveList(false);
+        Assert.False(tPopup.gameObject.activeSelf);
+        Assert.Empty(tPopup.GetComponentsInChildren<TileRemaining>(true));
+    }
 }
+

@@ -7,7 +7,9 @@
 // (Sprite, Material, Texture2D, Mesh...) -> a blank one when it has a parameterless constructor;
 // string -> ""; List<T>/T[] -> empty; [Serializable] class outside System.* -> a new instance,
 // filled likewise. Abstract types, a type already being filled on the current chain, and anything
-// deeper than three levels are left null. Children are named after the field and are active.
+// deeper than three levels are left null. Children are named after the field and are active. A
+// [Serializable] class already set (by an initializer) is filled likewise, as the engine's
+// serializer would.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -34,13 +36,18 @@ namespace UnityEngine
             {
                 foreach (FieldInfo tField in SerializedFields(tType))
                 {
-                    if (tField.GetValue(aTarget) == null)
+                    object tCurrent = tField.GetValue(aTarget);
+                    if (tCurrent == null)
                     {
                         object tValue = NewFieldValue(tField.FieldType, tField.Name, aOwner);
                         if (tValue != null)
                         {
                             tField.SetValue(aTarget, tValue);
                         }
+                    }
+                    else if (!(tCurrent is Object) && IsSerializableClass(tCurrent.GetType()))
+                    {
+                        FillSerializedFields(tCurrent, aOwner);
                     }
                 }
             }
