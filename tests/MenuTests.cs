@@ -104,6 +104,10 @@ public class MenuTests : IDisposable
         Field<Slider>(tRows.First(r => r.Expansion == EGameVersion.River), "m_ActivationSlider").value = 1f;
         tExpansions.OnNextClick();
 
+        // Back and forth: the expansion screen restores the choice saved on leaving it.
+        Shown<GameplayOptionsScreen>(EScreen.GameplayOptionsScreen).OnPreviousClick();
+        Shown<ExpansionSelectionScreen>(EScreen.ExpansionSelectionScreen).OnNextClick();
+        Assert.True(GameInfo.GameVersions.HasFlag(EGameVersion.River));
         GameplayOptionsScreen tOptions = Shown<GameplayOptionsScreen>(EScreen.GameplayOptionsScreen);
         tOptions.OnDeadTileOptionValueChanged(1f);
         tOptions.OnNextClick();
