@@ -1,4 +1,9 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using Allalor.Carcassonne;
+using ProtoBuf;
 using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
 using RentaBex.WelviNor.Allalor.Domain.Message;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
@@ -13,6 +18,11 @@ public class CarcGameState
     public const int EVENT_VERSION = 1;
 
     public List<IEvent> Events = new List<IEvent>();
+
+    // While loading, the logged turns (tile, meeple, next player) still to replay, and the one
+    // being replayed; the replayed turns are logged again in Events as they are played.
+    List<IEvent> m_ReplayEvents = new List<IEvent>();
+    int m_ReplayIndex;
 
     // Local ids of the players in turn order.
     public List<int> NextPlayers = new List<int>();
@@ -29,7 +39,7 @@ public class CarcGameState
 
     public bool IsLastEvent()
     {
-        throw new System.NotImplementedException();
+        return m_ReplayIndex >= m_ReplayEvents.Count - 1;
     }
 
     /// <summary>
@@ -146,6 +156,129 @@ public class CarcGameState
     /// </summary>
     public string GetSaveGameData()
     {
-        throw new System.NotImplementedException();
+        SoldeLix tModel = new SoldeLix();
+        using (MemoryStream tStream = new MemoryStream())
+        {
+            foreach (IEvent tEvent in Events)
+            {
+                tModel.SerializeWithLengthPrefix(tStream, tEvent, typeof(IEvent), PrefixStyle.Base128, 0);
+            }
+            return Convert.ToBase64String(tStream.ToArray());
+        }
+    }
+
+    /// <summary>
+    /// A local game started with no event yet, whose current save game is on file, is that save's
+    /// game.
+    /// </summary>
+    public void LoadCurrentSaveGame()
+    {
+        IglooSaveGameManager tSaves = MonoSingleton<IglooSaveGameManager>.Instance;
+        CarcGameInfo tInfo = MonoSingleton<GameManager>.Instance.GameInfo;
+        if (Events.Count == 0 && !tInfo.IsOnline && !tInfo.IsTutorial() && tSaves.CurrentSaveGame != null && tSaves.SaveGameList.ContainsKey(tSaves.CurrentSaveGame))
+        {
+            List<IEvent> tEvents = new List<IEvent>();
+            SoldeLix tModel = new SoldeLix();
+            using (MemoryStream tStream = new MemoryStream(Convert.FromBase64String(tSaves.LoadSaveGame(tSaves.CurrentSaveGame))))
+            {
+                while (tStream.Position < tStream.Length)
+                {
+                    tEvents.Add((IEvent)tModel.DeserializeWithLengthPrefix(tStream, null, typeof(IEvent), PrefixStyle.Base128, 0));
+                }
+            }
+            LoadEvents(tEvents);
+        }
+    }
+
+    /// <summary>
+    /// Takes a game's log: its start (version, colours, start event) sets the game info (versions,
+    /// options, players by seat) and its turns are replayed as the game flow runs, up to
+    /// GameManager.Cheat_LoadRound turns when that cheat is set.
+    /// </summary>
+    public void LoadEvents(List<IEvent> aEvents)
+    {
+        foreach (IEvent tEvent in aEvents)
+        {
+            if (tEvent is VersionEvent || tEvent is PickedColorEvent || tEvent is StartGameEvent)
+            {
+                Events.Add(tEvent);
+            }
+            else
+            {
+                m_ReplayEvents.Add(tEvent);
+            }
+        }
+        CarcGameInfo tInfo = MonoSingleton<GameManager>.Instance.GameInfo;
+        StartGameEvent tStart = GetStartGameEvent();
+        tInfo.SetExpansion(tStart.Expansion);
+        tInfo.SetOption(tStart.Option);
+        tInfo.RemoveAllPlayer();
+        for (int i = 0; i < tStart.PlayerLocalId.Count; i++)
+        {
+            tInfo.AddPlayer((ECreatePlayerType)tStart.PlayerType[i], tStart.PlayerName[i], tStart.PlayerLocalId[i], tStart.PlayerWWWId[i], i);
+        }
+        m_ReplayIndex = 0;
+        IsLoading = m_ReplayEvents.Count > 0 && MonoSingleton<GameManager>.Instance.Cheat_LoadRound != 0;
+    }
+
+    /// <summary>
+    /// While loading, plays the step of the logged turn in the current player's place and moves the
+    /// flow on; false when not loading, so the agent plays the step.
+    /// </summary>
+    public bool ReplayStep(GAMEFLOW_STATE aState)
+    {
+        if (!IsLoading)
+        {
+            return false;
+        }
+        GameInstance tGame = MonoSingleton<GameManager>.Instance.Game;
+        CarcAgent tAgent = (CarcAgent)MonoSingleton<GameManager>.Instance.GameInfo.CurrentPlayer.Agent;
+        switch (aState)
+        {
+            case GAMEFLOW_STATE.PLACETILE:
+                PlaceTileEvent tTile = (PlaceTileEvent)m_ReplayEvents[m_ReplayIndex++];
+                tGame.Board.TryToPlaceTile(new BoardPosition(tTile.PosX, tTile.PosY), (ETileEdge)tTile.Rotation);
+                tGame.GameFlow.StepDone();
+                break;
+            case GAMEFLOW_STATE.PLACEMEEPLE:
+                PlaceMeepleEvent tMeeple = m_ReplayIndex < m_ReplayEvents.Count ? m_ReplayEvents[m_ReplayIndex] as PlaceMeepleEvent : null;
+                if (tMeeple != null)
+                {
+                    m_ReplayIndex++;
+                    tAgent.PlaceMeeple(tGame.Board.CurrentTileData.GetMeepleSlotByCoords(tMeeple.X, tMeeple.Y), (EMeepleType)tMeeple.MeepleType);
+                }
+                tGame.GameFlow.StepDone();
+                break;
+            case GAMEFLOW_STATE.CONFIRMTURN:
+                MonoSingleton<GameManager>.Instance.StartCoroutine(ReplayConfirmTurn(tGame, tAgent));
+                break;
+            default:
+                tGame.GameFlow.StepDone();
+                break;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// The turn is confirmed a frame later, as a player's is; after the last logged turn (or the
+    /// cheat's round) the game plays on live.
+    /// </summary>
+    IEnumerator ReplayConfirmTurn(GameInstance aGame, CarcAgent aAgent)
+    {
+        yield return null;
+        aAgent.ConfirmTilePlacement();
+        aAgent.ConfirmTilePlacementDone();
+        GameManager tManager = MonoSingleton<GameManager>.Instance;
+        if (m_ReplayIndex < m_ReplayEvents.Count && m_ReplayEvents[m_ReplayIndex] is NextPlayerEvent)
+        {
+            m_ReplayIndex++;
+            tManager.Cheat_IndexRound++;
+        }
+        if (m_ReplayIndex >= m_ReplayEvents.Count || tManager.Cheat_IndexRound == tManager.Cheat_LoadRound)
+        {
+            IsLoading = false;
+            m_ReplayEvents.Clear();
+        }
+        aGame.GameFlow.StepDone();
     }
 }

@@ -22,8 +22,8 @@ public class GameFlow
 
     public GameFlow()
     {
-        m_StateMachine.AddState(GAMEFLOW_STATE.PLACETILE, StateMachine.TypeActionState.OnEnter, () => CurrentAgent.EnterPlaceTile());
-        m_StateMachine.AddState(GAMEFLOW_STATE.ROTATETILE, StateMachine.TypeActionState.OnEnter, () => CurrentAgent.EnterRotateTile());
+        m_StateMachine.AddState(GAMEFLOW_STATE.PLACETILE, StateMachine.TypeActionState.OnEnter, () => { if (!GameInfo.CarcGameState.ReplayStep(GAMEFLOW_STATE.PLACETILE)) CurrentAgent.EnterPlaceTile(); });
+        m_StateMachine.AddState(GAMEFLOW_STATE.ROTATETILE, StateMachine.TypeActionState.OnEnter, () => { if (!GameInfo.CarcGameState.ReplayStep(GAMEFLOW_STATE.ROTATETILE)) CurrentAgent.EnterRotateTile(); });
         m_StateMachine.AddState(GAMEFLOW_STATE.PLACEMEEPLE, StateMachine.TypeActionState.OnEnter, EnterPlaceMeeple);
         m_StateMachine.AddState(GAMEFLOW_STATE.CONFIRMTURN, StateMachine.TypeActionState.OnEnter, EnterConfirmTurn);
     }
@@ -123,7 +123,8 @@ public class GameFlow
         tBoard.m_LastMeepleSlotPlaced = null;
         Game.HUD.OnPlaceTile();
         OnConfirmTilePlacement.SafeInvoke();
-        CurrentAgent.EnterPlaceMeeple();
+        if (!GameInfo.CarcGameState.ReplayStep(GAMEFLOW_STATE.PLACEMEEPLE))
+            CurrentAgent.EnterPlaceMeeple();
     }
 
     void EnterConfirmTurn()
@@ -140,7 +141,8 @@ public class GameFlow
         Game.HUD.HideConfirmCancel();
         Game.HUD.HideMeepleDispensor();
         OnConfirmMeeplePlacement.SafeInvoke();
-        tAgent.EnterConfirmTurn();
+        if (!GameInfo.CarcGameState.ReplayStep(GAMEFLOW_STATE.CONFIRMTURN))
+            tAgent.EnterConfirmTurn();
     }
 
     /// <summary>

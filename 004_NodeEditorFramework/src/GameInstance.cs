@@ -42,14 +42,16 @@ public class GameInstance : MonoBehaviour
     }
 
     /// <summary>
-    /// Builds the game from GameInfo: a new game gets its version, colours and start event (the deck
-    /// shuffled, players in seat order) unless the game state already holds them; then the board,
-    /// scores, dragon phase, turn flow and HUD, and the first turn.
+    /// Builds the game from GameInfo (a resumed local game reads its save first): a new game gets
+    /// its version, colours and start event (the deck shuffled, players in seat order) unless the
+    /// game state already holds them; then the board, scores, dragon phase, turn flow and HUD, and
+    /// the first turn (the logged turns replay from there).
     /// </summary>
     IEnumerator StartGame()
     {
         CarcGameInfo tInfo = MonoSingleton<GameManager>.Instance.GameInfo;
         CarcGameState tState = tInfo.CarcGameState;
+        tState.LoadCurrentSaveGame();
         tState.MakeEventVersion();
         tState.StartColorAssignment();
         List<TileData> tTiles = MonoSingleton<TileManager>.Instance.CreateGameTiles(tInfo.GameVersions);
@@ -153,6 +155,13 @@ public class GameInstance : MonoBehaviour
     {
         MonoSingleton<ScreenManager>.Instance.RemoveScreen(EScreen.InGame);
         MonoSingleton<ScreenManager>.Instance.RemoveScreen(EScreen.ResultScreen);
+        // The HUD goes while the game is there, so it leaves the game info's events; the agents
+        // leave the input.
+        Destroy(HUD.gameObject);
+        foreach (AsmodeePlayer tPlayer in MonoSingleton<GameManager>.Instance.GameInfo.PlayersBySlotIndex.Values)
+        {
+            ((CarcAgent)tPlayer.Agent).Clean();
+        }
         yield return null;
     }
 }

@@ -953,6 +953,9 @@ public class GameManager : MonoSingleton<GameManager>
                 Debug.LogWarning("GameManager::LoadGame already loading game");
             return;
         }
+        // A new local game gets its own save game, which SaveLocalGame writes into.
+        if (!GameInfo.IsOnline)
+            MonoSingleton<IglooSaveGameManager>.Instance.CreateSaveGame(GameInfo.PlayerCount, SAVEGAME_FILENAME);
         Internal_LoadGame();
     }
     void Internal_LoadGame()

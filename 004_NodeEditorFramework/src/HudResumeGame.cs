@@ -41,6 +41,9 @@ public class HudResumeGame : MonoBehaviour
 
     void Start()
     {
+        // The row prefabs of the list hold the row component.
+        m_GameListOfflinePrefab.AddComponent<ResumeListGame>();
+        m_GameListOnlinePrefab.AddComponent<ResumeListGame>();
         // Asks for the online list at startup; the results arrive later through
         // OnReceiveUserGameList.
         MonoSingleton<NordadexManager>.Instance.ForceRefreshResumeGameList();
@@ -112,7 +115,7 @@ public class HudResumeGame : MonoBehaviour
         }
         bool lHasOnlineGame = MonoSingleton<NordadexManager>.Instance.DowManager.CurrentInProgressUserGameList.Count > 0;
         bool lHasOfflineGame = SetLocalSaveGame();
-        // Online is shown unless there are no online games and a current local save was found.
+        // Online is shown unless there are no online games and other local saves were listed.
         m_IsOnlineDisplayed = lHasOnlineGame || !lHasOfflineGame;
 
         RefreshGameListDisplay();
@@ -157,26 +160,23 @@ public class HudResumeGame : MonoBehaviour
 
     private bool SetLocalSaveGame()
     {
-        bool foundCurrent = false;
+        bool foundOther = false;
         Dictionary<string, SaveGameDataManager.SaveGameStruct> lSaveGameList = MonoSingleton<IglooSaveGameManager>.Instance.SaveGameList;
         if (lSaveGameList.Count > 0)
         {
             for (int i = 0; i < lSaveGameList.Count; i++)
             {
                 SaveGameDataManager.SaveGameStruct lSaveGame = lSaveGameList[lSaveGameList.Keys.ElementAt(i)];
-                // The current save is left out of the list, but finding it affects which tab opens
-                // by default.
+                // The current save is left out of the list; the listed ones make the offline tab the
+                // default.
                 if (MonoSingleton<IglooSaveGameManager>.Instance.CurrentSaveGame != lSaveGame.m_StorageFile.FileName)
                 {
                     this.AddElement(lSaveGame);
-                }
-                else
-                {
-                    foundCurrent = true;
+                    foundOther = true;
                 }
             }
         }
-        return foundCurrent;
+        return foundOther;
     }
 
     private void RefreshGameListDisplay()

@@ -124,6 +124,18 @@ public class IglooSaveGameManager : MonoSingleton<IglooSaveGameManager>
             AddToSaveGameList(aFileName);
         }
     }
+
+    /// <summary>
+    /// The game data written into the named save game.
+    /// </summary>
+    public string LoadSaveGame(string aFileName)
+    {
+        using (BinaryReader aReader = new BinaryReader(File.OpenRead(Path.Combine(SaveGameFolder, aFileName + SAVEGAME_EXTENSION))))
+        {
+            int aVersion = aReader.ReadInt32();
+            return new SaveGameFileData().ReadBinary(aReader, aVersion).m_List[0];
+        }
+    }
     #endregion
 
     #region Blocks

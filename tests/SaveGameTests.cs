@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using allalor.carcassonne.input;
+using allalor.screenmanager;
+using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// Local save games and the saved data blocks across a restart of the program (Host.Reset and a new
+// boot on the same save folder).
+[Collection("Resources folder")]
+public class SaveGameTests : IDisposable
+{
+    readonly string m_SaveFolder = Path.Combine(Path.GetTempPath(), "SaveGameTests-" + Guid.NewGuid());
+
+    public SaveGameTests()
+    {
+        Host.Reset();
+        IglooSaveGameManager.SaveFolderSetting = m_SaveFolder;
+    }
+
+    public void Dispose()
+    {
+        Host.Reset();
+        IglooSaveGameManager.SaveFolderSetting = null;
+        if (Directory.Exists(m_SaveFolder))
+        {
+            Directory.Delete(m_SaveFolder, true);
+        }
+    }
+
+    static GameInstance Game
+    {
+        get { return GameManager.Instance.Game; }
+    }
+
+    static void Boot()
+    {
+        Host.Reset();
+        Program.RegisterScenes();
+        SceneManager.LoadScene(Program.BOOT_SCENE);
+        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 900));
+    }
+
+    /// <summary>
+    /// A new local game of two humans with fields, as the setup screens leave it, on a fixed deck.
+    /// </summary>
+    static void NewGame(params string[] aDeck)
+    {
+        CarcGameInfo tInfo = GameManager.Instance.GameInfo;
+        tInfo.AddPlayer(ECreatePlayerType.None, "Ann", 0, 0, 0);
+        tInfo.AddPlayer(ECreatePlayerType.None, "Bob", 1, 1, 1);
+        tInfo.AddOption(EGameOption.Fields);
+        List<TileData> tTiles = TileManager.Instance.CreateGameTiles(tInfo.GameVersions);
+        List<int> tDeck = new List<int>();
+        foreach (string tName in aDeck)
+        {
+            tDeck.Add(tTiles.Find(t => t.m_Name == tName && !t.IsStartingTile && !tDeck.Contains(t.m_Key)).m_Key);
+        }
+        List<int> tIds = new List<int>() { 0, 1 };
+        tInfo.CarcGameState.Events.Add(new StartGameEvent(0, tInfo.GameVersions.FlagValue, 1 << (int)EGameOption.Fields, tDeck, tIds, tIds, new List<int>() { 0, 0 }, new List<string>() { "Ann", "Bob" }, tIds));
+        GameManager.Instance.LoadGame();
+        WaitPlayable();
+    }
+
+    static void WaitPlayable()
+    {
+        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame && !GameManager.Instance.GameInfo.GameState.IsLoading && Game.Board.GetSelectionObj(Game.Board.GetNextTileAvailableConnections()[0].m_Pos) != null, 600));
+    }
+
+    static void Touch(GameObject aObject)
+    {
+        TouchInfo tTouch = new TouchInfo();
+        tTouch.ClickDetectorObjects.Add(aObject.GetComponent<ClickDetector>());
+        InputManager.Instance.OnTouchUp(tTouch);
+        Host.Run(10);
+    }
+
+    /// <summary>
+    /// The player to move puts the tile on its first offered square, with a follower on its first
+    /// free slot that is not a field when aMeeple.
+    /// </summary>
+    static void PlayTurn(bool aMeeple)
+    {
+        TileData tTile = Game.Board.CurrentTileData;
+        Assert.True(Host.RunUntil(() => Game.Board.GetSelectionObj(Game.Board.GetNextTileAvailableConnections()[0].m_Pos) != null, 60));
+        Touch(Game.Board.GetSelectionObj(Game.Board.GetNextTileAvailableConnections()[0].m_Pos));
+        Game.HUD.OnPressCheckBtn();
+        Host.Run(20);
+        MeepleSlot tSlot = tTile.m_MeepleSlot.Find(s => s.MeepleSlotType != EMeepleSlotType.Field && Board.GetSlotObj(s).activeSelf);
+        if (aMeeple && tSlot != null)
+        {
+            Game.HUD.OnPressMeepleBtn((int)EMeepleType.Follower);
+            Touch(Board.GetSlotObj(tSlot));
+        }
+        Game.HUD.OnPressCheckBtn();
+        Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
+    }
+
+    /// <summary>
+    /// The board (tiles, turns, meeples on it), the scores, the meeples in hand, the deck and the
+    /// player to move.
+    /// </summary>
+    static string Snapshot()
+    {
+        Board tBoard = Game.Board;
+        CarcGameInfo tInfo = GameManager.Instance.GameInfo;
+        IEnumerable<string> tTiles = tBoard.PlayedTiles.Select(k => tBoard.GetTileDataByID(k)).Select(t => t.m_Key + "@" + t.Position.x + "," + t.Position.y + "/" + t.Rotation
+            + string.Concat(t.m_MeepleSlot.Where(s => s.MeepleData != null).Select(s => " m" + s.MeepleData.Owner.LocalPlayerID + s.m_AssociatedRegion)));
+        IEnumerable<string> tPlayers = new[] { 0, 1 }.Select(i => tInfo.GetCarcPlayer(i)).Select(p => p.Name + ":" + Game.ScoreSystem.GetPlayerTotalScore(p) + "/" + p.FollowerCountLeft);
+        return string.Join(";", tTiles) + "|" + string.Join(";", tPlayers) + "|" + tInfo.CurrentPlayer.LocalPlayerID + "|" + tBoard.CurrentTileData.m_Key + "|" + tBoard.NumberTilesRemaining;
+    }
+
+    [Fact]
+    public void ALocalGameSavedMidwayIsListedAfterARestartResumedAsItWasAndPlayedToTheEnd()
+    {
+        Boot();
+        NewGame("E", "U", "V", "J", "B", "K", "E", "D");
+        string tSave = IglooSaveGameManager.Instance.CurrentSaveGame;
+        for (int i = 0; i < 4; i++)
+        {
+            PlayTurn(true);
+        }
+        Assert.True(Game.ScoreSystem.GetPlayerTotalScore(GameManager.Instance.GameInfo.GetCarcPlayer(0)) + Game.ScoreSystem.GetPlayerTotalScore(GameManager.Instance.GameInfo.GetCarcPlayer(1)) > 0);
+        string tBefore = Snapshot();
+        GameManager.Instance.SaveLocalGame();
+
+        Boot();
+        Assert.Contains(tSave, IglooSaveGameManager.Instance.SaveGameList.Keys);
+        NewGame("A", "B");
+        HudResumeGame tPanel = Game.HUD.HudResumeGame;
+        Game.HUD.OnPressResumeGameButton();
+        ResumeListGame tRow = tPanel.m_GameListParent.GetComponentsInChildren<ResumeListGame>(false).Single();
+        Assert.Equal(tSave, tRow.m_NameText.text);
+        tRow.OnClick();
+        Assert.True(Host.RunUntil(() => Game == null, 300));
+        WaitPlayable();
+        Assert.Equal(tBefore, Snapshot());
+        Assert.Equal(tSave, IglooSaveGameManager.Instance.CurrentSaveGame);
+
+        Cheat_UnitTest.LoadRound(1);
+        Assert.True(Host.RunUntil(() => Game == null, 300));
+        WaitPlayable();
+        Assert.Equal(2, Game.Board.PlayedTiles.Count);
+        Assert.Equal(1, GameManager.Instance.GameInfo.CurrentPlayer.LocalPlayerID);
+        Cheat_UnitTest.ResetRound();
+        Assert.True(Host.RunUntil(() => Game == null, 300));
+        WaitPlayable();
+        Assert.Equal(tBefore, Snapshot());
+
+        while (!Game.GameFlow.IsGameOver())
+        {
+            PlayTurn(false);
+        }
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.ResultScreen), 300));
+    }
+
+    [Fact]
+    public void SettingsPrefsAndProfileSurviveARestartAndAnOlderBlockIsReadAtItsVersion()
+    {
+        Directory.CreateDirectory(m_SaveFolder);
+        using (BinaryWriter tWriter = new BinaryWriter(File.Create(Path.Combine(m_SaveFolder, "Achievements.bin"))))
+        {
+            tWriter.Write(0);
+            for (int i = 1; i <= 25; i++)
+            {
+                tWriter.Write(i);
+            }
+        }
+        Boot();
+        IglooSaveGameManager tSaves = IglooSaveGameManager.Instance;
+        Assert.Equal(1, tSaves.DataAchievements.m_WelcomeWagon);
+        Assert.Equal(25, tSaves.DataAchievements.m_ShieldsUp);
+        Assert.Equal(0, tSaves.DataAchievements.m_PigHerder);
+        tSaves.DataSettings.m_Language = 3;
+        tSaves.SaveSettings();
+        tSaves.SaveGameOptionPrefs(true, false, true);
+        tSaves.DataProfile.m_OfflinePlayerName = "Ann";
+        tSaves.AddProfileTotalRoads();
+
+        Boot();
+        tSaves = IglooSaveGameManager.Instance;
+        Assert.Equal(3, tSaves.DataSettings.m_Language);
+        Assert.True(tSaves.DataGamePrefs.m_DeadTileActivated && !tSaves.DataGamePrefs.m_FieldsActivated && tSaves.DataGamePrefs.m_RemainingTileListActivated);
+        Assert.Equal("Ann", tSaves.DataProfile.m_OfflinePlayerName);
+        Assert.Equal(1, tSaves.DataProfile.m_TotalRoads);
+    }
+}
