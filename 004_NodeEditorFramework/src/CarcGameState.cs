@@ -218,6 +218,7 @@ public class CarcGameState
             tInfo.AddPlayer((ECreatePlayerType)tStart.PlayerType[i], tStart.PlayerName[i], tStart.PlayerLocalId[i], tStart.PlayerWWWId[i], i);
         }
         m_ReplayIndex = 0;
+        MonoSingleton<GameManager>.Instance.Cheat_IndexRound = 0;
         IsLoading = m_ReplayEvents.Count > 0 && MonoSingleton<GameManager>.Instance.Cheat_LoadRound != 0;
     }
 

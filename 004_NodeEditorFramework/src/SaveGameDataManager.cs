@@ -8,7 +8,7 @@ public class SaveGameDataManager
         public string FileName;
     }
 
-    public class SaveGameStruct
+    public struct SaveGameStruct
     {
         public StorageFile m_StorageFile;
     }
