@@ -59,6 +59,7 @@ public class AIAgent : CarcAgent
     public void SwitchAILevel(EAILevel aLevel)
     {
         AILevel = aLevel;
+        AICanvas = null;
     }
 
     public override void EnterPlaceTile()
@@ -268,6 +269,7 @@ public class AIAgent : CarcAgent
     public void SetAILevel(EAILevel aAILevel)
     {
         AILevel = aAILevel;
+        AICanvas = null;
     }
 
     private void WriteDebugInfo()
@@ -436,8 +438,8 @@ public class AIAgent : CarcAgent
     }
 
     /// <summary>
-    /// The graph is picked once at random among those for this level and then kept, since
-    /// CalculateNodes only calls this when none is set.
+    /// The graph is picked once at random among those for this level and then kept until the level
+    /// changes, since CalculateNodes only calls this when none is set.
     /// </summary>
     public void InitAiCanvas()
     {
@@ -890,7 +892,7 @@ public class AIAgent : CarcAgent
             BestPathId = new KeyValuePair<int, int>(allAvalablePathId[0], profondeur);
             EvaluatedPath.AddUnique(BestPathId);
         }
-        else
+        else if (allAvalablePathId.Count > 0)
         {
             float tMayorScore = float.MinValue;
             DragonPath tDragonPath = aBoard.m_AllDragonPaths[allAvalablePathId[0]];

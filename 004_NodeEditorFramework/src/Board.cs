@@ -48,6 +48,9 @@ public class Board
     List<GameObject> m_TakeBackObjs = new List<GameObject>();
     List<GameObject> m_DeadSquares = new List<GameObject>();
     GameObject m_RotationObj;
+    // Free position -> tiles left in the deck that fit there, and the board and deck sizes counted.
+    Dictionary<BoardPosition, int> m_PossibleTilesCountByPos = new Dictionary<BoardPosition, int>();
+    int m_PossibilitiesKey = -1;
 
     public Board()
     {
@@ -427,14 +430,73 @@ public class Board
         return GetAllRemainingTiles(false).FindAll(t => HasPossibleConnection(t, tPositions)).Count;
     }
 
+    /// <summary>
+    /// Counts, for every free position, the tiles left in the deck that fit there; counted again
+    /// only when the board or the deck changed since, or when forced.
+    /// </summary>
     public void UpdateAllTilePositionPossibilities(bool aForce)
     {
-        throw new System.NotImplementedException();
+        if (!aForce && m_PossibilitiesKey == TileGrid.Count * 1000 + m_Deck.Count)
+        {
+            return;
+        }
+        m_PossibilitiesKey = TileGrid.Count * 1000 + m_Deck.Count;
+        m_PossibleTilesCountByPos.Clear();
+        foreach (BoardPosition tPosition in GetAllFreePositions())
+        {
+            m_PossibleTilesCountByPos[tPosition] = GetPossibleTilesCount(tPosition);
+        }
     }
 
+    /// <summary>
+    /// The chance that a free position is never filled: the share of the tiles left that do not fit
+    /// there (1 when none is left).
+    /// </summary>
     public void UpdateChanceToBlockPosition()
     {
-        throw new System.NotImplementedException();
+        m_ChanceToBlockPos.Clear();
+        foreach (KeyValuePair<BoardPosition, int> tPair in m_PossibleTilesCountByPos)
+        {
+            m_ChanceToBlockPos[tPair.Key] = m_Deck.Count == 0 ? 1f : 1f - (float)tPair.Value / m_Deck.Count;
+        }
+    }
+
+    /// <summary>
+    /// The same for one position, counted now (a board copy after a tile is placed beside it).
+    /// </summary>
+    public void UpdateChanceToBlockPosition(BoardPosition aPosition)
+    {
+        m_ChanceToBlockPos[aPosition] = m_Deck.Count == 0 ? 1f : 1f - (float)GetPossibleTilesCount(aPosition) / m_Deck.Count;
+    }
+
+    /// <summary>
+    /// A copy for the AI's simulations: its own grid, deck, block chances and regions. Tiles and
+    /// their meeple slots are shared with this board, so the AI puts copies of tiles on it.
+    /// </summary>
+    public Board CreateCopy()
+    {
+        Board tCopy = new Board();
+        tCopy.IsDeepCopy = true;
+        tCopy.TileGrid = new Dictionary<BoardPosition, TileData>(TileGrid);
+        tCopy.m_TileContainer = (TileData[,])m_TileContainer.Clone();
+        tCopy.PlayedTiles.AddRange(PlayedTiles);
+        tCopy.CurrentTile = CurrentTile;
+        tCopy.CurrentTileData = CurrentTileData;
+        tCopy.LastTilePlaced = LastTilePlaced;
+        tCopy.m_LastMeepleSlotPlaced = m_LastMeepleSlotPlaced;
+        tCopy.m_Fairy = m_Fairy;
+        tCopy.m_Dragon = m_Dragon;
+        tCopy.m_Ginger = m_Ginger;
+        tCopy.m_DragonPath.AddRange(m_DragonPath);
+        tCopy.m_AllDragonPaths = m_AllDragonPaths;
+        tCopy.m_ChanceToBlockPos = new Dictionary<BoardPosition, float>(m_ChanceToBlockPos);
+        tCopy.NumberTilesRemaining = NumberTilesRemaining;
+        tCopy.TileLeftCount = TileLeftCount;
+        tCopy.TotalGameTiles = TotalGameTiles;
+        tCopy.m_TilesByKey = new Dictionary<int, TileData>(m_TilesByKey);
+        tCopy.m_Deck.AddRange(m_Deck);
+        tCopy.BoardState = BoardState.CreateCopy(tCopy);
+        return tCopy;
     }
 
     public List<TileConnection> GetNextTileAvailableConnections()
@@ -469,6 +531,10 @@ public class Board
     {
         aTileData.Position = aPosition;
         TileGrid[aPosition] = aTileData;
+        if (IsDeepCopy)
+        {
+            m_TilesByKey[aTileData.m_Key] = aTileData;
+        }
         m_TileContainer[aPosition.x, aPosition.y] = aTileData;
     }
 

@@ -6,11 +6,46 @@ using System.Collections.Generic;
 public class BoardState
 {
     private Dictionary<int, Region> m_Regions = new Dictionary<int, Region>();
+    // A copy's board: it holds the copies of tiles the AI places, which share their slots with the tiles.
+    private Board m_Board;
 
     public bool IsCopy
     {
         get;
         private set;
+    }
+
+    // The state a copy was taken from.
+    public BoardState Source
+    {
+        get;
+        private set;
+    }
+
+    /// <summary>
+    /// A copy of every region for aBoard, a copy of this state's board, with the merges kept.
+    /// </summary>
+    public BoardState CreateCopy(Board aBoard)
+    {
+        BoardState tCopy = new BoardState();
+        tCopy.IsCopy = true;
+        tCopy.Source = this;
+        tCopy.m_Board = aBoard;
+        foreach (Region tRegion in m_Regions.Values)
+        {
+            Region tRegionCopy = tRegion.CreateDeepCopy(aBoard);
+            tRegionCopy.m_RegionMeepleSlotType = tRegion.m_RegionMeepleSlotType;
+            tCopy.AddRegion(tRegionCopy);
+        }
+        foreach (Region tRegion in m_Regions.Values)
+        {
+            MergeableRegion tParent = tRegion is MergeableRegion ? ((MergeableRegion)tRegion).ParentRegion : null;
+            if (tParent != null)
+            {
+                ((MergeableRegion)tCopy.GetRegion(tRegion.GUID)).ParentRegion = (MergeableRegion)tCopy.GetRegion(tParent.GUID);
+            }
+        }
+        return tCopy;
     }
 
     public void AddRegion(Region aRegion)
@@ -55,7 +90,8 @@ public class BoardState
     /// </summary>
     public Region GetRootRegionByMeepleSlot(MeepleSlot aMeepleSlot)
     {
-        Region tRegion = GetRegion(Tile.GetSection(aMeepleSlot.TileDataRef, aMeepleSlot.m_AssociatedRegion).RegionId);
+        TileData tTile = m_Board != null ? m_Board.GetTileDataByID(aMeepleSlot.TileDataRef.m_Key) : aMeepleSlot.TileDataRef;
+        Region tRegion = GetRegion(Tile.GetSection(tTile, aMeepleSlot.m_AssociatedRegion).RegionId);
         return tRegion != null ? tRegion.GetRootRegion() : null;
     }
 

@@ -68,6 +68,10 @@ public class GameInstance : MonoBehaviour
             tPlayers.Add(tPlayer);
         }
 
+        if (AICanvasByType.Length == 0)
+        {
+            AICanvasByType = LoadAICanvases();
+        }
         ScoreSystem = new ScoreSystem(tPlayers);
         DragonPhaseSystem = new DragonPhaseSystem();
         Board = new Board();
@@ -83,11 +87,29 @@ public class GameInstance : MonoBehaviour
     }
 
     /// <summary>
+    /// The AI graphs of each level: the canvases Resources/AICanvas/Level{level}_{0, 1, ...}.
+    /// </summary>
+    static AiCanvasData[] LoadAICanvases()
+    {
+        AiCanvasData[] tCanvases = new AiCanvasData[(int)EAILevel.Expert + 1];
+        for (int i = 0; i < tCanvases.Length; i++)
+        {
+            tCanvases[i] = new AiCanvasData();
+            TextAsset tData;
+            while ((tData = Resources.Load<TextAsset>("AICanvas/Level" + i + "_" + tCanvases[i].AiCanvas.Count)) != null)
+            {
+                tCanvases[i].AiCanvas.Add((AICanvas)NodeEditorFramework.IO.JSONImportExport.ImportData(tData.text));
+            }
+        }
+        return tCanvases;
+    }
+
+    /// <summary>
     /// A copy of the board for simulation; aFull is false for every given caller (the AI).
     /// </summary>
     public Board GetBoardCopy(bool aFull)
     {
-        throw new System.NotImplementedException();
+        return Board.CreateCopy();
     }
 
     /// <summary>

@@ -217,9 +217,20 @@ public class Tile : MonoBehaviour
         tRootRegion.AddChildRegion(tChildRegion);
     }
 
+    /// <summary>
+    /// Takes a tile put on a board copy by PlaceTile off its regions again: the copy's regions are
+    /// copied anew from the state the copy was taken from.
+    /// </summary>
     public static void RemoveTile(TileData aTileData, Board aBoard)
     {
-        throw new System.NotImplementedException();
+        aBoard.BoardState = aBoard.BoardState.Source.CreateCopy(aBoard);
+        for (int r = 0; r < TileData.GRIDLENGTH; r++)
+        {
+            for (int c = 0; c < TileData.GRIDLENGTH; c++)
+            {
+                aTileData.m_TileGrid[r].m_TileLine[c].RegionId = 0;
+            }
+        }
     }
 
     /// <summary>

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace NodeEditorFramework.Standard
 {
     /// <summary>
@@ -6,16 +8,31 @@ namespace NodeEditorFramework.Standard
     /// </summary>
     public abstract class AIConditionNode : AIGraphNode
     {
+        public EAILevel RequiredLevel = EAILevel.Easy;
+
         public abstract AIGraphNode EvaluateForNextNode();
 
+        /// <summary>
+        /// The output at the node's bottom.
+        /// </summary>
         public virtual NodeOutput NotMeetRequiredLevelOutput()
         {
-            return null;
+            return Outputs.Find(o => o.side == NodeSide.Bottom);
         }
 
         public override AIGraphNode GetNextNode()
         {
-            throw new System.NotImplementedException();
+            NodeOutput tLevelTooLow = NotMeetRequiredLevelOutput();
+            if (tLevelTooLow != null && AICanvasProxy.AIAgent.AILevel < RequiredLevel)
+            {
+                return tLevelTooLow.GetNodeAcrossConnection() as AIGraphNode;
+            }
+            return EvaluateForNextNode();
+        }
+
+        protected internal override void NodeGUI()
+        {
+            GUILayout.Label("Required level: " + RequiredLevel);
         }
     }
 }

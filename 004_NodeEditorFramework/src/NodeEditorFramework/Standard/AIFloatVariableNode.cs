@@ -1,7 +1,8 @@
 namespace NodeEditorFramework.Standard
 {
     /// <summary>
-    /// A node that gives a float to the condition nodes connected to it.
+    /// A node that gives a float to the condition nodes connected to it: an agent variable of the
+    /// action being rated.
     /// </summary>
     public abstract class AIFloatVariableNode : Node
     {
@@ -12,7 +13,9 @@ namespace NodeEditorFramework.Standard
 
         public virtual float GetFloatValue()
         {
-            throw new System.NotImplementedException();
+            AICanvas tCanvas = Canvas as AICanvas;
+            AIAgentFloatVariableNode tAgentVariable = this as AIAgentFloatVariableNode;
+            return tCanvas != null && tCanvas.CurrentAction != null && tAgentVariable != null ? tCanvas.GetAgentVariable(tAgentVariable.VariableType) : 0f;
         }
     }
 }

@@ -1181,11 +1181,13 @@ namespace NodeEditorFramework.Standard
 					    {
 						    probabilityToWinRegion = 0f;
 					    }
-
-					    // The probability that a hand of tilesByPlayer tiles holds at least one
-					    // matching tile, computed as 1 - C(n - m, k) / C(n, k).
-					    probabilityToWinRegion = (float) (totalCombinaison - combinaisonWithoutNumberOfMatchingTile) /
-					                             (float) (totalCombinaison);
+					    else
+					    {
+						    // The probability that a hand of tilesByPlayer tiles holds at least one
+						    // matching tile, computed as 1 - C(n - m, k) / C(n, k).
+						    probabilityToWinRegion = (float) (totalCombinaison - combinaisonWithoutNumberOfMatchingTile) /
+						                             (float) (totalCombinaison);
+					    }
 					    float otherScoreGain = attack.ScoreGainByPlayer[player];
 
 					    // The AI's gain over that opponent, scaled by the probability. A zero
