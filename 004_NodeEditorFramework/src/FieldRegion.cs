@@ -38,14 +38,15 @@ public class FieldRegion : MergeableRegion
     }
 
     /// <summary>
-    /// Fills _ClosedCastle with the closed castles (root regions) the field touches.
+    /// Fills _ClosedCastle with the closed castles (root regions) the field touches, as they stand on
+    /// the field's board (a copy has its own).
     /// </summary>
     void UpdateClosedCastles()
     {
         _ClosedCastle.Clear();
         foreach (Region tCastle in m_AdjacentCastles)
         {
-            Region tRoot = tCastle.GetRootRegion();
+            Region tRoot = Board.BoardState.GetRegion(tCastle.GUID).GetRootRegion();
             if (!_ClosedCastle.Contains(tRoot) && tRoot.IsRegionClosed())
             {
                 _ClosedCastle.Add(tRoot);
