@@ -57,9 +57,8 @@ public class ScreensTests : IDisposable
     {
         foreach (EScreen tScreen in Enum.GetValues(typeof(EScreen)))
         {
-            // Their Start needs data the program does not hold yet: the tile maps (the game's
-            // tiles) and the online game durations (the online options).
-            if (tScreen == EScreen.CheatTileSelector || tScreen == EScreen.OnlineGameplayOptionsScreen)
+            // Its Start needs data the program does not hold yet: the tile maps (the game's tiles).
+            if (tScreen == EScreen.CheatTileSelector)
             {
                 continue;
             }

@@ -29,9 +29,16 @@ public class AsmodeeManager : MonoSingleton<AsmodeeManager>
         get { return DowManager.CurrentInProgressUserGameList; }
     }
 
+    /// <summary>The server stand-in starts with the program; the session signs in once every manager is up.</summary>
     protected override void Init()
     {
+        DowServer.Restart();
         DowManager = new DowManager();
+    }
+
+    void Start()
+    {
+        DowManager.Connect(System.Environment.UserName);
     }
 
     /// <summary>Asks the server for the user's games; the answer comes as OnReceiveUserGameList.</summary>

@@ -26,6 +26,7 @@ public class AsmodeePlayer
         DOWPlayer = aPlayer;
         WWWPlayerID = aPlayer.w_w_w_id;
         Name = aPlayer.name;
+        LocalPlayerID = aPlayer.id;
     }
 
     public virtual Agent Agent
@@ -50,6 +51,9 @@ public class AsmodeePlayer
     public int WWWPlayerID { get; set; }
     public string Name { get; set; }
     public EPlayerPresence Presence { get; set; }
+    // An online seat's clock: the game's time and what is left of it.
+    public TimeSpan TotalTime { get; set; }
+    public TimeSpan RemainingTime { get; set; }
 
     /// <summary>
     /// True for a seat played at this device: a human seat offline, the connected player's seat online.
@@ -71,19 +75,20 @@ public class AsmodeePlayer
         return IsMe() && (MonoSingleton<GameManager>.Instance.GameInfo.IsOnline || LocalPlayerID == 0);
     }
 
+    /// <summary>The clock runs on the current player's turn.</summary>
     public bool ClockArmed()
     {
-        throw new NotImplementedException();
+        return MonoSingleton<GameManager>.Instance.GameInfo.CurrentPlayer == this;
     }
 
     public TimeSpan GetGameTotalTime()
     {
-        throw new NotImplementedException();
+        return TotalTime;
     }
 
     public TimeSpan GetRemainingTime()
     {
-        throw new NotImplementedException();
+        return RemainingTime;
     }
 
     public string GetRemainingTimeText(EPlayerClockTimeFormat aFormat)

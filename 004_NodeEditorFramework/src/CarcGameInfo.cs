@@ -264,14 +264,23 @@ public class CarcGameInfo
     /// </summary>
     public void DecreaseClock()
     {
-        throw new System.NotImplementedException();
+        if (CurrentPlayer != null && CurrentPlayer.RemainingTime > TimeSpan.Zero)
+        {
+            CurrentPlayer.RemainingTime -= TimeSpan.FromSeconds(UnityEngine.Time.deltaTime);
+        }
     }
 
     /// <summary>
-    /// The version and option masks and the events an online game's configuration carries.
+    /// The version and option masks and the events an online game's configuration carries: its data
+    /// is a game message with the game's first events (CarcGameState.WriteMessage).
     /// </summary>
     public CarcGameConfigurationData ExtractGameData(com.zenmerix.async.GameConfiguration aConfiguration)
     {
-        throw new System.NotImplementedException();
+        CarcGameConfigurationData tData = new CarcGameConfigurationData();
+        CarcGameState.ReadMessage(aConfiguration.data, tData.Events);
+        RentaBex.WelviNor.Allalor.Domain.GameState.Events.StartGameEvent tStart = tData.Events.Find(e => e is RentaBex.WelviNor.Allalor.Domain.GameState.Events.StartGameEvent) as RentaBex.WelviNor.Allalor.Domain.GameState.Events.StartGameEvent;
+        tData.GameVersions = tStart != null ? tStart.Expansion : 1 << (int)EGameVersion.Base;
+        tData.GameOptions = tStart != null ? tStart.Option : 0;
+        return tData;
     }
 }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using ProtoBuf;
 using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
 using RentaBex.WelviNor.Allalor.Domain.Message;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
@@ -27,9 +29,18 @@ public class CarcGameState
         get { return CurrentTurnPlayed; }
     }
 
+    // Online: the events already shared with the other players (sent or received).
+    int m_SharedEvents;
+
+    // Online: the turns of the other players received and not yet played here (each its events).
+    public Queue<List<IEvent>> ReceivedTurns = new Queue<List<IEvent>>();
+
+    /// <summary>
+    /// True unless received turns are being played back and more wait after this one.
+    /// </summary>
     public bool IsLastEvent()
     {
-        throw new System.NotImplementedException();
+        return ReceivedTurns.Count == 0;
     }
 
     /// <summary>
@@ -80,13 +91,14 @@ public class CarcGameState
 
     public void AddFirstPlayerEvent(int aPlayerLocalId)
     {
-        throw new System.NotImplementedException();
+        Events.Add(new NextPlayerEvent(aPlayerLocalId, aPlayerLocalId));
     }
 
     /// <summary>
     /// Records the start of a new game: versions, options, the deck (every tile of the game but the
     /// start tile, shuffled) and the players in seat order, which is also the turn order. Online
-    /// the event would go to the server as well.
+    /// the log so far goes to every player, this one too, as the game's start; the cheat bounds the
+    /// deck.
     /// </summary>
     public void SendStartGame(bool aSendToServer)
     {
@@ -99,8 +111,17 @@ public class CarcGameState
                 tOptions |= 1 << (int)tOption;
             }
         }
+        if (aSendToServer)
+        {
+            MonoSingleton<TileManager>.Instance.CreateGameTiles(tInfo.GameVersions);
+        }
         List<int> tTileList = MonoSingleton<TileManager>.Instance.GameTiles.FindAll(t => !t.IsStartingTile).ConvertAll(t => t.m_Key);
         tTileList.ShuffleWithSeed(-1);
+        int tMaxTiles = MonoSingleton<GameManager>.Instance.Cheat_NbMaxTileInGame;
+        if (tMaxTiles > 0 && tMaxTiles < tTileList.Count)
+        {
+            tTileList.RemoveRange(tMaxTiles, tTileList.Count - tMaxTiles);
+        }
 
         List<int> tSeats = new List<int>(tInfo.PlayersBySlotIndex.Keys);
         tSeats.Sort();
@@ -117,6 +138,10 @@ public class CarcGameState
             tNames.Add(tPlayer.Name);
         }
         Events.Add(new StartGameEvent(tLocalIds[0], tInfo.GameVersions.FlagValue, tOptions, tTileList, tLocalIds, tWWWIds, tTypes, tNames, new List<int>(tLocalIds)));
+        if (aSendToServer)
+        {
+            SendMessage(tLocalIds, new Message(GetBaseState(), MessageType.GameStarted));
+        }
     }
 
     public StartGameEvent GetStartGameEvent()
@@ -133,12 +158,71 @@ public class CarcGameState
 
     public GameStateBase GetBaseState()
     {
-        throw new System.NotImplementedException();
+        return new GameStateBase();
     }
 
+    /// <summary>
+    /// Sends aMessage with the events not yet shared to the online players with these local ids
+    /// (their seat ids).
+    /// </summary>
     public void SendMessage(List<int> aPlayerLocalIds, Message aMessage)
     {
-        throw new System.NotImplementedException();
+        List<IEvent> tEvents = Events.GetRange(m_SharedEvents, Events.Count - m_SharedEvents);
+        m_SharedEvents = Events.Count;
+        MonoSingleton<AsmodeeManager>.Instance.DowManager.SendGameData(aPlayerLocalIds, WriteMessage(aMessage, tEvents));
+    }
+
+    /// <summary>
+    /// A message from another player: a start gives the log its first events (unless it has them)
+    /// and the lobby may load the game; a turn waits in ReceivedTurns for the game flow to play it.
+    /// </summary>
+    public void ReceiveMessage(byte[] aData)
+    {
+        List<IEvent> tEvents = new List<IEvent>();
+        Message tMessage = ReadMessage(aData, tEvents);
+        if (tMessage.MessageType == MessageType.PlayTile)
+        {
+            m_SharedEvents += tEvents.Count;
+            ReceivedTurns.Enqueue(tEvents);
+            return;
+        }
+        StartGameEvent tStart = tEvents.Find(e => e is StartGameEvent) as StartGameEvent;
+        if (GetStartGameEvent() == null && tStart != null)
+        {
+            Events = tEvents;
+            m_SharedEvents = Events.Count;
+            MonoSingleton<GameManager>.Instance.GameInfo.SetExpansion(tStart.Expansion);
+            MonoSingleton<GameManager>.Instance.GameInfo.SetOption(tStart.Option);
+        }
+        MonoSingleton<GenericEventManager>.Instance.Dispatch(EGlobalEvent.OnLoadGameNow);
+    }
+
+    /// <summary>
+    /// The wire form of a game message: the message, then its events, each with a length prefix.
+    /// </summary>
+    public static byte[] WriteMessage(Message aMessage, List<IEvent> aEvents)
+    {
+        SoldeLix tModel = new SoldeLix();
+        MemoryStream tStream = new MemoryStream();
+        tModel.SerializeWithLengthPrefix(tStream, aMessage, typeof(Message), PrefixStyle.Base128, 1);
+        foreach (IEvent tEvent in aEvents)
+        {
+            tModel.SerializeWithLengthPrefix(tStream, tEvent, typeof(IEvent), PrefixStyle.Base128, 2);
+        }
+        return tStream.ToArray();
+    }
+
+    public static Message ReadMessage(byte[] aData, List<IEvent> aEvents)
+    {
+        SoldeLix tModel = new SoldeLix();
+        MemoryStream tStream = new MemoryStream(aData ?? new byte[0]);
+        Message tMessage = (Message)tModel.DeserializeWithLengthPrefix(tStream, null, typeof(Message), PrefixStyle.Base128, 1);
+        object tEvent;
+        while ((tEvent = tModel.DeserializeWithLengthPrefix(tStream, null, typeof(IEvent), PrefixStyle.Base128, 2)) != null)
+        {
+            aEvents.Add((IEvent)tEvent);
+        }
+        return tMessage;
     }
 
     /// <summary>

@@ -86,11 +86,9 @@ public class ChatController : MonoBehaviour {
         const int maxPerFrame = 10;
         int maxPerFrameLeft = maxPerFrame;
 
-        // The count is read again on every pass, so messages that arrive during the fill are
-        // included too.
-        for (int i = 0;
-             i < (m_IsInGameChat ? MonoSingleton<AsmodeeManager>.Instance.DowManager.InGameChatMessages.Count : MonoSingleton<AsmodeeManager>.Instance.DowManager.MainLobbyChatMessages.Count);
-             i++) {
+        // The count is read once: messages that arrive during the fill come through the events.
+        int count = m_IsInGameChat ? MonoSingleton<AsmodeeManager>.Instance.DowManager.InGameChatMessages.Count : MonoSingleton<AsmodeeManager>.Instance.DowManager.MainLobbyChatMessages.Count;
+        for (int i = 0; i < count; i++) {
             AddMessage(m_IsInGameChat
                     ? MonoSingleton<AsmodeeManager>.Instance.DowManager.InGameChatMessages[i]
                     : MonoSingleton<AsmodeeManager>.Instance.DowManager.MainLobbyChatMessages[i]);

@@ -167,6 +167,9 @@ public class URLConfiguration
   public string m_URLForgotPassword_FR;
   public string m_URLForgotPassword_DE;
 
+  // The online version file, on this machine.
+  public string m_URLOnlineVersion = "file://localhost/" + OnlineVersionChecker.FILE_NAME;
+
   [Header("Social Network")]
   public string m_URLFacebook;
   public string m_URLFacebookMobile;

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using Allalor.Carcassonne;
 using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
+using RentaBex.WelviNor.Allalor.Domain.Message;
+using RentaBex.WelviNor.Plugin.Domain.GameState;
 
 /// <summary>
 /// The turn flow of a game: moves the current player's agent through the steps of a turn
@@ -19,6 +21,7 @@ public class GameFlow
     GAMEFLOW_STATE m_State;
     bool m_HasState;
     bool m_IsGameOver;
+    bool m_PlayingReceivedTurn;
 
     public GameFlow()
     {
@@ -169,6 +172,30 @@ public class GameFlow
     }
 
     /// <summary>
+    /// Online: once the board waits on a player's tile, a turn that player sent is played here as
+    /// they played it (tile, meeple, confirm). Called every frame of the game.
+    /// </summary>
+    public void PlayReceivedTurn()
+    {
+        CarcGameState tState = GameInfo.CarcGameState;
+        if (!m_HasState || m_State != GAMEFLOW_STATE.PLACETILE || tState.ReceivedTurns.Count == 0)
+        {
+            return;
+        }
+        List<IEvent> tTurn = tState.ReceivedTurns.Dequeue();
+        PlaceTileEvent tTile = (PlaceTileEvent)tTurn.Find(e => e is PlaceTileEvent);
+        PlaceMeepleEvent tMeeple = (PlaceMeepleEvent)tTurn.Find(e => e is PlaceMeepleEvent);
+        m_PlayingReceivedTurn = true;
+        Game.Board.SetCurrentTilePos(new BoardPosition(tTile.PosX, tTile.PosY), (ETileEdge)tTile.Rotation, TileClicked);
+        ConfirmPlacement();
+        if (tMeeple != null)
+        {
+            CurrentAgent.PlaceMeeple(Game.Board.CurrentTileData.m_MeepleSlot.Find(s => s.m_AssociatedRegion.x == tMeeple.X && s.m_AssociatedRegion.y == tMeeple.Y), (EMeepleType)tMeeple.MeepleType);
+        }
+        ConfirmPlacement();
+    }
+
+    /// <summary>
     /// A selection square was chosen: the tile may now be turned (again, if it was moved).
     /// </summary>
     public void TileClicked()
@@ -226,6 +253,14 @@ public class GameFlow
             tNext = GameInfo.GetPlayerByLocalId(tOrder[(tOrder.IndexOf(tPlayer.LocalPlayerID) + 1) % tOrder.Count]);
         }
         GameInfo.CarcGameState.Events.Add(new NextPlayerEvent(tNext.LocalPlayerID, tPlayer.LocalPlayerID));
+        // Online, a turn played at this device goes to the other players.
+        if (GameInfo.IsOnline && !m_PlayingReceivedTurn)
+        {
+            List<int> tOthers = GameInfo.GetLocalPlayerIdList();
+            tOthers.Remove(tPlayer.LocalPlayerID);
+            GameInfo.CarcGameState.SendMessage(tOthers, new Message(GameInfo.CarcGameState.GetBaseState(), MessageType.PlayTile));
+        }
+        m_PlayingReceivedTurn = false;
         if (tPlayer.HasDoubleTurn && Game.Board.NumberTilesRemaining > 0)
         {
             GameInfo.OnDoubleTurn.SafeInvoke(tPlayer);

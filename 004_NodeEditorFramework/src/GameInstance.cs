@@ -82,6 +82,14 @@ public class GameInstance : MonoBehaviour
         GameFlow.StartGame();
     }
 
+    void Update()
+    {
+        if (GameStarted && GameFlow != null)
+        {
+            GameFlow.PlayReceivedTurn();
+        }
+    }
+
     /// <summary>
     /// A copy of the board for simulation; aFull is false for every given caller (the AI).
     /// </summary>

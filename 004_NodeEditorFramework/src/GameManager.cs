@@ -150,6 +150,7 @@ public class GameManager : MonoSingleton<GameManager>
 
         MonoSingleton<GenericEventManager>.Instance.AddListener(EGlobalEvent.OnDisconnectedFromServerEvent, OnDisconnectedFromServerEvent);
         MonoSingleton<GenericEventManager>.Instance.AddListener(EGlobalEvent.OnCantReconnectToServerEvent, OnReconnectedToServerError);
+        MonoSingleton<GenericEventManager>.Instance.AddListener(EGlobalEvent.OnCantReconnectToServerEvent, OnCantReconnectToServerEvent);
         MonoSingleton<GenericEventManager>.Instance.AddListener<EErrorAsmodee>(EGlobalEvent.OnAsmodeeError, OnReconnectedToServerAsmodeeError);
 
         MonoSingleton<GenericEventManager>.Instance.AddListener<long>(EGlobalEvent.OnGameAborted, OnGameAbortedEvent);
@@ -738,7 +739,6 @@ public class GameManager : MonoSingleton<GameManager>
     {
         if (ApplicationManager.useDebugLog)
             Debug.Log(Time.frameCount + " GameManager::QuitGame to " + aScreenToLoad);
-        MonoSingleton<GenericEventManager>.Instance.RemoveListener<InvitationAnsweredRequest>(EGlobalEvent.OnDeclineInvite, OnDeclineInvite);
 
         StopAllCoroutines();
         StartCoroutine(QuitGameCoroutine(aScreenToLoad));

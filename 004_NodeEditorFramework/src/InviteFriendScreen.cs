@@ -59,12 +59,12 @@ public class InviteFriendScreen : allalor.screenmanager.BaseScreen {
     }
 
     /// <summary>
-    /// Unsubscribes on first call, so the list is built once. Start also calls it, so a later
-    /// friend list event adds no duplicate rows.
+    /// Rebuilds the rows from the friend list; Start calls it and so does every friend list event.
     /// </summary>
     private void RefreshFriendList()
     {
-        MonoSingleton<AsmodeeManager>.Instance.DowManager.OnReceiveFriendListOnlineEvent -= RefreshFriendList;
+        m_FriendObj.ForEach(f => Destroy(f.gameObject));
+        m_FriendObj.Clear();
 
         for (int i = 0; i < MonoSingleton<GameManager>.Instance.GameInfo.Friends.Count; ++i)
         {

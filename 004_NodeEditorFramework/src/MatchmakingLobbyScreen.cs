@@ -341,7 +341,7 @@ public class MatchmakingLobbyScreen : BaseScreen
             m_IsShowingLobbyLeaveConfirmPopup = true;
             GenericPopup.Show("CARC_UI_MATCHMAKING_LOBBY_CONFIRM_LEAVE_POPUP", ELocalizationSection.UI_HUD, string.Empty, ELocalizationSection.UI_HUD, GenericPopup.EPopupButtons.YesNo, (result) =>
             {
-                if (result == GenericPopup.EPopupResult.Ok)
+                if (result == GenericPopup.EPopupResult.Yes)
                 {
                     // Once the game is starting the back button is disabled, so a late Yes does
                     // not delete a game that is loading.

@@ -69,6 +69,10 @@ public class OnlineGameplayOptionsScreen : GameCreationBaseScreen
         base.Awake();
         m_PreviousScreen = EScreen.GameplayOptionsScreen;
         m_NextScreen = EScreen.GameOverviewScreen;
+        // The game length steps (milliseconds) and their slider positions, from the screen's layout data.
+        Dictionary<string, float[]> lSteps = Snowstorm.Serialization.Json.Json.FromJson<Dictionary<string, float[]>>(Resources.Load<TextAsset>("OnlineGameClockSteps").text);
+        m_GameClockInterval = Array.ConvertAll(lSteps["Clock"], v => (int)v);
+        m_GameClockSliderInterval = lSteps["Slider"];
     }
 
     protected override void Start()
@@ -152,7 +156,7 @@ public class OnlineGameplayOptionsScreen : GameCreationBaseScreen
     {
         SetAmplitude(AmplitudeNavAction.create_game_option_minimum_karma);
         // Cycles through only the karma levels the player qualifies for, wrapping back to 0.
-        SetKarmaLevel((m_CurrentKarmaLevel + 1) % m_KarmaLevel.Count);
+        SetKarmaLevel(m_KarmaLevel != null && m_KarmaLevel.Count > 0 ? (m_CurrentKarmaLevel + 1) % m_KarmaLevel.Count : 0);
     }
 
     public void OnRankClick()

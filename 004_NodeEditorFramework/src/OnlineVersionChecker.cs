@@ -7,7 +7,7 @@ using BestHTTP.JSON;
 public class OnlineVersionChecker
 {
     private const string FILE_PATH = "https://gamedata.example/";
-    private const string FILE_NAME = "OnlineVersion.json";
+    public const string FILE_NAME = "OnlineVersion.json";
     private const string VERSION_KEY = "OnlineVersion";
 
     private bool m_dataAcquired = false;
@@ -55,7 +55,7 @@ public class OnlineVersionChecker
 
     private IEnumerator FetchJSONDataCoroutine(Action<bool, int> callback)
     {
-        WWW www = new WWW(FILE_PATH + FILE_NAME);
+        WWW www = new WWW(MonoSingleton<ApplicationManager>.Instance.Configuration.URLConfig.m_URLOnlineVersion);
 
         yield return www;
 
