@@ -149,6 +149,7 @@ public class MenuTests : IDisposable
         Assert.Contains("Application.OpenURL: https://social.example/facebook" + Environment.NewLine, m_Out.ToString());
         Assert.Contains("Application.OpenURL: https://social.example/twitter/en" + Environment.NewLine, m_Out.ToString());
         // Offline, support shows an error instead of its page.
+        ConnectionManager.Instance.Connected = false;
         tOptions.OnSupportClick();
         Assert.Equal("No connection to the server.", ((GenericPopup)ScreenManager.Instance.GetScreen(EScreen.GenericPopup)).m_Message.text);
         Assert.DoesNotContain("support.example", m_Out.ToString());
