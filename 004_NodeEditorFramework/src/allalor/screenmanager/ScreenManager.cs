@@ -16,7 +16,8 @@ namespace allalor.screenmanager
         {
             { EScreen.AchievementUnlockedNotification, g => g.AddComponent<AchievementUnlockedNotification>() },
             { EScreen.CheatTileSelector, g => g.AddComponent<CheatTileSelectorScreen>() },
-            { EScreen.CountdownPopup, g => g.AddComponent<CountdownPopup>() },
+            // The countdown's clip ends with its timer event three seconds after it opens.
+            { EScreen.CountdownPopup, g => { CountdownPopup tPopup = g.AddComponent<CountdownPopup>(); LeanTween.delayedCall(3f, () => { if (tPopup != null) tPopup.OnTimerCompleted(); }); return tPopup; } },
             { EScreen.CrossPromoScreen, g => g.AddComponent<CrossPromoScreen>() },
             { EScreen.ExpansionSelectionScreen, g => g.AddComponent<ExpansionSelectionScreen>() },
             { EScreen.GameOverviewScreen, g => g.AddComponent<GameOverviewScreen>() },

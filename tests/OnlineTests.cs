@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using allalor.screenmanager;
+using com.zenmerix.async;
+using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
+using RentaBex.WelviNor.Plugin.Domain.GameState;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using GameMessage = RentaBex.WelviNor.Allalor.Domain.Message.Message;
+using GameMessageType = RentaBex.WelviNor.Allalor.Domain.Message.MessageType;
+
+// The program's online session against the server stand-in, with a second client (a bare session) in the same process.
+[Collection("Resources folder")]
+public class OnlineTests : IDisposable
+{
+    readonly string m_SaveFolder = Path.Combine(Path.GetTempPath(), "OnlineTests-" + Guid.NewGuid());
+
+    public OnlineTests()
+    {
+        Host.Reset();
+        IglooSaveGameManager.SaveFolderSetting = m_SaveFolder;
+    }
+
+    public void Dispose()
+    {
+        Host.Reset();
+        IglooSaveGameManager.SaveFolderSetting = null;
+        if (Directory.Exists(m_SaveFolder))
+        {
+            Directory.Delete(m_SaveFolder, true);
+        }
+    }
+
+    static DowManager Me
+    {
+        get { return AsmodeeManager.Instance.DowManager; }
+    }
+
+    static GameInstance Game
+    {
+        get { return GameManager.Instance.Game; }
+    }
+
+    static void Boot()
+    {
+        Program.RegisterScenes();
+        SceneManager.LoadScene(Program.BOOT_SCENE);
+        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen) && AsmodeeManager.Instance.UserConnected, 900));
+    }
+
+    /// <summary>
+    /// The program asks for a public game and waits in the lobby; Bob takes the second seat, the
+    /// lobby fills, the host (the program, seat 1) sends the start and the countdown loads the game.
+    /// </summary>
+    static DowManager MeetAndStart()
+    {
+        Boot();
+        GameManager.Instance.Cheat_NbMaxTileInGame = 3;
+        GameManager.Instance.GameInfo.Reset();
+        Me.EngageGame(600);
+        ScreenManager.Instance.AttachScreen(EScreen.MatchmakingLobbyScreen);
+        Host.Run(3);
+        DowManager tBob = new DowManager("Bob");
+        tBob.EngageGame(600);
+        Assert.Equal(1, Me.GetMyPlayer().id);
+        Assert.True(ScreenManager.Instance.ScreenExist(EScreen.CountdownPopup));
+        Assert.Null(Game);
+        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 600));
+        Assert.False(ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen));
+        return tBob;
+    }
+
+    static List<IEvent> LastEvents(DowManager aSession)
+    {
+        List<IEvent> tEvents = new List<IEvent>();
+        CarcGameState.ReadMessage(aSession.Received.FindLast(m => m.client_data_request != null).client_data_request.data, tEvents);
+        return tEvents;
+    }
+
+    [Fact]
+    public void TwoClientsMeetInTheLobbyAndPlayToTheResultScreen()
+    {
+        DowManager tBob = MeetAndStart();
+        StartGameEvent tStart = (StartGameEvent)LastEvents(tBob).Find(e => e is StartGameEvent);
+        Assert.Equal(new List<int>() { 1, 2 }, tStart.PlayerLocalId);
+        Assert.Equal(3, tStart.TileList.Count);
+
+        while (!Game.GameFlow.IsGameOver())
+        {
+            TileData tTile = Game.Board.CurrentTileData;
+            TileConnection tConnection = Game.Board.GetNextTileAvailableConnections()[0];
+            if (GameManager.Instance.GameInfo.IsMyPlayerTurn())
+            {
+                Game.Board.SetCurrentTilePos(tConnection.m_Pos, tConnection.m_Rotation[0], Game.GameFlow.TileClicked);
+                Game.HUD.OnPressCheckBtn();
+                Host.Run(5);
+                Game.HUD.OnPressCheckBtn();
+                Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
+                PlaceTileEvent tSeen = (PlaceTileEvent)LastEvents(tBob).Find(e => e is PlaceTileEvent);
+                Assert.Equal(tConnection.m_Pos, new BoardPosition(tSeen.PosX, tSeen.PosY));
+            }
+            else
+            {
+                List<IEvent> tTurn = new List<IEvent>() { new PlaceTileEvent(2, 2, tConnection.m_Pos.x, tConnection.m_Pos.y, (int)tConnection.m_Rotation[0]) };
+                tBob.SendGameData(new List<int>() { 1 }, CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.PlayTile), tTurn));
+                Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
+                Assert.Equal(tConnection.m_Pos, tTile.Position);
+            }
+            Assert.Contains(tTile.m_Key, Game.Board.PlayedTiles);
+        }
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.ResultScreen), 300));
+    }
+}
