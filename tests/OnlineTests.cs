@@ -112,4 +112,42 @@ public class OnlineTests : IDisposable
         }
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.ResultScreen), 300));
     }
+
+    [Fact]
+    public void ChatInTheLobbyAndInTheGameReachesTheOtherSide()
+    {
+        Boot();
+        DowManager tBob = new DowManager("Bob");
+        tBob.SendChatMessage("hello lobby", false);
+        Assert.Equal("hello lobby", Me.MainLobbyChatMessages[0].text);
+        AsmodeeManager.Instance.OnSendCommandToDOW(EDowCommand.SendChatMessage, new object[] { "hi Bob", false });
+        Assert.Equal("hi Bob", tBob.MainLobbyChatMessages[1].text);
+
+        Host.Reset();
+        tBob = MeetAndStart();
+        Game.HUD.m_ChatInput.text = Game.HUD.m_ChatTex.text = "good luck";
+        Game.HUD.OnSendChatClick();
+        Assert.Equal("good luck", tBob.InGameChatMessages[0].text);
+        tBob.SendChatMessage("thanks", true);
+        Assert.Equal("thanks", Me.InGameChatMessages[1].text);
+    }
+
+    [Fact]
+    public void AnInvitationIsAcceptedAndAnotherDeclinedAndTheInviterSeesIt()
+    {
+        Boot();
+        DowManager tBob = new DowManager("Bob");
+        DowManager tCat = new DowManager("Cat");
+        GameConfiguration tConfiguration = new GameConfiguration { timeout = 600, @private = true, data = CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.GameStarted), new List<IEvent>()) };
+        tBob.EngageGameWithFriends(new List<int>() { Me.GetMyPlayer().w_w_w_id, tCat.GetMyPlayer().w_w_w_id }, tConfiguration);
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.InvitePopup), 60));
+        ((InvitationPopup)ScreenManager.Instance.GetScreen(EScreen.InvitePopup)).OnOkClick();
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen), 300));
+        Assert.True(GameManager.Instance.GameInfo.IsPrivate);
+        Assert.Equal(3, GameManager.Instance.GameInfo.PlayerCount);
+
+        tCat.DeclineGameInvite(tCat.Received.Find(m => m.game_created_request != null).game_created_request.game_id);
+        Assert.Contains(tBob.Received, m => m.invitation_answered_request != null && m.invitation_answered_request.invitee.name == "Cat");
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.InvitePopup), 60));
+    }
 }

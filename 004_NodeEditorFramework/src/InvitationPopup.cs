@@ -41,6 +41,16 @@ public class InvitationPopup : allalor.screenmanager.BaseScreen
     private bool m_isDecline = false;
 
     /// <summary>
+    /// The parts the screen's prefab holds: the expansion icon and the cancel button's canvas group.
+    /// </summary>
+    protected override void Awake()
+    {
+        base.Awake();
+        m_ExpansionPrefab.AddComponent<ExpansionIcon>();
+        m_CancelButton.gameObject.AddComponent<CanvasGroup>();
+    }
+
+    /// <summary>
     /// isDecline switches the texts to the cancellation wording, skips the option icons and leaves
     /// only a centered Ok button. aNbPlayers is shown as given.
     /// </summary>

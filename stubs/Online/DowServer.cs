@@ -124,6 +124,7 @@ public class DowServer
         {
             EngageGameWithFriendsRequest tRequest = tIn.engage_game_with_friends_request;
             ServerGame tGame = NewGame(tRequest.configuration, tRequest.turn_timeout);
+            tGame.Status = GameStatus.IN_PROGRESS;
             tGame.Details.players.Add(Copy(tMe, 1));
             foreach (int tFriend in tRequest.friends)
             {
