@@ -88,6 +88,14 @@ public class GameInstance : MonoBehaviour
         GameFlow.StartGame();
     }
 
+    void Update()
+    {
+        if (GameStarted && GameFlow != null)
+        {
+            GameFlow.PlayReceivedTurn();
+        }
+    }
+
     /// <summary>
     /// The AI graphs of each level: the canvases Resources/AICanvas/Level{level}_{0, 1, ...}.
     /// </summary>
