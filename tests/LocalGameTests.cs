@@ -52,6 +52,7 @@ public class LocalGameTests : IDisposable
         tInfo.AddOption(EGameOption.Fields);
         tInfo.AddOption(EGameOption.DeadTile);
         List<TileData> tTiles = TileManager.Instance.CreateGameTiles(tInfo.GameVersions);
+        Assert.Equal(72, tTiles.Count);
         List<int> tDeck = new List<int>();
         foreach (string tName in aDeck)
         {

@@ -183,7 +183,6 @@ public class GameInstance : MonoBehaviour
     /// </summary>
     public IEnumerator QuitGame()
     {
-        MonoSingleton<ScreenManager>.Instance.RemoveScreen(EScreen.InGame);
         MonoSingleton<ScreenManager>.Instance.RemoveScreen(EScreen.ResultScreen);
         // The HUD goes while the game is there, so it leaves the game info's events; the agents
         // leave the input.

@@ -34,7 +34,8 @@ public class TileManager : MonoSingleton<TileManager>
         ReturnAllUiTile();
         m_Tiles.Clear();
         m_TileDatas.Clear();
-        foreach (EGameVersion tVersion in Enum.GetValues(typeof(EGameVersion)))
+        // Aliases share a value (Base and Classic): each version's file loads once.
+        foreach (EGameVersion tVersion in new HashSet<EGameVersion>((EGameVersion[])Enum.GetValues(typeof(EGameVersion))))
         {
             TextAsset tFile = aVersions.HasFlag(tVersion) ? Resources.Load<TextAsset>(TILES_PATH + tVersion) : null;
             if (tFile == null)
