@@ -1,4 +1,9 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using Allalor.Carcassonne;
+using ProtoBuf;
 using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
 using RentaBex.WelviNor.Allalor.Domain.Message;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
@@ -14,6 +19,11 @@ public class CarcGameState
 
     public List<IEvent> Events = new List<IEvent>();
 
+    // While loading, the logged turns (tile, meeple, next player) still to replay, and the one
+    // being replayed; the replayed turns are logged again in Events as they are played.
+    List<IEvent> m_ReplayEvents = new List<IEvent>();
+    int m_ReplayIndex;
+
     // Local ids of the players in turn order.
     public List<int> NextPlayers = new List<int>();
 
@@ -27,9 +37,18 @@ public class CarcGameState
         get { return CurrentTurnPlayed; }
     }
 
+    // Online: the events already shared with the other players (sent or received).
+    int m_SharedEvents;
+
+    // Online: the turns of the other players received and not yet played here (each its events).
+    public Queue<List<IEvent>> ReceivedTurns = new Queue<List<IEvent>>();
+
+    /// <summary>
+    /// True unless a save or received turns are being played back and more wait after this one.
+    /// </summary>
     public bool IsLastEvent()
     {
-        throw new System.NotImplementedException();
+        return m_ReplayIndex >= m_ReplayEvents.Count - 1 && ReceivedTurns.Count == 0;
     }
 
     /// <summary>
@@ -80,13 +99,14 @@ public class CarcGameState
 
     public void AddFirstPlayerEvent(int aPlayerLocalId)
     {
-        throw new System.NotImplementedException();
+        Events.Add(new NextPlayerEvent(aPlayerLocalId, aPlayerLocalId));
     }
 
     /// <summary>
     /// Records the start of a new game: versions, options, the deck (every tile of the game but the
     /// start tile, shuffled) and the players in seat order, which is also the turn order. Online
-    /// the event would go to the server as well.
+    /// the log so far goes to every player, this one too, as the game's start; the cheat bounds the
+    /// deck.
     /// </summary>
     public void SendStartGame(bool aSendToServer)
     {
@@ -99,8 +119,17 @@ public class CarcGameState
                 tOptions |= 1 << (int)tOption;
             }
         }
+        if (aSendToServer)
+        {
+            MonoSingleton<TileManager>.Instance.CreateGameTiles(tInfo.GameVersions);
+        }
         List<int> tTileList = MonoSingleton<TileManager>.Instance.GameTiles.FindAll(t => !t.IsStartingTile).ConvertAll(t => t.m_Key);
         tTileList.ShuffleWithSeed(-1);
+        int tMaxTiles = MonoSingleton<GameManager>.Instance.Cheat_NbMaxTileInGame;
+        if (tMaxTiles > 0 && tMaxTiles < tTileList.Count)
+        {
+            tTileList.RemoveRange(tMaxTiles, tTileList.Count - tMaxTiles);
+        }
 
         List<int> tSeats = new List<int>(tInfo.PlayersBySlotIndex.Keys);
         tSeats.Sort();
@@ -117,6 +146,10 @@ public class CarcGameState
             tNames.Add(tPlayer.Name);
         }
         Events.Add(new StartGameEvent(tLocalIds[0], tInfo.GameVersions.FlagValue, tOptions, tTileList, tLocalIds, tWWWIds, tTypes, tNames, new List<int>(tLocalIds)));
+        if (aSendToServer)
+        {
+            SendMessage(tLocalIds, new Message(GetBaseState(), MessageType.GameStarted));
+        }
     }
 
     public StartGameEvent GetStartGameEvent()
@@ -133,12 +166,71 @@ public class CarcGameState
 
     public GameStateBase GetBaseState()
     {
-        throw new System.NotImplementedException();
+        return new GameStateBase();
     }
 
+    /// <summary>
+    /// Sends aMessage with the events not yet shared to the online players with these local ids
+    /// (their seat ids).
+    /// </summary>
     public void SendMessage(List<int> aPlayerLocalIds, Message aMessage)
     {
-        throw new System.NotImplementedException();
+        List<IEvent> tEvents = Events.GetRange(m_SharedEvents, Events.Count - m_SharedEvents);
+        m_SharedEvents = Events.Count;
+        MonoSingleton<AsmodeeManager>.Instance.DowManager.SendGameData(aPlayerLocalIds, WriteMessage(aMessage, tEvents));
+    }
+
+    /// <summary>
+    /// A message from another player: a start gives the log its first events (unless it has them)
+    /// and the lobby may load the game; a turn waits in ReceivedTurns for the game flow to play it.
+    /// </summary>
+    public void ReceiveMessage(byte[] aData)
+    {
+        List<IEvent> tEvents = new List<IEvent>();
+        Message tMessage = ReadMessage(aData, tEvents);
+        if (tMessage.MessageType == MessageType.PlayTile)
+        {
+            m_SharedEvents += tEvents.Count;
+            ReceivedTurns.Enqueue(tEvents);
+            return;
+        }
+        StartGameEvent tStart = tEvents.Find(e => e is StartGameEvent) as StartGameEvent;
+        if (GetStartGameEvent() == null && tStart != null)
+        {
+            Events = tEvents;
+            m_SharedEvents = Events.Count;
+            MonoSingleton<GameManager>.Instance.GameInfo.SetExpansion(tStart.Expansion);
+            MonoSingleton<GameManager>.Instance.GameInfo.SetOption(tStart.Option);
+        }
+        MonoSingleton<GenericEventManager>.Instance.Dispatch(EGlobalEvent.OnLoadGameNow);
+    }
+
+    /// <summary>
+    /// The wire form of a game message: the message, then its events, each with a length prefix.
+    /// </summary>
+    public static byte[] WriteMessage(Message aMessage, List<IEvent> aEvents)
+    {
+        SoldeLix tModel = new SoldeLix();
+        MemoryStream tStream = new MemoryStream();
+        tModel.SerializeWithLengthPrefix(tStream, aMessage, typeof(Message), PrefixStyle.Base128, 1);
+        foreach (IEvent tEvent in aEvents)
+        {
+            tModel.SerializeWithLengthPrefix(tStream, tEvent, typeof(IEvent), PrefixStyle.Base128, 2);
+        }
+        return tStream.ToArray();
+    }
+
+    public static Message ReadMessage(byte[] aData, List<IEvent> aEvents)
+    {
+        SoldeLix tModel = new SoldeLix();
+        MemoryStream tStream = new MemoryStream(aData ?? new byte[0]);
+        Message tMessage = (Message)tModel.DeserializeWithLengthPrefix(tStream, null, typeof(Message), PrefixStyle.Base128, 1);
+        object tEvent;
+        while ((tEvent = tModel.DeserializeWithLengthPrefix(tStream, null, typeof(IEvent), PrefixStyle.Base128, 2)) != null)
+        {
+            aEvents.Add((IEvent)tEvent);
+        }
+        return tMessage;
     }
 
     /// <summary>
@@ -146,6 +238,130 @@ public class CarcGameState
     /// </summary>
     public string GetSaveGameData()
     {
-        throw new System.NotImplementedException();
+        SoldeLix tModel = new SoldeLix();
+        using (MemoryStream tStream = new MemoryStream())
+        {
+            foreach (IEvent tEvent in Events)
+            {
+                tModel.SerializeWithLengthPrefix(tStream, tEvent, typeof(IEvent), PrefixStyle.Base128, 0);
+            }
+            return Convert.ToBase64String(tStream.ToArray());
+        }
+    }
+
+    /// <summary>
+    /// A local game started with no event yet, whose current save game is on file, is that save's
+    /// game.
+    /// </summary>
+    public void LoadCurrentSaveGame()
+    {
+        IglooSaveGameManager tSaves = MonoSingleton<IglooSaveGameManager>.Instance;
+        CarcGameInfo tInfo = MonoSingleton<GameManager>.Instance.GameInfo;
+        if (Events.Count == 0 && !tInfo.IsOnline && !tInfo.IsTutorial() && tSaves.CurrentSaveGame != null && tSaves.SaveGameList.ContainsKey(tSaves.CurrentSaveGame))
+        {
+            List<IEvent> tEvents = new List<IEvent>();
+            SoldeLix tModel = new SoldeLix();
+            using (MemoryStream tStream = new MemoryStream(Convert.FromBase64String(tSaves.LoadSaveGame(tSaves.CurrentSaveGame))))
+            {
+                while (tStream.Position < tStream.Length)
+                {
+                    tEvents.Add((IEvent)tModel.DeserializeWithLengthPrefix(tStream, null, typeof(IEvent), PrefixStyle.Base128, 0));
+                }
+            }
+            LoadEvents(tEvents);
+        }
+    }
+
+    /// <summary>
+    /// Takes a game's log: its start (version, colours, start event) sets the game info (versions,
+    /// options, players by seat) and its turns are replayed as the game flow runs, up to
+    /// GameManager.Cheat_LoadRound turns when that cheat is set.
+    /// </summary>
+    public void LoadEvents(List<IEvent> aEvents)
+    {
+        foreach (IEvent tEvent in aEvents)
+        {
+            if (tEvent is VersionEvent || tEvent is PickedColorEvent || tEvent is StartGameEvent)
+            {
+                Events.Add(tEvent);
+            }
+            else
+            {
+                m_ReplayEvents.Add(tEvent);
+            }
+        }
+        CarcGameInfo tInfo = MonoSingleton<GameManager>.Instance.GameInfo;
+        StartGameEvent tStart = GetStartGameEvent();
+        tInfo.SetExpansion(tStart.Expansion);
+        tInfo.SetOption(tStart.Option);
+        tInfo.RemoveAllPlayer();
+        for (int i = 0; i < tStart.PlayerLocalId.Count; i++)
+        {
+            tInfo.AddPlayer((ECreatePlayerType)tStart.PlayerType[i], tStart.PlayerName[i], tStart.PlayerLocalId[i], tStart.PlayerWWWId[i], i);
+        }
+        m_ReplayIndex = 0;
+        MonoSingleton<GameManager>.Instance.Cheat_IndexRound = 0;
+        IsLoading = m_ReplayEvents.Count > 0 && MonoSingleton<GameManager>.Instance.Cheat_LoadRound != 0;
+    }
+
+    /// <summary>
+    /// While loading, plays the step of the logged turn in the current player's place and moves the
+    /// flow on; false when not loading, so the agent plays the step.
+    /// </summary>
+    public bool ReplayStep(GAMEFLOW_STATE aState)
+    {
+        if (!IsLoading)
+        {
+            return false;
+        }
+        GameInstance tGame = MonoSingleton<GameManager>.Instance.Game;
+        CarcAgent tAgent = (CarcAgent)MonoSingleton<GameManager>.Instance.GameInfo.CurrentPlayer.Agent;
+        switch (aState)
+        {
+            case GAMEFLOW_STATE.PLACETILE:
+                PlaceTileEvent tTile = (PlaceTileEvent)m_ReplayEvents[m_ReplayIndex++];
+                tGame.Board.TryToPlaceTile(new BoardPosition(tTile.PosX, tTile.PosY), (ETileEdge)tTile.Rotation);
+                tGame.GameFlow.StepDone();
+                break;
+            case GAMEFLOW_STATE.PLACEMEEPLE:
+                PlaceMeepleEvent tMeeple = m_ReplayIndex < m_ReplayEvents.Count ? m_ReplayEvents[m_ReplayIndex] as PlaceMeepleEvent : null;
+                if (tMeeple != null)
+                {
+                    m_ReplayIndex++;
+                    tAgent.PlaceMeeple(tGame.Board.CurrentTileData.GetMeepleSlotByCoords(tMeeple.X, tMeeple.Y), (EMeepleType)tMeeple.MeepleType);
+                }
+                tGame.GameFlow.StepDone();
+                break;
+            case GAMEFLOW_STATE.CONFIRMTURN:
+                MonoSingleton<GameManager>.Instance.StartCoroutine(ReplayConfirmTurn(tGame, tAgent));
+                break;
+            default:
+                tGame.GameFlow.StepDone();
+                break;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// The turn is confirmed a frame later, as a player's is; after the last logged turn (or the
+    /// cheat's round) the game plays on live.
+    /// </summary>
+    IEnumerator ReplayConfirmTurn(GameInstance aGame, CarcAgent aAgent)
+    {
+        yield return null;
+        aAgent.ConfirmTilePlacement();
+        aAgent.ConfirmTilePlacementDone();
+        GameManager tManager = MonoSingleton<GameManager>.Instance;
+        if (m_ReplayIndex < m_ReplayEvents.Count && m_ReplayEvents[m_ReplayIndex] is NextPlayerEvent)
+        {
+            m_ReplayIndex++;
+            tManager.Cheat_IndexRound++;
+        }
+        if (m_ReplayIndex >= m_ReplayEvents.Count || tManager.Cheat_IndexRound == tManager.Cheat_LoadRound)
+        {
+            IsLoading = false;
+            m_ReplayEvents.Clear();
+        }
+        aGame.GameFlow.StepDone();
     }
 }

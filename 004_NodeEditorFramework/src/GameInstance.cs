@@ -42,14 +42,16 @@ public class GameInstance : MonoBehaviour
     }
 
     /// <summary>
-    /// Builds the game from GameInfo: a new game gets its version, colours and start event (the deck
-    /// shuffled, players in seat order) unless the game state already holds them; then the board,
-    /// scores, dragon phase, turn flow and HUD, and the first turn.
+    /// Builds the game from GameInfo (a resumed local game reads its save first): a new game gets
+    /// its version, colours and start event (the deck shuffled, players in seat order) unless the
+    /// game state already holds them; then the board, scores, dragon phase, turn flow and HUD, and
+    /// the first turn (the logged turns replay from there).
     /// </summary>
     IEnumerator StartGame()
     {
         CarcGameInfo tInfo = MonoSingleton<GameManager>.Instance.GameInfo;
         CarcGameState tState = tInfo.CarcGameState;
+        tState.LoadCurrentSaveGame();
         tState.MakeEventVersion();
         tState.StartColorAssignment();
         List<TileData> tTiles = MonoSingleton<TileManager>.Instance.CreateGameTiles(tInfo.GameVersions);
@@ -68,6 +70,10 @@ public class GameInstance : MonoBehaviour
             tPlayers.Add(tPlayer);
         }
 
+        if (AICanvasByType.Length == 0)
+        {
+            AICanvasByType = LoadAICanvases();
+        }
         ScoreSystem = new ScoreSystem(tPlayers);
         DragonPhaseSystem = new DragonPhaseSystem();
         Board = new Board();
@@ -82,12 +88,38 @@ public class GameInstance : MonoBehaviour
         GameFlow.StartGame();
     }
 
+    void Update()
+    {
+        if (GameStarted && GameFlow != null)
+        {
+            GameFlow.PlayReceivedTurn();
+        }
+    }
+
+    /// <summary>
+    /// The AI graphs of each level: the canvases Resources/AICanvas/Level{level}_{0, 1, ...}.
+    /// </summary>
+    static AiCanvasData[] LoadAICanvases()
+    {
+        AiCanvasData[] tCanvases = new AiCanvasData[(int)EAILevel.Expert + 1];
+        for (int i = 0; i < tCanvases.Length; i++)
+        {
+            tCanvases[i] = new AiCanvasData();
+            TextAsset tData;
+            while ((tData = Resources.Load<TextAsset>("AICanvas/Level" + i + "_" + tCanvases[i].AiCanvas.Count)) != null)
+            {
+                tCanvases[i].AiCanvas.Add((AICanvas)NodeEditorFramework.IO.JSONImportExport.ImportData(tData.text));
+            }
+        }
+        return tCanvases;
+    }
+
     /// <summary>
     /// A copy of the board for simulation; aFull is false for every given caller (the AI).
     /// </summary>
     public Board GetBoardCopy(bool aFull)
     {
-        throw new System.NotImplementedException();
+        return Board.CreateCopy();
     }
 
     /// <summary>
@@ -151,8 +183,14 @@ public class GameInstance : MonoBehaviour
     /// </summary>
     public IEnumerator QuitGame()
     {
-        MonoSingleton<ScreenManager>.Instance.RemoveScreen(EScreen.InGame);
         MonoSingleton<ScreenManager>.Instance.RemoveScreen(EScreen.ResultScreen);
+        // The HUD goes while the game is there, so it leaves the game info's events; the agents
+        // leave the input.
+        Destroy(HUD.gameObject);
+        foreach (AsmodeePlayer tPlayer in MonoSingleton<GameManager>.Instance.GameInfo.PlayersBySlotIndex.Values)
+        {
+            ((CarcAgent)tPlayer.Agent).Clean();
+        }
         yield return null;
     }
 }
