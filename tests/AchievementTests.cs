@@ -158,6 +158,8 @@ public class AchievementTests : IDisposable
         Host.Run(60);
         Assert.Null(ScreenManager.Instance.GetScreen(EScreen.AchievementUnlockedNotification));
         Assert.Equal(AchievementManager.Instance.GetData(AchievementList.UNDER_CONSTRUCTION).m_Goal, Counters.GetAchievementGoal(AchievementList.UNDER_CONSTRUCTION));
+        List<string> tAwards = DowServer.Instance.GetAwards(AsmodeeManager.Instance.DowManager.GetMyPlayer().w_w_w_id);
+        Assert.Equal(1, tAwards.FindAll(t => t == AchievementList.UNDER_CONSTRUCTION.ToString()).Count);
     }
 
     [Fact]

@@ -178,7 +178,8 @@ public class IglooSaveGameManager : MonoSingleton<IglooSaveGameManager>
     }
 
     /// <summary>
-    /// Sends the achievements to the online account; without a signed-in player there is none.
+    /// Sends the achievements block (its version, then the block) to the cloud save of the online
+    /// account; without a signed-in player there is none.
     /// </summary>
     public void SaveAchievementCloudData()
     {
@@ -186,7 +187,13 @@ public class IglooSaveGameManager : MonoSingleton<IglooSaveGameManager>
         {
             return;
         }
-        throw new NotImplementedException();
+        MemoryStream aStream = new MemoryStream();
+        using (BinaryWriter aWriter = new BinaryWriter(aStream))
+        {
+            aWriter.Write(DataAchievements.CurVersion);
+            DataAchievements.WriteBinary(aWriter);
+        }
+        Cloud.CloudSave.Save(MonoSingleton<AsmodeeManager>.Instance.DowManager.Persistence.ConnectedPlayer.w_w_w_id, "Achievements", aStream.ToArray());
     }
 
     public void ResetAchievementData()
