@@ -1,9 +1,11 @@
 // Part of the Node Editor Framework replacement: a canvas as JSON. It holds the canvas type and
 // name, every node (type, name, rectangle, ports, saved fields) and every connection as
 // [output node, output port, input node, input port] indices.
+using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Serialization;
 using NodeEditorFramework.Utilities;
 using UnityEngine;
 
@@ -61,6 +63,22 @@ namespace NodeEditorFramework.IO
             return tPorts;
         }
 
+        /// <summary>
+        /// As the engine's serializer does, a saved field of a [Serializable] class that the data
+        /// leave null gets a new instance (an editor popup the data do not hold, for example).
+        /// </summary>
+        private static void FillSerializableFields(JsonSerializer aSerializer, Node aNode)
+        {
+            foreach (JsonProperty tProperty in ((JsonObjectContract)aSerializer.ContractResolver.ResolveContract(aNode.GetType())).Properties)
+            {
+                Type tType = tProperty.PropertyType;
+                if (tType.IsClass && tType.IsSerializable && tType.GetConstructor(Type.EmptyTypes) != null && tProperty.ValueProvider.GetValue(aNode) == null)
+                {
+                    tProperty.ValueProvider.SetValue(aNode, Activator.CreateInstance(tType));
+                }
+            }
+        }
+
         public static NodeCanvas ImportData(string aJson)
         {
             JsonSerializer tSerializer = CreateSerializer();
@@ -85,6 +103,7 @@ namespace NodeEditorFramework.IO
                 {
                     tSerializer.Populate(tReader, tNode);
                 }
+                FillSerializableFields(tSerializer, tNode);
                 tCanvas.AddNode(tNode);
             }
             foreach (JArray tConnection in tData["connections"])

@@ -16,6 +16,7 @@ namespace UnityEngine
             Start,
             Update,
             LateUpdate,
+            OnGUI,
             OnDisable,
             OnDestroy,
             OnApplicationQuit

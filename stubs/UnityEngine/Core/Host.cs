@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's player loop: the host keeps the live objects and runs frames.
-// One frame: Time advances, then Starts, Updates, coroutine steps, LateUpdates, end-of-frame
-// coroutine steps, pending destroys and pending scene loads. Host is the only API the engine
-// stand-in adds beyond the engine's own names.
+// One frame: Time advances, then Starts, Updates, coroutine steps, LateUpdates, OnGUIs (a layout
+// and a repaint event, no input), end-of-frame coroutine steps, pending destroys and pending scene
+// loads. Host is the only API the engine stand-in adds beyond the engine's own names.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -137,6 +137,12 @@ namespace UnityEngine
             SendToStarted(tBehaviours, EMessage.Update);
             StepCoroutines(false);
             SendToStarted(tBehaviours, EMessage.LateUpdate);
+            foreach (EventType tType in new[] { EventType.Layout, EventType.Repaint })
+            {
+                Event.current = new Event { type = tType };
+                SendToStarted(tBehaviours, EMessage.OnGUI);
+            }
+            Event.current = null;
             StepCoroutines(true);
             ProcessDestroys();
             s_InFrame = false;

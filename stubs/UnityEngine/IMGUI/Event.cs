@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Event: the current IMGUI event; none, as OnGUI never runs.
+// Stand-in for the Unity engine's Event: the current IMGUI event, set while OnGUI runs.
 namespace UnityEngine
 {
     public sealed class Event

@@ -63,8 +63,7 @@ namespace NodeEditorFramework.Standard
 	    }
 
 		/// <summary>
-		/// Output and input are created in that order and reached as Outputs[0] and Inputs[0]. The
-		/// rule popups are assigned to this instance rather than to the new node.
+		/// Output and input are created in that order and reached as Outputs[0] and Inputs[0].
 		/// </summary>
 		public override Node Create(Vector2 pos) 
 		{
@@ -75,11 +74,11 @@ namespace NodeEditorFramework.Standard
 			node.CreateOutput("Out", "AIFlow");
 			node.m_NodeEditorPopup_NodeType = new NodeEditorPopup();
 			
-			LowRulePopup = new NodeEditorPopup();
-			MidRulePopup = new NodeEditorPopup();
-			HighRulePopup = new NodeEditorPopup();
+			node.LowRulePopup = new NodeEditorPopup();
+			node.MidRulePopup = new NodeEditorPopup();
+			node.HighRulePopup = new NodeEditorPopup();
 
-			m_SelectectedRegionPopup = new NodeEditorPopup();
+			node.m_SelectectedRegionPopup = new NodeEditorPopup();
 			
 			return node;
 		}

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 namespace NodeEditorFramework.Standard
@@ -9,13 +10,34 @@ namespace NodeEditorFramework.Standard
     public class NodeEditorPopup
     {
         public bool isClickedComboButton;
+        public int selectedItemIndex;
 
         /// <summary>
-        /// Draws the button and, while open, the list of choices; returns the index selected.
+        /// Draws the button and, while open, the list of choices; returns the index selected. A
+        /// button text that names a choice is the current one; picking a choice closes the list.
         /// </summary>
         public int List(Rect aRect, string aButtonText, GUIContent[] aListContent, GUIStyle aListStyle)
         {
-            throw new System.NotImplementedException();
+            int tNamedIndex = Array.FindIndex(aListContent, c => c.text == aButtonText);
+            if (tNamedIndex >= 0)
+            {
+                selectedItemIndex = tNamedIndex;
+            }
+            if (GUI.Button(aRect, aButtonText))
+            {
+                isClickedComboButton = !isClickedComboButton;
+            }
+            if (isClickedComboButton)
+            {
+                Rect tListRect = new Rect(aRect.x, aRect.yMax, aRect.width, aRect.height * aListContent.Length);
+                int tSelected = GUI.SelectionGrid(tListRect, selectedItemIndex, aListContent, 1, aListStyle);
+                if (tSelected != selectedItemIndex)
+                {
+                    selectedItemIndex = tSelected;
+                    isClickedComboButton = false;
+                }
+            }
+            return selectedItemIndex;
         }
     }
 }
