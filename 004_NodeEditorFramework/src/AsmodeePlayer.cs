@@ -56,7 +56,8 @@ public class AsmodeePlayer
     public TimeSpan RemainingTime { get; set; }
 
     /// <summary>
-    /// True for a seat played at this device: a human seat offline, the connected player's seat online.
+    /// True for a seat played at this device: every seat offline (the HUD tells humans apart by their
+    /// agent), the connected player's seat online.
     /// </summary>
     public bool IsMe()
     {
@@ -64,7 +65,7 @@ public class AsmodeePlayer
         {
             return WWWPlayerID == MonoSingleton<AsmodeeManager>.Instance.DowManager.GetMyPlayer().w_w_w_id;
         }
-        return m_Agent != null && m_Agent.PlayerType == EPlayerType.Human;
+        return true;
     }
 
     /// <summary>
