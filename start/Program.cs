@@ -69,6 +69,8 @@ public static class Program
         // The player colours the boot scene gives the game manager.
         GameManager tGameManager = new GameObject("GameManager").AddComponent<GameManager>();
         tGameManager.m_PlayerColor = new Color[] { new Color(0.8f, 0.1f, 0.1f), new Color(0.1f, 0.3f, 0.8f), new Color(0.1f, 0.6f, 0.2f), new Color(0.9f, 0.8f, 0.1f), new Color(0.1f, 0.1f, 0.1f), new Color(0.9f, 0.4f, 0.7f) };
+        // The dragon's trail look per player colour.
+        tGameManager.m_DragonHistoryFXData = new TileDragonHistoryFXData[] { new TileDragonHistoryFXData(), new TileDragonHistoryFXData(), new TileDragonHistoryFXData(), new TileDragonHistoryFXData(), new TileDragonHistoryFXData(), new TileDragonHistoryFXData() };
         // The online karma and rank thresholds.
         tGameManager.m_KarmaLevel = new System.Collections.Generic.List<int>() { 0, 20, 40, 60, 80 };
         tGameManager.m_RankLevel = new System.Collections.Generic.List<int>() { 0, 0, 1000, 1500, 2000 };

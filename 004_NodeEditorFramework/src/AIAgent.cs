@@ -1032,20 +1032,18 @@ public class AIAgent : CarcAgent
             tFirstPlayerIndex = FirstPlayerIndex;
             tOffSet = 0;
         }
-        else
+        for (int i = 0; i < gameInfo.PlayerCount; i++)
         {
-            for (int i = 0; i < gameInfo.PlayerCount; i++)
+            if (tNextPlayersIDs[i] == tFirstPlayerIndex)
             {
-                if (tNextPlayersIDs[i] == tFirstPlayerIndex)
-                {
-                    tCurentPlayerIndex = i;
-                    break;
-                }
+                tCurentPlayerIndex = i;
+                break;
             }
         }
-        // The dragon is moved by players in turn order; e.g. with 3 players, the start at order
-        // index 1 and step 4, the mover is at (1 + 4) % 3 = 2.
-        int tCurrentPlayerID = tNextPlayersIDs[(tCurentPlayerIndex + index) % gameInfo.PlayerCount];
+        // The dragon is moved by players in turn order, the moves of the phase so far counted; e.g.
+        // with 3 players, the start at order index 1, 2 moves made and step 2, the mover is at
+        // (1 + 2 + 2) % 3 = 2.
+        int tCurrentPlayerID = tNextPlayersIDs[(tCurentPlayerIndex + tOffSet + index) % gameInfo.PlayerCount];
         return gameInfo.GetCarcPlayer(tCurrentPlayerID);
     }
 
@@ -1306,6 +1304,6 @@ public class AIAgent : CarcAgent
 
     public override void ExitGingerPlacement()
     {
-        base.ExitPlaceMeeple();
+        base.ExitGingerPlacement();
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using allalor.carcassonne.input;
 using UnityEngine;
 
@@ -51,6 +52,14 @@ public class Board
     // Free position -> tiles left in the deck that fit there, and the board and deck sizes counted.
     Dictionary<BoardPosition, int> m_PossibleTilesCountByPos = new Dictionary<BoardPosition, int>();
     int m_PossibilitiesKey = -1;
+    // The mark of each slot; a hidden mark leaves its slot, so a slot's children are its pieces
+    // (TileData.GetMeepleSlotsUsed counts them).
+    static ConditionalWeakTable<MeepleSlot, GameObject> s_SlotObjs = new ConditionalWeakTable<MeepleSlot, GameObject>();
+    List<MeepleSlot> m_ShownSlotObjs = new List<MeepleSlot>();
+    // Tiles the dragon has been on in this dragon phase, before its current move.
+    List<BoardPosition> m_DragonVisited = new List<BoardPosition>();
+    List<GameObject> m_DragonHistoryFXObjs = new List<GameObject>();
+    PathRequestManager m_PathRequestManager;
 
     public Board()
     {
@@ -283,7 +292,7 @@ public class Board
     }
 
     /// <summary>
-    /// Shows (or hides) the marks of the drawn tile's slots where the player can put a meeple.
+    /// Shows (or hides) the marks of the slots where the player can put a meeple.
     /// </summary>
     public void SetActiveMeepleSlotObj(bool aActive, CarcPlayer aPlayer)
     {
@@ -296,23 +305,47 @@ public class Board
             UpdateMeepleSlotObj(aPlayer, MonoSingleton<GameManager>.Instance.Game.HUD.SelectedType);
             return;
         }
-        foreach (MeepleSlot tSlot in CurrentTileData.m_MeepleSlot)
-        {
-            GetSlotObj(tSlot).SetActive(false);
-        }
+        HideSlotObjs();
     }
 
     /// <summary>
-    /// The mark a touch selects a meeple slot by (its ClickDetector's target is a child of the slot).
+    /// The mark a touch selects a meeple slot by, made when first asked for (its ClickDetector's
+    /// target is a child of the slot while it is shown).
     /// </summary>
     public static GameObject GetSlotObj(MeepleSlot aSlot)
     {
-        return aSlot.GetComponentInChildren<ClickDetector>(true).gameObject;
+        return s_SlotObjs.GetValue(aSlot, s =>
+        {
+            GameObject tObj = CreateSelectableObj("MeepleSlotObj", EInputSelectionOrder.PlaceMeeple);
+            tObj.SetActive(false);
+            return tObj;
+        });
+    }
+
+    void SetSlotObjActive(MeepleSlot aSlot, bool aActive)
+    {
+        GameObject tObj = GetSlotObj(aSlot);
+        tObj.SetActive(aActive);
+        tObj.transform.SetParent(aActive ? aSlot.transform : null, false);
+        if (aActive)
+        {
+            m_ShownSlotObjs.Add(aSlot);
+        }
+    }
+
+    void HideSlotObjs()
+    {
+        foreach (MeepleSlot tSlot in m_ShownSlotObjs.ToArray())
+        {
+            SetSlotObjActive(tSlot, false);
+        }
+        m_ShownSlotObjs.Clear();
     }
 
     /// <summary>
     /// Marks the drawn tile's free slots that take aMeepleType (any type the player has left for
-    /// None), and the slot holding the meeple placed this turn.
+    /// None), and the slot holding the meeple placed this turn; the fairy's slots beside the
+    /// player's followers, and with a portal the free slots of every tile.
     /// </summary>
     public void UpdateMeepleSlotObj(CarcPlayer aPlayer, EMeepleType aMeepleType)
     {
@@ -320,14 +353,34 @@ public class Board
         {
             return;
         }
+        HideSlotObjs();
         List<MeepleSlot> tShared = new List<MeepleSlot>();
         List<MeepleSlot> tNotShared = new List<MeepleSlot>();
         List<MeepleSlot> tFree = Tile.GetFreeMeepleSlot(CurrentTileData, this, ref tShared, ref tNotShared);
-        foreach (MeepleSlot tSlot in CurrentTileData.m_MeepleSlot)
+        List<MeepleSlot> tSlots = new List<MeepleSlot>(CurrentTileData.m_MeepleSlot);
+        if (aMeepleType == EMeepleType.Fairy)
         {
-            bool tUsable = tFree.Contains(tSlot) || tShared.Contains(tSlot) || tNotShared.Contains(tSlot) || (tSlot.MeepleData != null && tSlot.MeepleData.Owner == aPlayer);
+            tFree = GetFreeFairyMeepleSlots(aPlayer);
+            tSlots = tFree;
+        }
+        else if (CurrentTileData.SpecialTileType == ETileSpecialType.Portal)
+        {
+            foreach (int tKey in PlayedTiles)
+            {
+                List<MeepleSlot> tOther = Tile.GetFreeMeepleSlot(GetTileDataByID(tKey), this, ref tShared, ref tNotShared, true);
+                tFree.AddRange(tOther);
+                tSlots.AddRange(tOther);
+            }
+            tFree.AddRange(Tile.GetFreeMeepleSlot(CurrentTileData, this, ref tShared, ref tNotShared));
+        }
+        foreach (MeepleSlot tSlot in tSlots)
+        {
+            bool tUsable = tFree.Contains(tSlot) || tShared.Contains(tSlot) || tNotShared.Contains(tSlot) || (tSlot.MeepleData != null && tSlot.MeepleData.Owner == aPlayer && tSlot.MeepleSlotType != EMeepleSlotType.Dragon);
             bool tTakes = aMeepleType == EMeepleType.None ? aPlayer.CanPlayOnSpecificMeepleSlot(tSlot.MeepleType).Count > 0 : tSlot.AcceptMeepleType(aMeepleType);
-            GetSlotObj(tSlot).SetActive(tUsable && tTakes);
+            if (tUsable && tTakes)
+            {
+                SetSlotObjActive(tSlot, true);
+            }
         }
     }
 
@@ -365,22 +418,133 @@ public class Board
 
     public void SetActiveGingerMeepleSlotObj(bool aActive)
     {
-        throw new System.NotImplementedException();
+        HideSlotObjs();
+        if (aActive)
+        {
+            foreach (MeepleSlot tSlot in GetFreeGingerMeepleSlots(false))
+            {
+                SetSlotObjActive(tSlot, true);
+            }
+        }
     }
 
+    /// <summary>
+    /// Marks the dragon slots of the tiles the dragon can move to (a touch selects one).
+    /// </summary>
     public void SetActiveDragonMovementIndicators(bool aActive)
     {
-        throw new System.NotImplementedException();
+        HideSlotObjs();
+        if (aActive)
+        {
+            foreach (BoardPosition tPosition in GetAvailableDragonMoves())
+            {
+                SetSlotObjActive(GetDragonSlot(GetTileAt(tPosition)), true);
+            }
+        }
     }
 
     public void UpdateDragonMovementIndicators()
     {
-        throw new System.NotImplementedException();
+        SetActiveDragonMovementIndicators(true);
     }
 
+    /// <summary>
+    /// Leaves the dragon's trail on a tile it left during the dragon phase, in the mover's colour.
+    /// </summary>
     public void AddDragonHistoryFXObj(BoardPosition aPosition, TileDragonHistoryFXData aFXData)
     {
-        throw new System.NotImplementedException();
+        GameObject tObj = new GameObject("DragonHistoryFX");
+        tObj.transform.position = GetWorldPosition(aPosition);
+        m_DragonHistoryFXObjs.Add(tObj);
+    }
+
+    public static MeepleSlot GetDragonSlot(TileData aTileData)
+    {
+        return aTileData.m_MeepleSlot.Find(s => s.MeepleSlotType == EMeepleSlotType.Dragon);
+    }
+
+    /// <summary>
+    /// Before each move of the dragon phase: the tiles left count as visited, the move starts from
+    /// the dragon's tile (m_DragonPath) and the routes of at most aMovesLeft steps from there are
+    /// found (m_AllDragonPaths, by PathId). A new phase forgets the last phase's tiles and trail.
+    /// </summary>
+    public void PrepareDragonMove(int aMovesLeft, bool aNewPhase)
+    {
+        if (aNewPhase)
+        {
+            m_DragonVisited.Clear();
+            m_DragonPath.Clear();
+            foreach (GameObject tObj in m_DragonHistoryFXObjs)
+            {
+                UnityEngine.Object.Destroy(tObj);
+            }
+            m_DragonHistoryFXObjs.Clear();
+        }
+        m_DragonVisited.AddRange(m_DragonPath);
+        m_DragonPath.Clear();
+        m_DragonPath.Add(m_Dragon.MeepleSlot.TileDataRef.Position);
+        if (m_PathRequestManager == null)
+        {
+            GameObject tObj = new GameObject("BoardPathfinding");
+            m_PathRequestManager = tObj.AddComponent<PathRequestManager>();
+            tObj.AddComponent<BoardPathfinding>();
+        }
+        PathRequest tRequest = new PathRequest();
+        tRequest.requestType = PathRequest.ERequestType.EmptyTilePath;
+        tRequest.board = this;
+        tRequest.pathStart = m_DragonPath[0];
+        tRequest.depth = aMovesLeft;
+        tRequest.callback = SetDragonPaths;
+        m_PathRequestManager.RequestPaths(tRequest, m_DragonVisited);
+    }
+
+    /// <summary>
+    /// The found routes as dragon paths: the branching points shared by the routes, and each
+    /// player's pieces the dragon would take on the way (counted against them).
+    /// </summary>
+    void SetDragonPaths(List<BoardPosition[]> aPaths)
+    {
+        m_AllDragonPaths = new List<DragonPath>();
+        Dictionary<string, List<BoardPosition>> tNextByPrefix = new Dictionary<string, List<BoardPosition>>();
+        foreach (BoardPosition[] tPath in aPaths)
+        {
+            string tPrefix = "";
+            for (int i = 0; i + 1 < tPath.Length; i++)
+            {
+                tPrefix += tPath[i].x + "," + tPath[i].y + ";";
+                if (!tNextByPrefix.ContainsKey(tPrefix))
+                {
+                    tNextByPrefix[tPrefix] = new List<BoardPosition>();
+                }
+                tNextByPrefix[tPrefix].AddUnique(tPath[i + 1]);
+            }
+        }
+        CarcGameInfo tInfo = MonoSingleton<GameManager>.Instance.GameInfo;
+        foreach (BoardPosition[] tPath in aPaths)
+        {
+            DragonPath tDragonPath = new DragonPath();
+            tDragonPath.PathId = m_AllDragonPaths.Count;
+            tDragonPath.m_CalculatedPath.AddRange(tPath);
+            string tPrefix = "";
+            for (int i = 0; i + 1 < tPath.Length; i++)
+            {
+                tPrefix += tPath[i].x + "," + tPath[i].y + ";";
+                if (tNextByPrefix[tPrefix].Count > 1)
+                {
+                    tDragonPath.m_IntersectionByIndex[i] = tPath[i];
+                }
+            }
+            foreach (int tId in tInfo.GetLocalPlayerIdList())
+            {
+                CarcPlayer tPlayer = tInfo.GetCarcPlayer(tId);
+                tDragonPath.m_ScoreAjustement[tPlayer] = 0f;
+                for (int i = 1; i < tPath.Length; i++)
+                {
+                    tDragonPath.m_ScoreAjustement[tPlayer] -= GetTileAt(tPath[i]).m_MeepleSlot.FindAll(s => s.MeepleData != null && s.MeepleData.Owner == tPlayer && s.MeepleSlotType != EMeepleSlotType.Dragon).Count;
+                }
+            }
+            m_AllDragonPaths.Add(tDragonPath);
+        }
     }
 
     public TileData GetTileDataByID(int aTileKey)
@@ -489,6 +653,7 @@ public class Board
         tCopy.m_Ginger = m_Ginger;
         tCopy.m_DragonPath.AddRange(m_DragonPath);
         tCopy.m_AllDragonPaths = m_AllDragonPaths;
+        tCopy.m_DragonVisited = m_DragonVisited;
         tCopy.m_ChanceToBlockPos = new Dictionary<BoardPosition, float>(m_ChanceToBlockPos);
         tCopy.NumberTilesRemaining = NumberTilesRemaining;
         tCopy.TileLeftCount = TileLeftCount;
@@ -605,27 +770,101 @@ public class Board
 
     public bool CanPlaceGingerMeeple()
     {
-        throw new System.NotImplementedException();
+        return GetFreeGingerMeepleSlots(false).Count > 0;
     }
 
+    /// <summary>
+    /// The princess of a tile's castle (its section with a pennant and shield) may send home one of
+    /// the knights of that castle.
+    /// </summary>
     public List<MeepleData> GetPrincessTakeBackMeeples(TileData aTileData)
     {
-        throw new System.NotImplementedException();
+        List<MeepleData> tMeeples = new List<MeepleData>();
+        foreach (MeepleSlot tSlot in aTileData.m_MeepleSlot)
+        {
+            TileSection tSection = Tile.GetSection(aTileData, tSlot.m_AssociatedRegion);
+            Region tRegion = BoardState.GetRegion(tSection.RegionId);
+            if (tSlot.MeepleSlotType != EMeepleSlotType.Castle || !tSection.HasType(ETileSectionType.CastleWithPennantAndShield) || tRegion == null)
+            {
+                continue;
+            }
+            foreach (MeepleData tMeeple in tRegion.GetRootRegion()._Meeples)
+            {
+                if (tMeeple.MeepleSlot != null && tMeeple.MeepleSlot.TileDataRef != aTileData && (tMeeple.MeepleType == EMeepleType.Follower || tMeeple.MeepleType == EMeepleType.BigFollower) && !tMeeples.Contains(tMeeple))
+                {
+                    tMeeples.Add(tMeeple);
+                }
+            }
+        }
+        return tMeeples;
     }
 
+    /// <summary>
+    /// The fairy goes beside one of the player's followers on the board (not where it stands).
+    /// </summary>
     public List<MeepleSlot> GetFreeFairyMeepleSlots(CarcPlayer aPlayer)
     {
-        throw new System.NotImplementedException();
+        List<MeepleSlot> tSlots = new List<MeepleSlot>();
+        foreach (TileData tTile in TileGrid.Values)
+        {
+            foreach (MeepleSlot tSlot in tTile.m_MeepleSlot)
+            {
+                MeepleData tMeeple = tSlot.MeepleData;
+                if (tMeeple != null && tMeeple.Owner == aPlayer && (tMeeple.MeepleType == EMeepleType.Follower || tMeeple.MeepleType == EMeepleType.BigFollower || tMeeple.MeepleType == EMeepleType.Abbot) && (m_Fairy == null || m_Fairy.MeepleSlot != tSlot))
+                {
+                    tSlots.Add(tSlot);
+                }
+            }
+        }
+        return tSlots;
     }
 
+    /// <summary>
+    /// The ginger man goes on a free slot of an open castle he is not in.
+    /// </summary>
     public List<MeepleSlot> GetFreeGingerMeepleSlots(bool aCastleOnly)
     {
-        throw new System.NotImplementedException();
+        List<MeepleSlot> tSlots = new List<MeepleSlot>();
+        Region tGingerRegion = m_Ginger != null && m_Ginger.MeepleSlot != null ? BoardState.GetRootRegionByMeepleSlot(m_Ginger.MeepleSlot) : null;
+        foreach (TileData tTile in TileGrid.Values)
+        {
+            foreach (MeepleSlot tSlot in tTile.m_MeepleSlot)
+            {
+                if (!tSlot.AcceptMeepleType(EMeepleType.Ginger) || tSlot.MeepleData != null || (aCastleOnly && tSlot.MeepleSlotType != EMeepleSlotType.Castle))
+                {
+                    continue;
+                }
+                Region tRegion = BoardState.GetRootRegionByMeepleSlot(tSlot);
+                if (tRegion != null && tRegion != tGingerRegion && !tRegion.IsRegionClosed())
+                {
+                    tSlots.Add(tSlot);
+                }
+            }
+        }
+        return tSlots;
     }
 
+    /// <summary>
+    /// The tiles beside aIntersection (the dragon's tile) the dragon may enter: not on aPathSoFar
+    /// (its move so far), not visited in this phase, not the fairy's.
+    /// </summary>
     public List<BoardPosition> GetAvailableDragonMoves(BoardPosition aIntersection = null, List<BoardPosition> aPathSoFar = null)
     {
-        throw new System.NotImplementedException();
+        List<BoardPosition> tMoves = new List<BoardPosition>();
+        if (m_Dragon == null)
+        {
+            return tMoves;
+        }
+        BoardPosition tFrom = aIntersection ?? m_Dragon.MeepleSlot.TileDataRef.Position;
+        List<BoardPosition> tPath = aPathSoFar ?? m_DragonPath;
+        foreach (BoardPosition tNext in GetAllAdjacentBusyPositions(this, tFrom))
+        {
+            if (!tPath.Contains(tNext) && !m_DragonVisited.Contains(tNext) && (m_Fairy == null || !tNext.Equals(m_Fairy.MeepleSlot.TileDataRef.Position)))
+            {
+                tMoves.Add(tNext);
+            }
+        }
+        return tMoves;
     }
 
     public static List<BoardPosition> GetAllAdjacentFreePositions(Board aBoard, BoardPosition aPosition)

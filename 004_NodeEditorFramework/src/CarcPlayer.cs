@@ -297,7 +297,7 @@ public class CarcPlayer : AsmodeePlayer
 
     /// <summary>
     /// Rebuilds the supply from scratch: seven followers, plus one of each extra piece the enabled
-    /// game versions allow. The pig also needs the Fields option on top of version flag 4.
+    /// game versions allow (the shared fairy and dragon, the ginger man). The pig also needs the Fields option on top of version flag 4.
     /// InitialMeepleCount is captured only after every entry has been added.
     /// </summary>
     public void InitialiseMeepleLeftDic()
@@ -327,6 +327,12 @@ public class CarcPlayer : AsmodeePlayer
         if (versions.HasFlag(5))
         {
             MeeplesLeft.Add(EMeepleType.Fairy, new MeepleQuantity(1, true));
+            MeeplesLeft.Add(EMeepleType.Dragon, new MeepleQuantity(1, true));
+        }
+        // The ginger man is shared and moved by the ginger step only, never placed from the supply.
+        if (versions.HasFlag((int)EGameVersion.Gingerbread))
+        {
+            MeeplesLeft.Add(EMeepleType.Ginger, new MeepleQuantity(0, true));
         }
 
         InitialMeepleCount = MeepleCountLeft;

@@ -74,8 +74,11 @@ public class CastleRegion : MergeableRegion
         return GetNumberOfTilesWithSection(TileData.ConvertTraderResourceToTileSectionFlag(aResource));
     }
 
+    /// <summary>
+    /// What the ginger man in this castle gives aPlayer: a point per tile for each of their followers.
+    /// </summary>
     public float GetGingerBreadPoint(CarcPlayer aPlayer)
     {
-        throw new System.NotImplementedException();
+        return GetNbTiles() * _Meeples.FindAll(m => m.Owner == aPlayer && (m.MeepleType == EMeepleType.Follower || m.MeepleType == EMeepleType.BigFollower)).Count;
     }
 }

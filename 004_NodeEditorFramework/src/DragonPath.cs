@@ -13,10 +13,11 @@ public class DragonPath
     public Dictionary<CarcPlayer, float> m_ScoreAjustement = new Dictionary<CarcPlayer, float>();
 
     /// <summary>
-    /// Weight the deciding player gives to aOtherPlayer's score change on this path.
+    /// Weight the deciding player gives to aOtherPlayer's score change on this path: its own loss
+    /// counts against it, the others' for it.
     /// </summary>
     public float GetRatioPathScore(CarcPlayer aDecidingPlayer, CarcPlayer aOtherPlayer)
     {
-        throw new System.NotImplementedException();
+        return aDecidingPlayer == aOtherPlayer ? 1f : -1f;
     }
 }

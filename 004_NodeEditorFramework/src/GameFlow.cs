@@ -22,6 +22,9 @@ public class GameFlow
     bool m_HasState;
     bool m_IsGameOver;
     bool m_PlayingReceivedTurn;
+    // The step a confirm ends: the tile's meeple step, or the volcano's dragon, a dragon move or
+    // the ginger man after it.
+    GAMEFLOW_STATE m_ConfirmedStep;
 
     public GameFlow()
     {
@@ -29,6 +32,11 @@ public class GameFlow
         m_StateMachine.AddState(GAMEFLOW_STATE.ROTATETILE, StateMachine.TypeActionState.OnEnter, () => { if (!GameInfo.CarcGameState.ReplayStep(GAMEFLOW_STATE.ROTATETILE)) CurrentAgent.EnterRotateTile(); });
         m_StateMachine.AddState(GAMEFLOW_STATE.PLACEMEEPLE, StateMachine.TypeActionState.OnEnter, EnterPlaceMeeple);
         m_StateMachine.AddState(GAMEFLOW_STATE.CONFIRMTURN, StateMachine.TypeActionState.OnEnter, EnterConfirmTurn);
+        m_StateMachine.AddState(GAMEFLOW_STATE.GIVEFAIRYPOINT, StateMachine.TypeActionState.OnEnter, EnterGiveFairyPoint);
+        m_StateMachine.AddState(GAMEFLOW_STATE.AUTOPLACEDRAGON, StateMachine.TypeActionState.OnEnter, () => { CurrentAgent.EnterAutoPlaceDragon(); StepDone(); });
+        m_StateMachine.AddState(GAMEFLOW_STATE.MOVEDRAGON, StateMachine.TypeActionState.OnEnter, () => CurrentAgent.EnterMoveDragon());
+        m_StateMachine.AddState(GAMEFLOW_STATE.GIVEGINGERPOINT, StateMachine.TypeActionState.OnEnter, EnterGiveGingerPoint);
+        m_StateMachine.AddState(GAMEFLOW_STATE.GINGERPLACEMENT, StateMachine.TypeActionState.OnEnter, () => CurrentAgent.EnterGingerPlacement());
     }
 
     static GameInstance Game
@@ -83,7 +91,35 @@ public class GameFlow
         Game.HUD.ShowConfirm(false);
         Game.HUD.PlaceUITile(Game.Board.CurrentTileData.m_Key, true);
         GameInfo.OnCurrentPlayerChanged.SafeInvoke(aPlayer);
+        SetState(Game.Board.m_Fairy != null && Game.Board.m_Fairy.Owner == aPlayer ? GAMEFLOW_STATE.GIVEFAIRYPOINT : GAMEFLOW_STATE.PLACETILE);
+    }
+
+    /// <summary>
+    /// The fairy gives its owner a point at the start of their turn.
+    /// </summary>
+    void EnterGiveFairyPoint()
+    {
+        CurrentAgent.EnterGiveFairyPoint();
+        Game.ScoreSystem.AddRewardToPlayer((CarcPlayer)GameInfo.CurrentPlayer, new RegionReward() { PointsWon = GameManager.POINTS_GAINED_FAIRY_START_TURN, m_ScoreType = EScoreType.Fairy });
         SetState(GAMEFLOW_STATE.PLACETILE);
+    }
+
+    /// <summary>
+    /// A new ginger tile: the castle the ginger man leaves gives each player its ginger points.
+    /// </summary>
+    void EnterGiveGingerPoint()
+    {
+        CurrentAgent.EnterGiveGingerPoint();
+        Region tRegion = Game.Board.BoardState.GetRootRegionByMeepleSlot(Game.Board.m_Ginger.MeepleSlot);
+        foreach (Eppy.Tuple<CarcPlayer, RegionReward> tReward in tRegion.GetRewardsPerRegionOwners())
+        {
+            if (tReward.Item1 != null && tReward.Item2.m_ScoreType == EScoreType.Ginger)
+            {
+                Game.ScoreSystem.AddRewardToPlayer(tReward.Item1, tReward.Item2);
+            }
+        }
+        Game.Board.m_LastGingerRegion = tRegion;
+        StepDone();
     }
 
     /// <summary>
@@ -107,7 +143,26 @@ public class GameFlow
                 case GAMEFLOW_STATE.CONFIRMTURN:
                     CurrentAgent.ExitConfirmTurn();
                     break;
+                case GAMEFLOW_STATE.GIVEFAIRYPOINT:
+                    CurrentAgent.ExitGiveFairyPoint();
+                    break;
+                case GAMEFLOW_STATE.AUTOPLACEDRAGON:
+                    CurrentAgent.ExitAutoPlaceDragon();
+                    break;
+                case GAMEFLOW_STATE.MOVEDRAGON:
+                    CurrentAgent.ExitMoveDragon();
+                    break;
+                case GAMEFLOW_STATE.GIVEGINGERPOINT:
+                    CurrentAgent.ExitGiveGingerPoint();
+                    break;
+                case GAMEFLOW_STATE.GINGERPLACEMENT:
+                    CurrentAgent.ExitGingerPlacement();
+                    break;
             }
+        }
+        if (aState == GAMEFLOW_STATE.CONFIRMTURN)
+        {
+            m_ConfirmedStep = m_State;
         }
         m_State = aState;
         m_HasState = true;
@@ -133,13 +188,28 @@ public class GameFlow
     void EnterConfirmTurn()
     {
         CarcAgent tAgent = CurrentAgent;
+        if (m_ConfirmedStep != GAMEFLOW_STATE.PLACEMEEPLE)
+        {
+            // The ginger man placed leaves the castle he was in.
+            if (m_ConfirmedStep == GAMEFLOW_STATE.GINGERPLACEMENT && tAgent.m_CurMeeple != null)
+            {
+                if (Game.Board.m_Ginger != null)
+                {
+                    Tile.TakeBackMeeple(Game.Board, Game.Board.m_Ginger.MeepleSlot, EMeepleType.Ginger);
+                }
+                Game.Board.m_Ginger = tAgent.m_CurMeeple;
+            }
+            Game.HUD.HideConfirmCancel();
+            tAgent.EnterConfirmTurn();
+            return;
+        }
         TileData tTile = Game.Board.CurrentTileData;
         int tPlayerId = GameInfo.CurrentPlayer.LocalPlayerID;
         GameInfo.CarcGameState.Events.Add(new PlaceTileEvent(tPlayerId, tPlayerId, tTile.Position.x, tTile.Position.y, (int)tTile.Rotation));
         if (tAgent.m_CurMeeple != null && tAgent.m_CurMeeple.MeepleSlot != null)
         {
             MeepleSlot tSlot = tAgent.m_CurMeeple.MeepleSlot;
-            GameInfo.CarcGameState.Events.Add(new PlaceMeepleEvent(tPlayerId, tPlayerId, tSlot.m_AssociatedRegion.x, tSlot.m_AssociatedRegion.y, (int)tAgent.m_CurMeeple.MeepleType, tTile.m_Key));
+            GameInfo.CarcGameState.Events.Add(new PlaceMeepleEvent(tPlayerId, tPlayerId, tSlot.m_AssociatedRegion.x, tSlot.m_AssociatedRegion.y, (int)tAgent.m_CurMeeple.MeepleType, tSlot.TileDataRef.m_Key));
         }
         Game.HUD.HideConfirmCancel();
         Game.HUD.HideMeepleDispensor();
@@ -162,12 +232,18 @@ public class GameFlow
                 SetState(GAMEFLOW_STATE.PLACEMEEPLE);
                 break;
             case GAMEFLOW_STATE.PLACEMEEPLE:
+            case GAMEFLOW_STATE.AUTOPLACEDRAGON:
+            case GAMEFLOW_STATE.MOVEDRAGON:
+            case GAMEFLOW_STATE.GINGERPLACEMENT:
                 SetState(GAMEFLOW_STATE.CONFIRMTURN);
+                break;
+            case GAMEFLOW_STATE.GIVEGINGERPOINT:
+                SetState(GAMEFLOW_STATE.GINGERPLACEMENT);
                 break;
             case GAMEFLOW_STATE.CONFIRMTURN:
                 if (m_HasState)
                 {
-                    EndTurn();
+                    AfterConfirm();
                 }
                 break;
         }
@@ -213,7 +289,7 @@ public class GameFlow
     /// </summary>
     public void ConfirmPlacement()
     {
-        if (m_State == GAMEFLOW_STATE.ROTATETILE || m_State == GAMEFLOW_STATE.PLACEMEEPLE)
+        if (m_State == GAMEFLOW_STATE.ROTATETILE || m_State == GAMEFLOW_STATE.PLACEMEEPLE || m_State == GAMEFLOW_STATE.MOVEDRAGON || m_State == GAMEFLOW_STATE.GINGERPLACEMENT)
         {
             StepDone();
         }
@@ -234,6 +310,68 @@ public class GameFlow
             CurrentAgent.ReturnCurrentMeeple();
             Game.Board.UpdateMeepleSlotObj((CarcPlayer)GameInfo.CurrentPlayer, Game.HUD.SelectedType);
         }
+    }
+
+    /// <summary>
+    /// After a confirm: the volcano's dragon, the ginger man (the castle he leaves scores first), the
+    /// dragon phase after a dragon tile (once the dragon is on the board), then the next turn.
+    /// </summary>
+    void AfterConfirm()
+    {
+        CarcPlayer tPlayer = (CarcPlayer)GameInfo.CurrentPlayer;
+        DragonPhaseSystem tDragon = Game.DragonPhaseSystem;
+        if (tPlayer.IsAutoPlacingDragon)
+        {
+            SetState(GAMEFLOW_STATE.AUTOPLACEDRAGON);
+        }
+        else if (tPlayer.HasGingerPlacement)
+        {
+            SetState(Game.Board.m_Ginger != null ? GAMEFLOW_STATE.GIVEGINGERPOINT : GAMEFLOW_STATE.GINGERPLACEMENT);
+        }
+        else if (m_ConfirmedStep == GAMEFLOW_STATE.MOVEDRAGON)
+        {
+            Game.HUD.OnDragonTurnEnd();
+            NextDragonMove(false);
+        }
+        else if (m_ConfirmedStep == GAMEFLOW_STATE.PLACEMEEPLE && Game.Board.m_Dragon != null && tDragon.CanStartDragonPhase(Game.Board))
+        {
+            tDragon.StartDragonPhase(true, () => NextDragonMove(true));
+        }
+        else
+        {
+            EndTurn();
+        }
+    }
+
+    /// <summary>
+    /// The next move of the dragon phase, made by the players in turn order from the one who placed
+    /// the dragon tile; after six moves, or when the dragon cannot move, that player's turn ends.
+    /// </summary>
+    void NextDragonMove(bool aNewPhase)
+    {
+        DragonPhaseSystem tDragon = Game.DragonPhaseSystem;
+        List<int> tOrder = GameInfo.GameState.NextPlayers;
+        GameInfo.CurrentPlayer = GameInfo.GetPlayerByLocalId(tOrder[(tOrder.IndexOf(tDragon.PhaseStartingPlayerLocalId) + tDragon.PhaseTurnCount + 1) % tOrder.Count]);
+        GameInfo.OnCurrentPlayerChanged.SafeInvoke(GameInfo.CurrentPlayer);
+        Game.Board.PrepareDragonMove(tDragon.MAX_DRAGON_PHASE_TURNS - tDragon.PhaseTurnCount - 1, aNewPhase);
+        tDragon.IncrementPhaseTurnCount(true, () =>
+        {
+            if (tDragon.CanEndDragonPhase())
+            {
+                tDragon.EndDragonPhase(true, EndDragonPhase);
+            }
+            else
+            {
+                SetState(GAMEFLOW_STATE.MOVEDRAGON);
+            }
+        });
+    }
+
+    void EndDragonPhase()
+    {
+        GameInfo.CurrentPlayer = GameInfo.GetPlayerByLocalId(Game.DragonPhaseSystem.PhaseStartingPlayerLocalId);
+        Game.DragonPhaseSystem.CompletedOriginalPlayersTurn();
+        EndTurn();
     }
 
     /// <summary>

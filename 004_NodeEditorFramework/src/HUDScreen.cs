@@ -230,6 +230,11 @@ public class HUDScreen : BaseScreen
         {
             tButton.AddComponent<Button>();
         }
+        // The meeple buttons, by EMeepleType up to the fairy's.
+        while (MeepleButtons.Count <= (int)EMeepleType.Fairy)
+        {
+            MeepleButtons.Add(new GameObject("MeepleButton").AddComponent<Button>());
+        }
         m_WaitConnectionLoading.AddComponent<Animator>();
         HudResumeGame.gameObject.AddComponent<CanvasGroup>();
         m_PopupTilesLeft.gameObject.SetActive(false);

@@ -42,6 +42,17 @@ public class HudDragonProgress : MonoBehaviour
     /// </summary>
     public bool IsPanelShowing { get; private set; }
 
+    // The prefab's six steps, one per move of a dragon phase.
+    void Awake()
+    {
+        m_ProgressElements = new HudDragonProgressElement[6];
+        for (int i = 0; i < m_ProgressElements.Length; i++)
+        {
+            m_ProgressElements[i] = new GameObject("ProgressElement").AddComponent<HudDragonProgressElement>();
+            m_ProgressElements[i].transform.SetParent(transform, false);
+        }
+    }
+
     //Reset the progress panel
     public void Reset()
     {

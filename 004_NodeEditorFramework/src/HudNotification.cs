@@ -78,6 +78,8 @@ public class HudNotification : MonoBehaviour
 
         //Trigger the notification transition
         m_NotificationAnimator.SetTrigger("Show");
+        // The Show clip ends with its OnShowNotificationComplete event two seconds later.
+        LeanTween.delayedCall(2f, () => { if (this != null) OnShowNotificationComplete(); });
 
         //Set the text for the current notification
         m_MessageText.text = aNotificationData.MessageToDisplay;

@@ -590,7 +590,7 @@ public class HumanAgent : CarcAgent
 
     public override void ExitGingerPlacement()
     {
-        base.ExitPlaceMeeple();
+        base.ExitGingerPlacement();
 
         if (ApplicationManager.useDebugLog)
             Debug.Log("DEBUG HumanAgent::ExitPlaceMeeple");
@@ -792,7 +792,7 @@ public class HumanAgent : CarcAgent
         if (MonoSingleton<InputManager>.IsInstantiated)
         {
             MonoSingleton<InputManager>.Instance.DetachListener(EInputSelectionOrder.TilePlacement, ESelectionTriggerType.OnUp, OnSelectionClick);
-            MonoSingleton<InputManager>.Instance.DetachListener(EInputSelectionOrder.TilePlacement, ESelectionTriggerType.OnUp, OnMoveDragonSelectionClick);
+            MonoSingleton<InputManager>.Instance.DetachListener(EInputSelectionOrder.PlaceMeeple, ESelectionTriggerType.OnUp, OnMoveDragonSelectionClick);
         }
 
         m_LastTilePlaceOnBoard = GameManager.Instance.Game.Board.CurrentTile;

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 /// <summary>
 /// A request for the paths across the board from a start position, to a target or up to a depth.
 /// </summary>
@@ -13,4 +16,6 @@ public class PathRequest
     public BoardPosition pathStart;
     public BoardPosition pathTarget;
     public int depth;
+    // Gets the paths found.
+    public Action<List<BoardPosition[]>> callback;
 }

@@ -358,19 +358,40 @@ public class Tile : MonoBehaviour
         aMeepleSlot.MeepleData = null;
     }
 
+    /// <summary>
+    /// Puts a piece placed once the turn is confirmed on the board: the dragon takes its slot; the
+    /// fairy stands beside the follower on its slot (Board.m_Fairy).
+    /// </summary>
     public static void PlaceMeepleAfterConfirmTurn(Board aBoard, MeepleData aMeeple)
     {
-        throw new System.NotImplementedException();
+        if (aMeeple.MeepleType == EMeepleType.Dragon)
+        {
+            aMeeple.MeepleSlot.MeepleData = aMeeple;
+        }
     }
 
+    /// <summary>
+    /// The fairy moves: the piece aFrom leaves its slot and aTo (its new data) is placed.
+    /// </summary>
     public static void MoveMeeple(Board aBoard, MeepleData aFrom, MeepleData aTo)
     {
-        throw new System.NotImplementedException();
+        if (aFrom.MeepleSlot != null && aFrom.MeepleSlot.MeepleData == aFrom)
+        {
+            aFrom.MeepleSlot.MeepleData = null;
+        }
+        aFrom.MeepleSlot = null;
+        PlaceMeepleAfterConfirmTurn(aBoard, aTo);
     }
 
+    /// <summary>
+    /// The dragon moves from one slot to another.
+    /// </summary>
     public static void MoveMeeple(Board aBoard, MeepleSlot aFrom, MeepleSlot aTo)
     {
-        throw new System.NotImplementedException();
+        MeepleData tMeeple = aFrom.MeepleData;
+        aFrom.MeepleData = null;
+        tMeeple.MeepleSlot = aTo;
+        PlaceMeepleAfterConfirmTurn(aBoard, tMeeple);
     }
 
     /// <summary>
@@ -425,7 +446,9 @@ public class Tile : MonoBehaviour
     /// The slots of a tile where a new meeple may stand: its feature holds no meeple yet (or only the
     /// one placed on this tile this turn), and fields only when the game plays them. aSharedFieldSlots
     /// gets the field slots whose feature holds a follower of the current player (a pig's place),
-    /// aNotSharedSlots the other slots whose feature holds one (a builder's place).
+    /// aNotSharedSlots the other slots whose feature holds one (a builder's place). With
+    /// aIncludeOtherTiles (a portal's reach) a slot of a tile placed before is free when its feature
+    /// holds no meeple at all.
     /// </summary>
     public static List<MeepleSlot> GetFreeMeepleSlot(TileData aTileData, Board aBoard, ref List<MeepleSlot> aSharedFieldSlots, ref List<MeepleSlot> aNotSharedSlots, bool aIncludeOtherTiles = false)
     {
@@ -445,7 +468,7 @@ public class Tile : MonoBehaviour
             {
                 continue;
             }
-            if (!tRegion._Meeples.Exists(m => m.MeepleSlot == null || m.MeepleSlot.TileDataRef != aTileData))
+            if (aIncludeOtherTiles ? tRegion._Meeples.Count == 0 : !tRegion._Meeples.Exists(m => m.MeepleSlot == null || m.MeepleSlot.TileDataRef != aTileData))
             {
                 tFree.Add(tSlot);
             }

@@ -121,8 +121,8 @@ public class TileManager : MonoSingleton<TileManager>
     }
 
     /// <summary>
-    /// The scene object of a tile: a slot per region of its grid (on the cell the file gives), each
-    /// with a hidden mark a touch selects it by.
+    /// The scene object of a tile: a slot per region of its grid (on the cell the file gives) and the
+    /// dragon's slot; the board makes the marks a touch selects them by (Board.GetSlotObj).
     /// </summary>
     Tile CreateTile(TileData aData, string aSlots)
     {
@@ -134,6 +134,7 @@ public class TileManager : MonoSingleton<TileManager>
             GameObject tSlotObj = new GameObject("MeepleSlot");
             tSlotObj.transform.SetParent(tObj.transform, false);
             MeepleSlot tSlot = tSlotObj.AddComponent<MeepleSlot>();
+            MoveSlotPartsToTile(tSlot, tObj);
             tSlot.m_AssociatedRegion = new Vector2(aSlots[i] - '0', aSlots[i + 1] - '0');
             tSlot.TileRef = tTile;
             tSlot.transform.localPosition = new Vector3((tSlot.m_AssociatedRegion.x - TileData.GRIDMIDDLE) / TileData.GRIDLENGTH, 0f, (TileData.GRIDMIDDLE - tSlot.m_AssociatedRegion.y) / TileData.GRIDLENGTH);
@@ -141,10 +142,12 @@ public class TileManager : MonoSingleton<TileManager>
             tSlot.MeepleType = new MaskFlag();
             tSlot.MeepleType.AddFlag((int)EMeepleType.Follower);
             tSlot.MeepleType.AddFlag((int)EMeepleType.BigFollower);
+            tSlot.MeepleType.AddFlag((int)EMeepleType.Fairy);
             if (tSection.HasType(ETileSectionType.Castle))
             {
                 tSlot.MeepleSlotType = EMeepleSlotType.Castle;
                 tSlot.MeepleType.AddFlag((int)EMeepleType.Builder);
+                tSlot.MeepleType.AddFlag((int)EMeepleType.Ginger);
             }
             else if (tSection.HasType(ETileSectionType.Road))
             {
@@ -161,16 +164,32 @@ public class TileManager : MonoSingleton<TileManager>
                 tSlot.MeepleSlotType = EMeepleSlotType.Field;
                 tSlot.MeepleType.AddFlag((int)EMeepleType.Pig);
             }
-            GameObject tMark = new GameObject("MeepleSlotObj");
-            tMark.transform.SetParent(tSlotObj.transform, false);
-            ClickDetector tDetector = tMark.AddComponent<ClickDetector>();
-            tDetector.SelectionOrder = allalor.carcassonne.input.EInputSelectionOrder.PlaceMeeple;
-            tDetector.TargetObject = tMark;
-            tMark.SetActive(false);
             aData.m_MeepleSlot.Add(tSlot);
         }
+        // Every tile has a dragon slot in its middle, last in the list.
+        MeepleSlot tDragonSlot = new GameObject("DragonSlot").AddComponent<MeepleSlot>();
+        MoveSlotPartsToTile(tDragonSlot, tObj);
+        tDragonSlot.transform.SetParent(tObj.transform, false);
+        tDragonSlot.m_AssociatedRegion = new Vector2(TileData.GRIDMIDDLE, TileData.GRIDMIDDLE);
+        tDragonSlot.TileRef = tTile;
+        tDragonSlot.MeepleSlotType = EMeepleSlotType.Dragon;
+        tDragonSlot.MeepleType = new MaskFlag();
+        tDragonSlot.MeepleType.AddFlag((int)EMeepleType.Dragon);
+        aData.m_MeepleSlot.Add(tDragonSlot);
         tObj.SetActive(false);
         return tTile;
+    }
+
+    /// <summary>
+    /// A slot's parts (region viewer, feature transforms) belong to the tile; the children of a slot
+    /// are the pieces standing on it (TileData.GetMeepleSlotsUsed).
+    /// </summary>
+    static void MoveSlotPartsToTile(MeepleSlot aSlot, GameObject aTile)
+    {
+        while (aSlot.transform.childCount > 0)
+        {
+            aSlot.transform.GetChild(0).SetParent(aTile.transform, false);
+        }
     }
 
     public Tile GetTileInstance(int aTileKey)

@@ -1,0 +1,327 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using allalor.carcassonne.input;
+using allalor.screenmanager;
+using Billing;
+using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The princess and dragon and the gingerbread man in games run by the program's own classes.
+[Collection("Resources folder")]
+public class DragonExpansionTests : IDisposable
+{
+    readonly string m_SaveFolder = Path.Combine(Path.GetTempPath(), "DragonExpansionTests-" + Guid.NewGuid());
+
+    public DragonExpansionTests()
+    {
+        Host.Reset();
+        IglooSaveGameManager.SaveFolderSetting = m_SaveFolder;
+    }
+
+    public void Dispose()
+    {
+        Host.Reset();
+        IglooSaveGameManager.SaveFolderSetting = null;
+        if (Directory.Exists(m_SaveFolder))
+        {
+            Directory.Delete(m_SaveFolder, true);
+        }
+    }
+
+    static GameInstance Game
+    {
+        get { return GameManager.Instance.Game; }
+    }
+
+    static Board Board
+    {
+        get { return Game.Board; }
+    }
+
+    /// <summary>
+    /// Boots, buys and enables aVersion, seats two players of the given kind and loads the game with
+    /// the named tiles as its deck.
+    /// </summary>
+    static void StartGame(EGameVersion aVersion, ECreatePlayerType aSeats, params string[] aDeck)
+    {
+        Program.RegisterScenes();
+        SceneManager.LoadScene(Program.BOOT_SCENE);
+        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 900));
+        BillingService.RecordPurchase(aVersion.ToString());
+        CarcGameInfo tInfo = GameManager.Instance.GameInfo;
+        tInfo.AddExpansion(aVersion);
+        tInfo.RemoveAllPlayer();
+        tInfo.AddPlayer(aSeats, "Player 0", 0, 0, 0);
+        tInfo.AddPlayer(aSeats, "Player 1", 1, 1, 1);
+        List<TileData> tTiles = TileManager.Instance.CreateGameTiles(tInfo.GameVersions);
+        List<int> tDeck = new List<int>();
+        foreach (string tName in aDeck)
+        {
+            tDeck.Add(tTiles.Find(t => t.m_Name == tName && !t.IsStartingTile && !tDeck.Contains(t.m_Key)).m_Key);
+        }
+        List<int> tIds = new List<int>() { 0, 1 };
+        tInfo.CarcGameState.Events.Add(new StartGameEvent(0, tInfo.GameVersions.FlagValue, 0, tDeck, tIds, tIds, new List<int>() { 0, 0 }, new List<string>() { "Player 0", "Player 1" }, tIds));
+        GameManager.Instance.LoadGame();
+        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 300));
+    }
+
+    static void Touch(GameObject aObject)
+    {
+        TouchInfo tTouch = new TouchInfo();
+        tTouch.ClickDetectorObjects.Add(aObject.GetComponent<ClickDetector>());
+        InputManager.Instance.OnTouchUp(tTouch);
+        Host.Run(10);
+    }
+
+    static CarcPlayer Player(int aId)
+    {
+        return GameManager.Instance.GameInfo.GetCarcPlayer(aId);
+    }
+
+    static TileData At(int aX, int aY)
+    {
+        return Board.GetTileAt(new BoardPosition(aX, aY));
+    }
+
+    static MeepleSlot Slot(TileData aTile, EMeepleSlotType aType)
+    {
+        return aTile.m_MeepleSlot.Find(s => s.MeepleSlotType == aType);
+    }
+
+    /// <summary>
+    /// Turns aTile to the first rotation that matches its neighbours at (aX, aY).
+    /// </summary>
+    static ETileEdge Fit(TileData aTile, int aX, int aY)
+    {
+        BoardPosition tPosition = aTile.Position;
+        aTile.Position = new BoardPosition(aX, aY);
+        for (int r = 0; r < 4; r++)
+        {
+            aTile.Rotation = (ETileEdge)r;
+            bool tFits = true;
+            for (int tSide = 0; tSide < 4; tSide++)
+            {
+                TileData tNeighbour = Board.GetTileAt(Board.GetNeighbourPosition(aTile.Position, (ETileEdge)tSide));
+                tFits &= tNeighbour == null || aTile.CanConnect(tNeighbour);
+            }
+            if (tFits)
+            {
+                aTile.Position = tPosition;
+                return aTile.Rotation;
+            }
+        }
+        throw new InvalidOperationException(aTile.m_Name + " fits nowhere at " + aX + "," + aY);
+    }
+
+    /// <summary>
+    /// Puts an unused tile on the board through the rules API (a follower of aOwner on its slot of
+    /// aSlotType) and commits it.
+    /// </summary>
+    static TileData Place(string aName, int aX, int aY, CarcPlayer aOwner = null, EMeepleSlotType aSlotType = EMeepleSlotType.None)
+    {
+        TileData tTile = TileManager.Instance.GameTiles.Find(t => t.m_Name == aName && !t.IsStartingTile && !Board.PlayedTiles.Contains(t.m_Key) && t != Board.CurrentTileData && Board.GetTileAt(t.Position ?? new BoardPosition(-1, -1)) != t);
+        tTile.Rotation = Fit(tTile, aX, aY);
+        Board.HypotheticalSetCurrentTilePos(tTile, new BoardPosition(aX, aY));
+        Tile.PlaceTile(tTile, Board);
+        if (aOwner != null)
+        {
+            PutFollower(Slot(tTile, aSlotType), aOwner);
+        }
+        Tile.ConfirmTilePlacement(tTile, Board, null, null, Tile.OnRegionClose);
+        return tTile;
+    }
+
+    /// <summary>
+    /// A follower of aOwner, with its object, on a slot of the board.
+    /// </summary>
+    static void PutFollower(MeepleSlot aSlot, CarcPlayer aOwner)
+    {
+        GameObject tObj = GameManager.Instance.PoolCreatorGame.GetObject(EPooledObject.EMeepleFollower);
+        MeepleData tMeeple = new MeepleData(aOwner, EMeepleType.Follower, tObj.GetComponent<Meeple>());
+        tMeeple.MeepleObject.Initialize(aOwner, true);
+        aOwner.TakeMeeple(tMeeple);
+        tObj.transform.SetParent(aSlot.transform);
+        Tile.PlaceMeeple(aSlot, tMeeple, Board);
+    }
+
+    /// <summary>
+    /// The drawn tile goes to (aX, aY) as a human puts it, then the meeple step waits.
+    /// </summary>
+    static void PutTile(int aX, int aY)
+    {
+        TileData tTile = Board.CurrentTileData;
+        Assert.True(Host.RunUntil(() => Board.GetNextTileAvailableConnections().Count > 0 && Board.GetSelectionObj(Board.GetNextTileAvailableConnections()[0].m_Pos) != null, 60));
+        Board.SetCurrentTilePos(new BoardPosition(aX, aY), Fit(tTile, aX, aY), Game.GameFlow.TileClicked);
+        Game.HUD.OnPressCheckBtn();
+        Host.Run(10);
+    }
+
+    static void EndTurn(TileData aTile)
+    {
+        Game.HUD.OnPressCheckBtn();
+        Assert.True(Host.RunUntil(() => Board.CurrentTileData != aTile || Game.GameFlow.IsGameOver(), 900));
+    }
+
+    /// <summary>
+    /// Two humans: the volcano places the dragon; the princess sends a knight home; the portal puts
+    /// a follower on another tile; the fairy moves beside a follower, gives its owner a point each
+    /// turn and blocks the dragon; a dragon tile starts six moves, each by the next player, that eat
+    /// the followers entered; the fairy's road closes with its bonus.
+    /// </summary>
+    [Fact]
+    public void PrincessAndDragonRulesPlayOut()
+    {
+        StartGame(EGameVersion.PrincessAndDragon, ECreatePlayerType.None, "VA", "QB", "PA", "U", "U", "DA", "U");
+        int S = Board.TotalGameTiles;
+        CarcPlayer tP0 = Player(0);
+        CarcPlayer tP1 = Player(1);
+        TileData tStart = At(S, S);
+        Place("B", S - 1, S - 1);
+        Place("B", S + 1, S - 1);
+        Place("B", S + 2, S - 1);
+        Place("B", S - 1, S - 2, tP1, EMeepleSlotType.Abbey);
+        Place("A", S, S - 2);
+        Place("A", S + 1, S - 2);
+        Place("VA", S + 2, S - 2);
+        PutFollower(Slot(tStart, EMeepleSlotType.Castle), tP0);
+        PutFollower(Slot(tStart, EMeepleSlotType.Road), tP1);
+
+        // Volcano.
+        TileData tVolcano = Board.CurrentTileData;
+        PutTile(S, S - 1);
+        EndTurn(tVolcano);
+        Assert.Same(Slot(tVolcano, EMeepleSlotType.Dragon), Board.m_Dragon.MeepleSlot);
+        Assert.Same(Board.m_Dragon, Slot(tVolcano, EMeepleSlotType.Dragon).MeepleData);
+
+        // Princess: player 1 sends player 0's knight home.
+        TileData tPrincess = Board.CurrentTileData;
+        Assert.Same(tP1, GameManager.Instance.GameInfo.CurrentPlayer);
+        PutTile(S, S + 1);
+        MeepleSlot tKnightSlot = Slot(tStart, EMeepleSlotType.Castle);
+        Assert.Equal(new List<MeepleData>() { tKnightSlot.MeepleData }, Board.GetPrincessTakeBackMeeples(tPrincess));
+        int tFollowers = tP0.FollowerCountLeft;
+        Touch(Array.Find(tKnightSlot.GetComponentsInChildren<ClickDetector>(), c => c.SelectionOrder == EInputSelectionOrder.TakeBackMeeple).gameObject);
+        Assert.True(Host.RunUntil(() => Board.CurrentTileData != tPrincess, 300));
+        Assert.Null(tKnightSlot.MeepleData);
+        Assert.Equal(tFollowers + 1, tP0.FollowerCountLeft);
+
+        // Portal: player 0 puts a follower on the monastery at (S+1, S-2).
+        TileData tPortal = Board.CurrentTileData;
+        PutTile(S + 3, S - 1);
+        Game.HUD.OnPressMeepleBtn((int)EMeepleType.Follower);
+        MeepleSlot tFar = Slot(At(S + 1, S - 2), EMeepleSlotType.Abbey);
+        Assert.True(Board.GetSlotObj(tFar).activeSelf);
+        Touch(Board.GetSlotObj(tFar));
+        EndTurn(tPortal);
+        Assert.Same(tP0, tFar.MeepleData.Owner);
+
+        // Fairy: player 1 moves it beside the follower on the start road.
+        TileData tTile = Board.CurrentTileData;
+        PutTile(S, S - 3);
+        Game.HUD.OnPressMeepleBtn((int)EMeepleType.Fairy);
+        MeepleSlot tRoad = Slot(tStart, EMeepleSlotType.Road);
+        Touch(Board.GetSlotObj(tRoad));
+        EndTurn(tTile);
+        Assert.Same(tRoad, Board.m_Fairy.MeepleSlot);
+        Assert.Same(tP1, Board.m_Fairy.Owner);
+
+        tTile = Board.CurrentTileData;
+        PutTile(S, S - 4);
+        Assert.Equal(0, Game.ScoreSystem.GetPlayerScoreType(tP1, EScoreType.Fairy));
+        EndTurn(tTile);
+        Assert.Equal(1, Game.ScoreSystem.GetPlayerScoreType(tP1, EScoreType.Fairy));
+
+        // Dragon tile by player 1: the dragon moves six times, player 1 first, and eats.
+        TileData tDragonTile = Board.CurrentTileData;
+        PutTile(S - 2, S - 1);
+        Game.HUD.OnPressCheckBtn();
+        int[][] tPath = { new[] { S - 1, S - 1 }, new[] { S - 1, S - 2 }, new[] { S, S - 2 }, new[] { S + 1, S - 2 }, new[] { S + 2, S - 2 }, new[] { S + 2, S - 1 } };
+        for (int i = 0; i < tPath.Length; i++)
+        {
+            MeepleSlot tDragonSlot = Slot(At(tPath[i][0], tPath[i][1]), EMeepleSlotType.Dragon);
+            Assert.True(Host.RunUntil(() => Board.GetSlotObj(tDragonSlot).activeSelf, 600));
+            Assert.Same(Player((1 + i) % 2), GameManager.Instance.GameInfo.CurrentPlayer);
+            Assert.DoesNotContain(tStart.Position, Board.GetAvailableDragonMoves());
+            Touch(Board.GetSlotObj(tDragonSlot));
+            Game.HUD.OnPressCheckBtn();
+            Assert.True(Host.RunUntil(() => Board.m_Dragon.MeepleSlot == tDragonSlot, 300));
+        }
+        Assert.True(Host.RunUntil(() => Board.CurrentTileData != tDragonTile, 900));
+        Assert.False(Game.DragonPhaseSystem.IsPhaseActive);
+        Assert.Same(tP0, GameManager.Instance.GameInfo.CurrentPlayer);
+        Assert.Null(Slot(At(S - 1, S - 2), EMeepleSlotType.Abbey).MeepleData);
+        Assert.Null(tFar.MeepleData);
+        Assert.Equal(7, tP0.FollowerCountLeft);
+
+        // The fairy's road closes: 3 points and the fairy's 3.
+        Place("W", S - 1, S);
+        Place("W", S + 1, S);
+        Assert.Equal(3, Game.ScoreSystem.GetPlayerScoreType(tP1, EScoreType.Road));
+        Assert.Equal(1 + 3, Game.ScoreSystem.GetPlayerScoreType(tP1, EScoreType.Fairy));
+
+        tTile = Board.CurrentTileData;
+        PutTile(S, S - 5);
+        EndTurn(tTile);
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.GetScreen(EScreen.ResultScreen) != null, 600));
+    }
+
+    /// <summary>
+    /// Two humans: a ginger tile puts the ginger man in a castle; the next one scores the castle he
+    /// leaves (a point per tile for each follower) and moves him; his castle closing scores too.
+    /// </summary>
+    [Fact]
+    public void GingerManScoresTheCastleHeLeavesAndTheCastleThatCloses()
+    {
+        StartGame(EGameVersion.Gingerbread, ECreatePlayerType.None, "GA", "GB", "U");
+        int S = Board.TotalGameTiles;
+        CarcPlayer tP0 = Player(0);
+        CarcPlayer tP1 = Player(1);
+
+        TileData tGinger = Board.CurrentTileData;
+        PutTile(S, S - 1);
+        Game.HUD.OnPressCheckBtn();
+        MeepleSlot tLeft = tGinger.m_MeepleSlot.Find(s => s.MeepleSlotType == EMeepleSlotType.Castle && s.m_AssociatedRegion.x == 0);
+        MeepleSlot tRight = tGinger.m_MeepleSlot.Find(s => s.MeepleSlotType == EMeepleSlotType.Castle && s.m_AssociatedRegion.x == 6);
+        Assert.True(Host.RunUntil(() => Board.GetSlotObj(tLeft).activeSelf, 300));
+        Touch(Board.GetSlotObj(tLeft));
+        EndTurn(tGinger);
+        Assert.Same(tLeft, Board.m_Ginger.MeepleSlot);
+        Place("F", S - 1, S - 1, tP0, EMeepleSlotType.Castle);
+
+        // The next ginger tile: the castle of 2 tiles he leaves gives 2 for player 0's follower.
+        tGinger = Board.CurrentTileData;
+        PutTile(S, S - 2);
+        Game.HUD.OnPressCheckBtn();
+        Assert.True(Host.RunUntil(() => Board.GetSlotObj(tRight).activeSelf, 300));
+        Assert.Equal(2, Game.ScoreSystem.GetPlayerScoreType(tP0, EScoreType.Ginger));
+        Touch(Board.GetSlotObj(tRight));
+        EndTurn(tGinger);
+        Assert.Same(tRight, Board.m_Ginger.MeepleSlot);
+        Assert.Null(tLeft.MeepleData);
+
+        // His castle closes with player 1's follower in it: 4 for the castle, 2 for the ginger man.
+        Place("E", S + 1, S - 1, tP1, EMeepleSlotType.Castle);
+        Assert.Equal(4, Game.ScoreSystem.GetPlayerScoreType(tP1, EScoreType.Castle));
+        Assert.Equal(2, Game.ScoreSystem.GetPlayerScoreType(tP1, EScoreType.Ginger));
+
+        TileData tTile = Board.CurrentTileData;
+        TileConnection tConnection = Board.GetNextTileAvailableConnections()[0];
+        PutTile(tConnection.m_Pos.x, tConnection.m_Pos.y);
+        EndTurn(tTile);
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.GetScreen(EScreen.ResultScreen) != null, 600));
+    }
+
+    /// <summary>
+    /// Two AI players play a short princess and dragon game to the result screen.
+    /// </summary>
+    [Fact]
+    public void AIPlayersPlayAPrincessAndDragonGame()
+    {
+        StartGame(EGameVersion.PrincessAndDragon, ECreatePlayerType.AIMedium, "VA", "B", "DA", "QB", "PA", "DB");
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.GetScreen(EScreen.ResultScreen) != null, 6000));
+        Assert.NotNull(Board.m_Dragon);
+    }
+}
