@@ -125,6 +125,12 @@ public class CarcGameState
         }
         List<int> tTileList = MonoSingleton<TileManager>.Instance.GameTiles.FindAll(t => !t.IsStartingTile).ConvertAll(t => t.m_Key);
         tTileList.ShuffleWithSeed(-1);
+        // The river is laid first, from the spring (the start tile) down to the lake.
+        List<TileData> tTiles = MonoSingleton<TileManager>.Instance.GameTiles;
+        List<int> tRiver = tTileList.FindAll(k => tTiles[k].GameVersion == EGameVersion.River);
+        tRiver.Sort((a, b) => IsRiverEnd(tTiles[a]).CompareTo(IsRiverEnd(tTiles[b])));
+        tTileList.RemoveAll(k => tRiver.Contains(k));
+        tTileList.InsertRange(0, tRiver);
         int tMaxTiles = MonoSingleton<GameManager>.Instance.Cheat_NbMaxTileInGame;
         if (tMaxTiles > 0 && tMaxTiles < tTileList.Count)
         {
@@ -150,6 +156,11 @@ public class CarcGameState
         {
             SendMessage(tLocalIds, new Message(GetBaseState(), MessageType.GameStarted));
         }
+    }
+
+    static bool IsRiverEnd(TileData aTile)
+    {
+        return System.Array.FindAll(aTile.m_EdgeConnections, e => e == ETileSectionType.River).Length == 1;
     }
 
     public StartGameEvent GetStartGameEvent()

@@ -7,6 +7,7 @@ public class CastleRegion : MergeableRegion
 {
     public const int POINTS_PER_TILE_CLOSED = 2;
     public const int POINTS_PER_TILE_OPEN = 1;
+    public const int POINTS_PER_TILE_CATHEDRAL = 3;
 
     public int NumberOfCathedral;
 
@@ -45,17 +46,30 @@ public class CastleRegion : MergeableRegion
         return tKeys.Count;
     }
 
+    /// <summary>
+    /// The points, and during the game the trade goods of the castle's tiles.
+    /// </summary>
     public override RegionReward EvaluateRegionRewards(bool aEndOfGame)
     {
-        return new RegionReward() { PointsWon = GetRegionScore(aEndOfGame), m_ScoreType = EScoreType.Castle };
+        RegionReward tReward = new RegionReward() { PointsWon = GetRegionScore(aEndOfGame), m_ScoreType = EScoreType.Castle };
+        for (int i = 1; i < tReward._ResourcesGathered.Length && !aEndOfGame; i++)
+        {
+            tReward._ResourcesGathered[i] = GetNumberOfCastleResources((ETradersResources)i);
+        }
+        return tReward;
     }
 
     /// <summary>
-    /// Closed: 2 per tile and per pennant; at the end of the game, open: 1 each.
+    /// Closed: 2 per tile and per pennant (3 with a cathedral); at the end of the game, open: 1 each
+    /// (none with a cathedral).
     /// </summary>
     public override int GetRegionScore(bool aEndOfGame)
     {
         int tPoints = aEndOfGame ? POINTS_PER_TILE_OPEN : POINTS_PER_TILE_CLOSED;
+        if (NumberOfCathedral > 0)
+        {
+            tPoints = aEndOfGame ? 0 : POINTS_PER_TILE_CATHEDRAL;
+        }
         return tPoints * (GetNbTiles() + GetNumberOfPennants());
     }
 

@@ -9,6 +9,7 @@ public enum EScoreType
     Field = 3,
     Fairy = 4,
     Ginger = 5,
+    Resources = 6,
     Count = 8,
     Roads = Road,
     Castles = Castle,

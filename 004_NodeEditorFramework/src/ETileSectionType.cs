@@ -14,5 +14,7 @@ public enum ETileSectionType
     CastleWine = 8,
     CastleGrain = 9,
     CastleCloth = 10,
-    Garden = 11
+    Garden = 11,
+    Inn = 12,
+    Cathedral = 13
 }

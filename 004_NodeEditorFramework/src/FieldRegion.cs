@@ -68,6 +68,22 @@ public class FieldRegion : MergeableRegion
         return aEndOfGame ? POINTS_PER_CLOSED_CASTLE * _ClosedCastle.Count : 0;
     }
 
+    /// <summary>
+    /// An owner with a pig in the field scores one more per closed castle.
+    /// </summary>
+    public override List<Eppy.Tuple<CarcPlayer, RegionReward>> GetRewardsPerRegionOwners(bool aEndOfGame = false)
+    {
+        List<Eppy.Tuple<CarcPlayer, RegionReward>> tRewards = base.GetRewardsPerRegionOwners(aEndOfGame);
+        for (int i = 0; i < tRewards.Count; i++)
+        {
+            if (aEndOfGame && tRewards[i].Item2.m_ScoreType == EScoreType.Field && HasPigMeepleInRootField(tRewards[i].Item1))
+            {
+                tRewards[i] = new Eppy.Tuple<CarcPlayer, RegionReward>(tRewards[i].Item1, new RegionReward() { PointsWon = tRewards[i].Item2.PointsWon + _ClosedCastle.Count, m_ScoreType = EScoreType.Field });
+            }
+        }
+        return tRewards;
+    }
+
     public override bool IsRegionClosed()
     {
         return false;

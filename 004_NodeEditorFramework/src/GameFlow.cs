@@ -17,6 +17,9 @@ public class GameFlow
     public Action OnConfirmMeeplePlacement;
     public Action OnConfirmEndTurn;
 
+    // What each player holding the most of a trade good scores at the end of the game.
+    public const int POINTS_MOST_RESOURCES = 10;
+
     StateMachine m_StateMachine = new StateMachine();
     GAMEFLOW_STATE m_State;
     bool m_HasState;
@@ -51,7 +54,24 @@ public class GameFlow
     /// </summary>
     public static List<Eppy.Tuple<CarcPlayer, RegionReward>> GetRegionRewardsForPlayersWithMostResources(ETradersResources aResource)
     {
-        throw new System.NotImplementedException();
+        List<Eppy.Tuple<CarcPlayer, RegionReward>> tRewards = new List<Eppy.Tuple<CarcPlayer, RegionReward>>();
+        int tMost = 0;
+        foreach (CarcPlayer tPlayer in Game.ScoreSystem.GetAllPlayerScore().Keys)
+        {
+            int tCount;
+            tPlayer.NumberOfEachResource.TryGetValue(aResource, out tCount);
+            if (aResource == ETradersResources.None || tCount == 0 || tCount < tMost)
+            {
+                continue;
+            }
+            if (tCount > tMost)
+            {
+                tRewards.Clear();
+                tMost = tCount;
+            }
+            tRewards.Add(new Eppy.Tuple<CarcPlayer, RegionReward>(tPlayer, new RegionReward() { PointsWon = POINTS_MOST_RESOURCES, m_ScoreType = EScoreType.Resources }));
+        }
+        return tRewards;
     }
 
     public bool IsGameOver()
@@ -140,6 +160,10 @@ public class GameFlow
         {
             MeepleSlot tSlot = tAgent.m_CurMeeple.MeepleSlot;
             GameInfo.CarcGameState.Events.Add(new PlaceMeepleEvent(tPlayerId, tPlayerId, tSlot.m_AssociatedRegion.x, tSlot.m_AssociatedRegion.y, (int)tAgent.m_CurMeeple.MeepleType, tTile.m_Key));
+            if (tAgent.m_CurMeeple.MeepleType == EMeepleType.Abbot)
+            {
+                tAgent.MeepleSlotWithAbbot = tSlot;
+            }
         }
         Game.HUD.HideConfirmCancel();
         Game.HUD.HideMeepleDispensor();
@@ -287,6 +311,13 @@ public class GameFlow
             tRegion.OnRegionClosed = Tile.OnRegionClose;
             tRegion.CompilePointsOnBoard();
             tRegion.ForceCloseRegion();
+        }
+        foreach (ETradersResources tResource in Enum.GetValues(typeof(ETradersResources)))
+        {
+            foreach (Eppy.Tuple<CarcPlayer, RegionReward> tReward in GetRegionRewardsForPlayersWithMostResources(tResource))
+            {
+                Game.ScoreSystem.AddRewardToPlayer(tReward.Item1, tReward.Item2, true);
+            }
         }
         Game.StartEndGameSequence();
     }

@@ -146,9 +146,12 @@ public class GameInstance : MonoBehaviour
         yield break;
     }
 
+    /// <summary>
+    /// The placing takes a frame, so a turn (an AI's too) ends after its agent's own step is over.
+    /// </summary>
     public IEnumerator StartAnimPlaceMeeples()
     {
-        yield break;
+        yield return null;
     }
 
     /// <summary>

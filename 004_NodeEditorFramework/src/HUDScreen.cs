@@ -236,11 +236,21 @@ public class HUDScreen : BaseScreen
         m_Compass.RemoveCompass();
         HUDPlayer tPanel = HUDPlayerPrefab.AddComponent<HUDPlayer>();
         tPanel.MeepleNumberTxt.text = tPanel.PointsNumberTxt.text = "0";
-        MeepleInventoryStructure tFollower = new MeepleInventoryStructure() { m_Type = EMeepleType.Follower, m_MeepleObj = new GameObject("Follower") };
-        tFollower.m_Text = tFollower.m_MeepleObj.AddComponent<TextMeshProUGUI>();
-        tFollower.m_Image = tFollower.m_MeepleObj.AddComponent<Image>();
-        tFollower.m_MeepleObj.transform.SetParent(tPanel.m_PlayerMeepleInventory.transform);
-        tPanel.m_PlayerMeepleInventory.m_List.Add(tFollower);
+        // A meeple button (indexed by meeple type) and an inventory entry (shown for the game's
+        // versions) per meeple type.
+        foreach (EMeepleType tType in Enum.GetValues(typeof(EMeepleType)))
+        {
+            GameObject tButton = new GameObject(tType + "Button");
+            tButton.transform.SetParent(transform, false);
+            tButton.SetActive(false);
+            MeepleButtons.Add(tButton.AddComponent<Button>());
+            MeepleInventoryStructure tEntry = new MeepleInventoryStructure() { m_Type = tType, m_MeepleObj = new GameObject(tType.ToString()) };
+            tEntry.m_Text = tEntry.m_MeepleObj.AddComponent<TextMeshProUGUI>();
+            tEntry.m_Image = tEntry.m_MeepleObj.AddComponent<Image>();
+            tEntry.m_MeepleObj.transform.SetParent(tPanel.m_PlayerMeepleInventory.transform);
+            tEntry.m_MeepleObj.SetActive(false);
+            tPanel.m_PlayerMeepleInventory.m_List.Add(tEntry);
+        }
     }
 
     public void FirstTilePlaced()

@@ -25,10 +25,15 @@ public class RoadRegion : MergeableRegion
     }
 
     /// <summary>
-    /// One point per tile, closed or not.
+    /// One point per tile, closed or not; with an inn two when closed, none at the end of the game
+    /// when open.
     /// </summary>
     public override int GetRegionScore(bool aEndOfGame)
     {
+        if (NumberOnInns > 0)
+        {
+            return aEndOfGame ? 0 : 2 * GetNbTiles();
+        }
         return GetNbTiles();
     }
 

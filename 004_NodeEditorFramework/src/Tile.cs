@@ -166,6 +166,7 @@ public class Tile : MonoBehaviour
         {
             tRegion = new CastleRegion();
             tRegion.ResetRegion();
+            ((CastleRegion)tRegion).NumberOfCathedral = aSection.HasType(ETileSectionType.Cathedral) ? 1 : 0;
             tRegion.RegionType = ERegion.Castle;
             tRegion.m_RegionMeepleSlotType = EMeepleSlotType.Castle;
         }
@@ -173,6 +174,7 @@ public class Tile : MonoBehaviour
         {
             tRegion = new RoadRegion();
             tRegion.ResetRegion();
+            ((RoadRegion)tRegion).NumberOnInns = aSection.HasType(ETileSectionType.Inn) ? 1 : 0;
             tRegion.RegionType = ERegion.Road;
             tRegion.m_RegionMeepleSlotType = EMeepleSlotType.Road;
         }
@@ -302,8 +304,9 @@ public class Tile : MonoBehaviour
     }
 
     /// <summary>
-    /// Gives the owners of a region the region's reward; during the game the meeples on it go back
-    /// to their players, at the end they stay for the result screen.
+    /// Gives the owners of a region the region's reward; during the game the trade goods of a
+    /// closed castle go to the player who closed it and the meeples on it go back to their
+    /// players, at the end they stay for the result screen.
     /// </summary>
     static void ScoreRegion(Region aRegion)
     {
@@ -319,11 +322,19 @@ public class Tile : MonoBehaviour
         {
             return;
         }
+        if (aRegion is CastleRegion)
+        {
+            ((CarcPlayer)MonoSingleton<GameManager>.Instance.GameInfo.CurrentPlayer).AddResourcesFromReward(aRegion.EvaluateRegionRewards(false));
+        }
 
         foreach (MeepleData tMeeple in new List<MeepleData>(aRegion._Meeples))
         {
             if (tMeeple.MeepleSlot != null)
             {
+                if (tMeeple.MeepleType == EMeepleType.Abbot && tMeeple.Owner != null)
+                {
+                    ((CarcAgent)tMeeple.Owner.Agent).MeepleSlotWithAbbot = null;
+                }
                 TakeBackMeeple(tGame.Board, tMeeple.MeepleSlot, tMeeple.MeepleType);
             }
         }
@@ -398,9 +409,17 @@ public class Tile : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Takes the abbot back from its monastery or garden, its owner scoring the feature as it stands.
+    /// </summary>
     public static void TakeBackAbbot(Board aBoard, MeepleSlot aMeepleSlot)
     {
-        throw new System.NotImplementedException();
+        Region tRegion = aBoard.BoardState.GetRootRegionByMeepleSlot(aMeepleSlot);
+        if (tRegion != null && aMeepleSlot.MeepleData != null)
+        {
+            MonoSingleton<GameManager>.Instance.Game.ScoreSystem.AddRewardToPlayer(aMeepleSlot.MeepleData.Owner, tRegion.EvaluateRegionRewards(false));
+        }
+        TakeBackMeeple(aBoard, aMeepleSlot, EMeepleType.Abbot);
     }
 
     /// <summary>
@@ -416,9 +435,20 @@ public class Tile : MonoBehaviour
         aBoard.m_LastMeepleSlotPlaced = null;
     }
 
+    /// <summary>
+    /// The feature of the tile where an abbot stands, or null.
+    /// </summary>
     public static Region FindRegionWithAbbot(Board aBoard, TileData aTileData)
     {
-        throw new System.NotImplementedException();
+        foreach (int tId in GetTileRegionIds(aTileData, aBoard))
+        {
+            Region tRegion = aBoard.BoardState.GetRegion(tId).GetRootRegion();
+            if (tRegion._Meeples.Exists(m => m.MeepleType == EMeepleType.Abbot))
+            {
+                return tRegion;
+            }
+        }
+        return null;
     }
 
     /// <summary>

@@ -54,6 +54,11 @@ public class TileManager : MonoSingleton<TileManager>
                 {
                     TileData tData = CreateTileData(tFields, m_TileDatas.Count);
                     tData.IsStartingTile = i == 0 && tFields.Length > 14 && tFields[14] == "S";
+                    // The river's spring starts the game in place of the base game's start tile.
+                    if (tData.IsStartingTile && m_TileDatas.Exists(t => t.IsStartingTile))
+                    {
+                        m_TileDatas.Find(t => t.IsStartingTile).IsStartingTile = false;
+                    }
                     m_TileDatas.Add(tData);
                     m_Tiles.Add(tData.m_Key, CreateTile(tData, tFields[6]));
                 }
@@ -86,15 +91,21 @@ public class TileManager : MonoSingleton<TileManager>
             for (int c = 0; c < TileData.GRIDLENGTH; c++)
             {
                 TileSection tSection = new TileSection();
-                tSection.DefaultRegionId = aFields[7 + r][c] - '0';
+                char tCell = aFields[7 + r][c];
+                tSection.DefaultRegionId = tCell == 'W' ? 0 : tCell - '0';
                 tSection.Owner = aKey;
-                if (tSection.DefaultRegionId > 0)
+                if (tCell == 'W')
+                {
+                    tSection.m_TileSectionType = 1 << (int)ETileSectionType.River;
+                }
+                else if (tSection.DefaultRegionId > 0)
                 {
                     char tType = tRegionTypes[tSection.DefaultRegionId - 1];
                     tSection.m_TileSectionType = 1 << (int)GetSectionType(tType);
-                    if (tType == 'P')
+                    ETileSectionType tExtra = GetExtraSectionType(tType);
+                    if (tExtra != ETileSectionType.None)
                     {
-                        tSection.m_TileSectionType |= 1 << (int)ETileSectionType.CastleWithPennantAndShield;
+                        tSection.m_TileSectionType |= 1 << (int)tExtra;
                     }
                 }
                 tData.m_TileGrid[r].m_TileLine[c] = tSection;
@@ -109,14 +120,47 @@ public class TileManager : MonoSingleton<TileManager>
         switch (aType)
         {
             case 'R':
+            case 'I':
                 return ETileSectionType.Road;
             case 'C':
             case 'P':
+            case 'K':
+            case 'w':
+            case 'g':
+            case 'c':
                 return ETileSectionType.Castle;
             case 'A':
                 return ETileSectionType.Abbey;
+            case 'G':
+                return ETileSectionType.Garden;
+            case 'W':
+                return ETileSectionType.River;
             default:
                 return ETileSectionType.Field;
+        }
+    }
+
+    /// <summary>
+    /// What a region type letter adds to its kind: a pennant, an inn, a cathedral or trade goods.
+    /// </summary>
+    static ETileSectionType GetExtraSectionType(char aType)
+    {
+        switch (aType)
+        {
+            case 'P':
+                return ETileSectionType.CastleWithPennantAndShield;
+            case 'I':
+                return ETileSectionType.Inn;
+            case 'K':
+                return ETileSectionType.Cathedral;
+            case 'w':
+                return ETileSectionType.CastleWine;
+            case 'g':
+                return ETileSectionType.CastleGrain;
+            case 'c':
+                return ETileSectionType.CastleCloth;
+            default:
+                return ETileSectionType.None;
         }
     }
 
@@ -154,6 +198,13 @@ public class TileManager : MonoSingleton<TileManager>
             else if (tSection.HasType(ETileSectionType.Abbey))
             {
                 tSlot.MeepleSlotType = EMeepleSlotType.Abbey;
+                tSlot.MeepleType.AddFlag((int)EMeepleType.Abbot);
+            }
+            else if (tSection.HasType(ETileSectionType.Garden))
+            {
+                // Only the abbot tends a garden.
+                tSlot.MeepleSlotType = EMeepleSlotType.Garden;
+                tSlot.MeepleType.ClearAllFlags();
                 tSlot.MeepleType.AddFlag((int)EMeepleType.Abbot);
             }
             else
