@@ -257,7 +257,7 @@ public class ExpansionTests : IDisposable
 
         HumanTurn(new BoardPosition(S + 1, S), EMeepleType.Builder, EMeepleSlotType.Road);
         Assert.Equal(AI, GameManager.Instance.GameInfo.CurrentPlayer);
-        TileData tExtension = HumanTurn(new BoardPosition(S + 2, S));
+        HumanTurn(new BoardPosition(S + 2, S));
         Assert.True(Human.HasDoubleTurn);
         Assert.Equal(Human, GameManager.Instance.GameInfo.CurrentPlayer);
         Assert.Equal("E", Game.Board.CurrentTileData.m_Name);
