@@ -53,7 +53,9 @@ public static class Program
     static void BuildBoot()
     {
         new GameObject("CompanyScreen").AddComponent<CompanyScreen>();
-        new GameObject("ApplicationManager").AddComponent<ApplicationManager>();
+        ApplicationManager tApplicationManager = new GameObject("ApplicationManager").AddComponent<ApplicationManager>();
+        // The expansions with a tutorial, as the boot scene sets them on the application's configuration.
+        JsonUtility.FromJsonOverwrite(Resources.Load<TextAsset>("TutorialConfiguration").text, tApplicationManager.Configuration.ExpansionTutorialConfig);
         new GameObject("IglooSaveGameManager").AddComponent<IglooSaveGameManager>();
         new GameObject("GenericEventManager").AddComponent<GenericEventManager>();
         new GameObject("ConnectionManager").AddComponent<ConnectionManager>();

@@ -146,9 +146,11 @@ public class GameInstance : MonoBehaviour
         yield break;
     }
 
+    // The placing animation lasts a frame, so an agent's turn never ends inside the call that
+    // placed its tile (the AI clears the selection squares after that call).
     public IEnumerator StartAnimPlaceMeeples()
     {
-        yield break;
+        yield return null;
     }
 
     /// <summary>

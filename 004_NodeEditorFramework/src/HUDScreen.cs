@@ -222,7 +222,7 @@ public class HUDScreen : BaseScreen
     /// <summary>
     /// The parts the screen's prefab holds: the buttons, the connection animation, the resume panel's
     /// canvas group, the closed tiles-left popup, the compass with no target, and a player panel whose
-    /// counters read 0 and whose inventory has the follower.
+    /// counters read 0 and whose inventory has the meeples of every version.
     /// </summary>
     private void WirePrefabParts()
     {
@@ -236,11 +236,19 @@ public class HUDScreen : BaseScreen
         m_Compass.RemoveCompass();
         HUDPlayer tPanel = HUDPlayerPrefab.AddComponent<HUDPlayer>();
         tPanel.MeepleNumberTxt.text = tPanel.PointsNumberTxt.text = "0";
-        MeepleInventoryStructure tFollower = new MeepleInventoryStructure() { m_Type = EMeepleType.Follower, m_MeepleObj = new GameObject("Follower") };
-        tFollower.m_Text = tFollower.m_MeepleObj.AddComponent<TextMeshProUGUI>();
-        tFollower.m_Image = tFollower.m_MeepleObj.AddComponent<Image>();
-        tFollower.m_MeepleObj.transform.SetParent(tPanel.m_PlayerMeepleInventory.transform);
-        tPanel.m_PlayerMeepleInventory.m_List.Add(tFollower);
+        foreach (EMeepleType tType in new EMeepleType[] { EMeepleType.Follower, EMeepleType.BigFollower, EMeepleType.Abbot, EMeepleType.Pig, EMeepleType.Builder })
+        {
+            MeepleInventoryStructure tMeeple = new MeepleInventoryStructure() { m_Type = tType, m_MeepleObj = new GameObject(tType.ToString()) };
+            tMeeple.m_Text = tMeeple.m_MeepleObj.AddComponent<TextMeshProUGUI>();
+            tMeeple.m_Image = tMeeple.m_MeepleObj.AddComponent<Image>();
+            tMeeple.m_MeepleObj.transform.SetParent(tPanel.m_PlayerMeepleInventory.transform);
+            tPanel.m_PlayerMeepleInventory.m_List.Add(tMeeple);
+        }
+        // The dispenser's buttons, indexed by EMeepleType up to the fairy.
+        for (int i = 0; i < (int)EMeepleType.Dragon; i++)
+        {
+            MeepleButtons.Add(new GameObject("MeepleButton").AddComponent<Button>());
+        }
     }
 
     public void FirstTilePlaced()
