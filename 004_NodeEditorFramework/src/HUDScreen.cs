@@ -222,7 +222,7 @@ public class HUDScreen : BaseScreen
     /// <summary>
     /// The parts the screen's prefab holds: the buttons, the connection animation, the resume panel's
     /// canvas group, the closed tiles-left popup, the compass with no target, and a player panel whose
-    /// counters read 0 and whose inventory has the follower.
+    /// counters read 0 and whose inventory has the meeples of every version.
     /// </summary>
     private void WirePrefabParts()
     {
