@@ -79,6 +79,31 @@ public class OnlineTests : IDisposable
         return tEvents;
     }
 
+    /// <summary>The player to move puts the tile on its first offered square: the program at its HUD, Bob by a message.</summary>
+    static void PlayTurn(DowManager aBob)
+    {
+        TileData tTile = Game.Board.CurrentTileData;
+        TileConnection tConnection = Game.Board.GetNextTileAvailableConnections()[0];
+        if (GameManager.Instance.GameInfo.IsMyPlayerTurn())
+        {
+            Game.Board.SetCurrentTilePos(tConnection.m_Pos, tConnection.m_Rotation[0], Game.GameFlow.TileClicked);
+            Game.HUD.OnPressCheckBtn();
+            Host.Run(5);
+            Game.HUD.OnPressCheckBtn();
+            Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
+            PlaceTileEvent tSeen = (PlaceTileEvent)LastEvents(aBob).Find(e => e is PlaceTileEvent);
+            Assert.Equal(tConnection.m_Pos, new BoardPosition(tSeen.PosX, tSeen.PosY));
+        }
+        else
+        {
+            List<IEvent> tTurn = new List<IEvent>() { new PlaceTileEvent(2, 2, tConnection.m_Pos.x, tConnection.m_Pos.y, (int)tConnection.m_Rotation[0]) };
+            aBob.SendGameData(new List<int>() { 1 }, CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.PlayTile), tTurn));
+            Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
+            Assert.Equal(tConnection.m_Pos, tTile.Position);
+        }
+        Assert.Contains(tTile.m_Key, Game.Board.PlayedTiles);
+    }
+
     [Fact]
     public void TwoClientsMeetInTheLobbyAndPlayToTheResultScreen()
     {
@@ -89,27 +114,41 @@ public class OnlineTests : IDisposable
 
         while (!Game.GameFlow.IsGameOver())
         {
-            TileData tTile = Game.Board.CurrentTileData;
-            TileConnection tConnection = Game.Board.GetNextTileAvailableConnections()[0];
-            if (GameManager.Instance.GameInfo.IsMyPlayerTurn())
-            {
-                Game.Board.SetCurrentTilePos(tConnection.m_Pos, tConnection.m_Rotation[0], Game.GameFlow.TileClicked);
-                Game.HUD.OnPressCheckBtn();
-                Host.Run(5);
-                Game.HUD.OnPressCheckBtn();
-                Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
-                PlaceTileEvent tSeen = (PlaceTileEvent)LastEvents(tBob).Find(e => e is PlaceTileEvent);
-                Assert.Equal(tConnection.m_Pos, new BoardPosition(tSeen.PosX, tSeen.PosY));
-            }
-            else
-            {
-                List<IEvent> tTurn = new List<IEvent>() { new PlaceTileEvent(2, 2, tConnection.m_Pos.x, tConnection.m_Pos.y, (int)tConnection.m_Rotation[0]) };
-                tBob.SendGameData(new List<int>() { 1 }, CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.PlayTile), tTurn));
-                Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
-                Assert.Equal(tConnection.m_Pos, tTile.Position);
-            }
-            Assert.Contains(tTile.m_Key, Game.Board.PlayedTiles);
+            PlayTurn(tBob);
         }
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.ResultScreen), 300));
+    }
+
+    /// <summary>
+    /// The program leaves a game after two turns and opens a local one; the resume panel's online
+    /// tab lists the game, and a click rebuilds it as it was, to be played on to its end.
+    /// </summary>
+    [Fact]
+    public void AnOnlineGameInProgressIsResumedFromTheList()
+    {
+        DowManager tBob = MeetAndStart();
+        PlayTurn(tBob);
+        PlayTurn(tBob);
+        Func<string> tSnapshot = () => string.Join(";", Game.Board.PlayedTiles.ConvertAll(k => k + "@" + Game.Board.GetTileDataByID(k).Position + "/" + Game.Board.GetTileDataByID(k).Rotation))
+            + "|" + GameManager.Instance.GameInfo.CurrentPlayer.LocalPlayerID + "|" + Game.Board.CurrentTileData.m_Key + "|" + Game.ScoreSystem.GetPlayerTotalScore(GameManager.Instance.GameInfo.GetCarcPlayer(1));
+        string tBefore = tSnapshot();
+        Me.QuitLobbyOrGame();
+        GameManager.Instance.QuitGame();
+        Assert.True(Host.RunUntil(() => Game == null && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 300));
+
+        GameManager.Instance.GameInfo.AddPlayer(ECreatePlayerType.None, "Ann", 0, 0, 0);
+        GameManager.Instance.GameInfo.AddPlayer(ECreatePlayerType.None, "Cat", 1, 1, 1);
+        GameManager.Instance.LoadGame();
+        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 600));
+        Game.HUD.OnPressResumeGameButton();
+        Game.HUD.HudResumeGame.OnOnlineGameClick();
+        ResumeListGame tRow = Game.HUD.HudResumeGame.m_GameListParent.GetComponentsInChildren<ResumeListGame>(false)[0];
+        Assert.True(tRow.IsOnline);
+        tRow.OnClick();
+        Assert.True(Host.RunUntil(() => Game == null, 300));
+        Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame && tSnapshot() == tBefore, 900);
+        Assert.Equal(tBefore, tSnapshot());
+        PlayTurn(tBob);
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.ResultScreen), 300));
     }
 

@@ -31,7 +31,15 @@ public class TileManager : MonoSingleton<TileManager>
         {
             Destroy(tTile.gameObject);
         }
-        ReturnAllUiTile();
+        // The UI tiles of an earlier game show its tile data and may have gone with its scene.
+        foreach (Tile tTile in m_UITiles.Values)
+        {
+            if (tTile != null)
+            {
+                Destroy(tTile.gameObject);
+            }
+        }
+        m_UITiles.Clear();
         m_Tiles.Clear();
         m_TileDatas.Clear();
         // Aliases share a value (Base and Classic): each version's file loads once.
