@@ -51,19 +51,27 @@ public class OnlineTests : IDisposable
     }
 
     /// <summary>
-    /// The program asks for a public game and waits in the lobby; Bob takes the second seat, the
-    /// lobby fills, the host (the program, seat 1) sends the start and the countdown loads the game.
+    /// The program sets up a public game (online options, overview) and waits in the lobby; Bob
+    /// takes the second seat, the lobby fills, the host (the program, seat 1) sends the start and
+    /// the countdown loads the game.
     /// </summary>
     static DowManager MeetAndStart()
     {
         Boot();
         GameManager.Instance.Cheat_NbMaxTileInGame = 3;
         GameManager.Instance.GameInfo.Reset();
-        Me.EngageGame(600);
-        ScreenManager.Instance.AttachScreen(EScreen.MatchmakingLobbyScreen);
+        GameManager.Instance.GameInfo.IsOnline = true;
+        OnlineGameplayOptionsScreen tOptions = (OnlineGameplayOptionsScreen)ScreenManager.Instance.AttachScreen(EScreen.OnlineGameplayOptionsScreen, EScreen.None, new GameCreationInfo { IsOnlineGame = true });
         Host.Run(3);
+        tOptions.OnKarmaClick();
+        tOptions.OnNextClick();
+        Host.Run(3);
+        Assert.Equal(1, IglooSaveGameManager.Instance.DataGamePrefs.m_OnlineKarmaLevel);
+        ((GameOverviewScreen)ScreenManager.Instance.GetScreen(EScreen.GameOverviewScreen)).OnNextClick();
+        Host.Run(3);
+        Assert.True(ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen));
         DowManager tBob = new DowManager("Bob");
-        tBob.EngageGame(600);
+        tBob.EngageGame(IglooSaveGameManager.Instance.DataGamePrefs.m_OnlineGameDuration);
         Assert.Equal(1, Me.GetMyPlayer().id);
         Assert.True(ScreenManager.Instance.ScreenExist(EScreen.CountdownPopup));
         Assert.Null(Game);

@@ -73,6 +73,13 @@ public class OnlineGameplayOptionsScreen : GameCreationBaseScreen
         Dictionary<string, float[]> lSteps = Snowstorm.Serialization.Json.Json.FromJson<Dictionary<string, float[]>>(Resources.Load<TextAsset>("OnlineGameClockSteps").text);
         m_GameClockInterval = Array.ConvertAll(lSteps["Clock"], v => (int)v);
         m_GameClockSliderInterval = lSteps["Slider"];
+        // The karma stars of the screen's prefab, one per karma level.
+        m_KarmaLevelObj = new GameObject[MonoSingleton<GameManager>.Instance.m_KarmaLevel.Count];
+        for (int i = 0; i < m_KarmaLevelObj.Length; i++)
+        {
+            m_KarmaLevelObj[i] = new GameObject("KarmaStar", typeof(Image));
+            m_KarmaLevelObj[i].transform.SetParent(transform);
+        }
     }
 
     protected override void Start()
