@@ -197,4 +197,23 @@ public class OnlineTests : IDisposable
         Assert.Contains(tBob.Received, m => m.invitation_answered_request != null && m.invitation_answered_request.invitee.name == "Cat");
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.InvitePopup), 60));
     }
+
+    /// <summary>
+    /// The version check reads the version file the program ships; a program older than it
+    /// declines an invitation and asks for an update.
+    /// </summary>
+    [Fact]
+    public void AnOlderProgramDeclinesAnInvitationAndAsksForAnUpdate()
+    {
+        Boot();
+        bool tLatest = false;
+        GameManager.Instance.OnlineVersionChecker.HasLatestVersion((aSuccess, aLatest) => tLatest = aSuccess && aLatest);
+        Assert.True(tLatest);
+        ApplicationManager.Instance.Configuration.OnlineApplicationVersion = 0;
+        DowManager tBob = new DowManager("Bob");
+        tBob.EngageGameWithFriends(new List<int>() { Me.GetMyPlayer().w_w_w_id }, new GameConfiguration { timeout = 600, @private = true });
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.GenericPopup), 60));
+        Assert.False(ScreenManager.Instance.ScreenExist(EScreen.InvitePopup));
+        Assert.Contains(tBob.Received, m => m.invitation_answered_request != null);
+    }
 }

@@ -167,8 +167,8 @@ public class URLConfiguration
   public string m_URLForgotPassword_FR;
   public string m_URLForgotPassword_DE;
 
-  // The online version file, on this machine.
-  public string m_URLOnlineVersion = "file://localhost/" + OnlineVersionChecker.FILE_NAME;
+  // The online version file, on this machine: the one the program ships in its Resources folder.
+  public string m_URLOnlineVersion = new System.Uri(System.IO.Path.Combine(System.AppContext.BaseDirectory, "Resources", OnlineVersionChecker.FILE_NAME)).AbsoluteUri;
 
   [Header("Social Network")]
   public string m_URLFacebook;
