@@ -159,7 +159,11 @@ public class DowManager
 
     public void RestAPI_UnlockAward(string aAward)
     {
-        DowServer.Instance.GetAwards(GetMyPlayer().w_w_w_id).Add(aAward);
+        List<string> tAwards = DowServer.Instance.GetAwards(GetMyPlayer().w_w_w_id);
+        if (!tAwards.Contains(aAward))
+        {
+            tAwards.Add(aAward);
+        }
         MonoSingleton<GenericEventManager>.Instance.Dispatch(EGlobalEvent.OnAchievementUnlockSuccess);
     }
 
