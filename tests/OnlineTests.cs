@@ -87,7 +87,10 @@ public class OnlineTests : IDisposable
         return tEvents;
     }
 
-    /// <summary>The player to move puts the tile on its first offered square: the program at its HUD, Bob by a message.</summary>
+    /// <summary>
+    /// The player to move puts the tile on its first offered square: the program at its HUD, Bob by
+    /// a message, with a follower on the tile's first slot that is no field.
+    /// </summary>
     static void PlayTurn(DowManager aBob)
     {
         TileData tTile = Game.Board.CurrentTileData;
@@ -104,10 +107,12 @@ public class OnlineTests : IDisposable
         }
         else
         {
-            List<IEvent> tTurn = new List<IEvent>() { new PlaceTileEvent(2, 2, tConnection.m_Pos.x, tConnection.m_Pos.y, (int)tConnection.m_Rotation[0]) };
+            MeepleSlot tSlot = tTile.m_MeepleSlot.Find(s => s.MeepleSlotType != EMeepleSlotType.Field);
+            List<IEvent> tTurn = new List<IEvent>() { new PlaceTileEvent(2, 2, tConnection.m_Pos.x, tConnection.m_Pos.y, (int)tConnection.m_Rotation[0]), new PlaceMeepleEvent(2, 2, tSlot.m_AssociatedRegion.x, tSlot.m_AssociatedRegion.y, (int)EMeepleType.Follower, tTile.m_Key) };
             aBob.SendGameData(new List<int>() { 1 }, CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.PlayTile), tTurn));
             Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
             Assert.Equal(tConnection.m_Pos, tTile.Position);
+            Assert.NotNull(tSlot.MeepleData);
         }
         Assert.Contains(tTile.m_Key, Game.Board.PlayedTiles);
     }
@@ -138,7 +143,7 @@ public class OnlineTests : IDisposable
         PlayTurn(tBob);
         PlayTurn(tBob);
         Func<string> tSnapshot = () => string.Join(";", Game.Board.PlayedTiles.ConvertAll(k => k + "@" + Game.Board.GetTileDataByID(k).Position + "/" + Game.Board.GetTileDataByID(k).Rotation))
-            + "|" + GameManager.Instance.GameInfo.CurrentPlayer.LocalPlayerID + "|" + Game.Board.CurrentTileData.m_Key + "|" + Game.ScoreSystem.GetPlayerTotalScore(GameManager.Instance.GameInfo.GetCarcPlayer(1));
+            + "|" + GameManager.Instance.GameInfo.CurrentPlayer.LocalPlayerID + "|" + Game.Board.CurrentTileData.m_Key + "|" + Game.ScoreSystem.GetPlayerTotalScore(GameManager.Instance.GameInfo.GetCarcPlayer(2)) + "/" + GameManager.Instance.GameInfo.GetCarcPlayer(2).FollowerCountLeft;
         string tBefore = tSnapshot();
         Me.QuitLobbyOrGame();
         GameManager.Instance.QuitGame();
