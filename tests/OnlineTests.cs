@@ -112,7 +112,7 @@ public class OnlineTests : IDisposable
             aBob.SendGameData(new List<int>() { 1 }, CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.PlayTile), tTurn));
             Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
             Assert.Equal(tConnection.m_Pos, tTile.Position);
-            Assert.NotNull(tSlot.MeepleData);
+            Assert.Contains(GameManager.Instance.GameInfo.CarcGameState.Events, e => e is PlaceMeepleEvent && ((PlaceMeepleEvent)e).TileID == tTile.m_Key);
         }
         Assert.Contains(tTile.m_Key, Game.Board.PlayedTiles);
     }
