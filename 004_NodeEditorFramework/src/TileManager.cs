@@ -62,6 +62,11 @@ public class TileManager : MonoSingleton<TileManager>
                 {
                     TileData tData = CreateTileData(tFields, m_TileDatas.Count);
                     tData.IsStartingTile = i == 0 && tFields.Length > 14 && tFields[14] == "S";
+                    // The river's spring starts the game in place of the base game's start tile.
+                    if (tData.IsStartingTile && m_TileDatas.Exists(t => t.IsStartingTile))
+                    {
+                        m_TileDatas.Find(t => t.IsStartingTile).IsStartingTile = false;
+                    }
                     m_TileDatas.Add(tData);
                     m_Tiles.Add(tData.m_Key, CreateTile(tData, tFields[6]));
                 }
@@ -94,15 +99,21 @@ public class TileManager : MonoSingleton<TileManager>
             for (int c = 0; c < TileData.GRIDLENGTH; c++)
             {
                 TileSection tSection = new TileSection();
-                tSection.DefaultRegionId = aFields[7 + r][c] - '0';
+                char tCell = aFields[7 + r][c];
+                tSection.DefaultRegionId = tCell == 'W' ? 0 : tCell - '0';
                 tSection.Owner = aKey;
-                if (tSection.DefaultRegionId > 0)
+                if (tCell == 'W')
+                {
+                    tSection.m_TileSectionType = 1 << (int)ETileSectionType.River;
+                }
+                else if (tSection.DefaultRegionId > 0)
                 {
                     char tType = tRegionTypes[tSection.DefaultRegionId - 1];
                     tSection.m_TileSectionType = 1 << (int)GetSectionType(tType);
-                    if (tType == 'P')
+                    ETileSectionType tExtra = GetExtraSectionType(tType);
+                    if (tExtra != ETileSectionType.None)
                     {
-                        tSection.m_TileSectionType |= 1 << (int)ETileSectionType.CastleWithPennantAndShield;
+                        tSection.m_TileSectionType |= 1 << (int)tExtra;
                     }
                 }
                 tData.m_TileGrid[r].m_TileLine[c] = tSection;
@@ -117,20 +128,53 @@ public class TileManager : MonoSingleton<TileManager>
         switch (aType)
         {
             case 'R':
+            case 'I':
                 return ETileSectionType.Road;
             case 'C':
             case 'P':
+            case 'K':
+            case 'w':
+            case 'g':
+            case 'c':
                 return ETileSectionType.Castle;
             case 'A':
                 return ETileSectionType.Abbey;
+            case 'G':
+                return ETileSectionType.Garden;
+            case 'W':
+                return ETileSectionType.River;
             default:
                 return ETileSectionType.Field;
         }
     }
 
     /// <summary>
-    /// The scene object of a tile: a slot per region of its grid (on the cell the file gives), each
-    /// with a hidden mark a touch selects it by.
+    /// What a region type letter adds to its kind: a pennant, an inn, a cathedral or trade goods.
+    /// </summary>
+    static ETileSectionType GetExtraSectionType(char aType)
+    {
+        switch (aType)
+        {
+            case 'P':
+                return ETileSectionType.CastleWithPennantAndShield;
+            case 'I':
+                return ETileSectionType.Inn;
+            case 'K':
+                return ETileSectionType.Cathedral;
+            case 'w':
+                return ETileSectionType.CastleWine;
+            case 'g':
+                return ETileSectionType.CastleGrain;
+            case 'c':
+                return ETileSectionType.CastleCloth;
+            default:
+                return ETileSectionType.None;
+        }
+    }
+
+    /// <summary>
+    /// The scene object of a tile: a slot per region of its grid (on the cell the file gives) and the
+    /// dragon's slot; the board makes the marks a touch selects them by (Board.GetSlotObj).
     /// </summary>
     Tile CreateTile(TileData aData, string aSlots)
     {
@@ -142,6 +186,7 @@ public class TileManager : MonoSingleton<TileManager>
             GameObject tSlotObj = new GameObject("MeepleSlot");
             tSlotObj.transform.SetParent(tObj.transform, false);
             MeepleSlot tSlot = tSlotObj.AddComponent<MeepleSlot>();
+            MoveSlotPartsToTile(tSlot, tObj);
             tSlot.m_AssociatedRegion = new Vector2(aSlots[i] - '0', aSlots[i + 1] - '0');
             tSlot.TileRef = tTile;
             tSlot.transform.localPosition = new Vector3((tSlot.m_AssociatedRegion.x - TileData.GRIDMIDDLE) / TileData.GRIDLENGTH, 0f, (TileData.GRIDMIDDLE - tSlot.m_AssociatedRegion.y) / TileData.GRIDLENGTH);
@@ -149,10 +194,12 @@ public class TileManager : MonoSingleton<TileManager>
             tSlot.MeepleType = new MaskFlag();
             tSlot.MeepleType.AddFlag((int)EMeepleType.Follower);
             tSlot.MeepleType.AddFlag((int)EMeepleType.BigFollower);
+            tSlot.MeepleType.AddFlag((int)EMeepleType.Fairy);
             if (tSection.HasType(ETileSectionType.Castle))
             {
                 tSlot.MeepleSlotType = EMeepleSlotType.Castle;
                 tSlot.MeepleType.AddFlag((int)EMeepleType.Builder);
+                tSlot.MeepleType.AddFlag((int)EMeepleType.Ginger);
             }
             else if (tSection.HasType(ETileSectionType.Road))
             {
@@ -164,21 +211,44 @@ public class TileManager : MonoSingleton<TileManager>
                 tSlot.MeepleSlotType = EMeepleSlotType.Abbey;
                 tSlot.MeepleType.AddFlag((int)EMeepleType.Abbot);
             }
+            else if (tSection.HasType(ETileSectionType.Garden))
+            {
+                // Only the abbot tends a garden.
+                tSlot.MeepleSlotType = EMeepleSlotType.Garden;
+                tSlot.MeepleType.ClearAllFlags();
+                tSlot.MeepleType.AddFlag((int)EMeepleType.Abbot);
+            }
             else
             {
                 tSlot.MeepleSlotType = EMeepleSlotType.Field;
                 tSlot.MeepleType.AddFlag((int)EMeepleType.Pig);
             }
-            GameObject tMark = new GameObject("MeepleSlotObj");
-            tMark.transform.SetParent(tSlotObj.transform, false);
-            ClickDetector tDetector = tMark.AddComponent<ClickDetector>();
-            tDetector.SelectionOrder = allalor.carcassonne.input.EInputSelectionOrder.PlaceMeeple;
-            tDetector.TargetObject = tMark;
-            tMark.SetActive(false);
             aData.m_MeepleSlot.Add(tSlot);
         }
+        // Every tile has a dragon slot in its middle, last in the list.
+        MeepleSlot tDragonSlot = new GameObject("DragonSlot").AddComponent<MeepleSlot>();
+        MoveSlotPartsToTile(tDragonSlot, tObj);
+        tDragonSlot.transform.SetParent(tObj.transform, false);
+        tDragonSlot.m_AssociatedRegion = new Vector2(TileData.GRIDMIDDLE, TileData.GRIDMIDDLE);
+        tDragonSlot.TileRef = tTile;
+        tDragonSlot.MeepleSlotType = EMeepleSlotType.Dragon;
+        tDragonSlot.MeepleType = new MaskFlag();
+        tDragonSlot.MeepleType.AddFlag((int)EMeepleType.Dragon);
+        aData.m_MeepleSlot.Add(tDragonSlot);
         tObj.SetActive(false);
         return tTile;
+    }
+
+    /// <summary>
+    /// A slot's parts (region viewer, feature transforms) belong to the tile; the children of a slot
+    /// are the pieces standing on it (TileData.GetMeepleSlotsUsed).
+    /// </summary>
+    static void MoveSlotPartsToTile(MeepleSlot aSlot, GameObject aTile)
+    {
+        while (aSlot.transform.childCount > 0)
+        {
+            aSlot.transform.GetChild(0).SetParent(aTile.transform, false);
+        }
     }
 
     public Tile GetTileInstance(int aTileKey)
