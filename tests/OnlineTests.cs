@@ -51,19 +51,27 @@ public class OnlineTests : IDisposable
     }
 
     /// <summary>
-    /// The program asks for a public game and waits in the lobby; Bob takes the second seat, the
-    /// lobby fills, the host (the program, seat 1) sends the start and the countdown loads the game.
+    /// The program sets up a public game (online options, overview) and waits in the lobby; Bob
+    /// takes the second seat, the lobby fills, the host (the program, seat 1) sends the start and
+    /// the countdown loads the game.
     /// </summary>
     static DowManager MeetAndStart()
     {
         Boot();
         GameManager.Instance.Cheat_NbMaxTileInGame = 3;
         GameManager.Instance.GameInfo.Reset();
-        Me.EngageGame(600);
-        ScreenManager.Instance.AttachScreen(EScreen.MatchmakingLobbyScreen);
+        GameManager.Instance.GameInfo.IsOnline = true;
+        OnlineGameplayOptionsScreen tOptions = (OnlineGameplayOptionsScreen)ScreenManager.Instance.AttachScreen(EScreen.OnlineGameplayOptionsScreen, EScreen.None, new GameCreationInfo { IsOnlineGame = true });
         Host.Run(3);
+        tOptions.OnKarmaClick();
+        tOptions.OnNextClick();
+        Host.Run(3);
+        Assert.Equal(1, IglooSaveGameManager.Instance.DataGamePrefs.m_OnlineKarmaLevel);
+        ((GameOverviewScreen)ScreenManager.Instance.GetScreen(EScreen.GameOverviewScreen)).OnNextClick();
+        Host.Run(3);
+        Assert.True(ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen));
         DowManager tBob = new DowManager("Bob");
-        tBob.EngageGame(600);
+        tBob.EngageGame(IglooSaveGameManager.Instance.DataGamePrefs.m_OnlineGameDuration);
         Assert.Equal(1, Me.GetMyPlayer().id);
         Assert.True(ScreenManager.Instance.ScreenExist(EScreen.CountdownPopup));
         Assert.Null(Game);
@@ -79,6 +87,36 @@ public class OnlineTests : IDisposable
         return tEvents;
     }
 
+    /// <summary>
+    /// The player to move puts the tile on its first offered square: the program at its HUD, Bob by
+    /// a message, with a follower on the tile's first slot that is no field.
+    /// </summary>
+    static void PlayTurn(DowManager aBob)
+    {
+        TileData tTile = Game.Board.CurrentTileData;
+        TileConnection tConnection = Game.Board.GetNextTileAvailableConnections()[0];
+        if (GameManager.Instance.GameInfo.IsMyPlayerTurn())
+        {
+            Game.Board.SetCurrentTilePos(tConnection.m_Pos, tConnection.m_Rotation[0], Game.GameFlow.TileClicked);
+            Game.HUD.OnPressCheckBtn();
+            Host.Run(5);
+            Game.HUD.OnPressCheckBtn();
+            Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
+            PlaceTileEvent tSeen = (PlaceTileEvent)LastEvents(aBob).Find(e => e is PlaceTileEvent);
+            Assert.Equal(tConnection.m_Pos, new BoardPosition(tSeen.PosX, tSeen.PosY));
+        }
+        else
+        {
+            MeepleSlot tSlot = tTile.m_MeepleSlot.Find(s => s.MeepleSlotType != EMeepleSlotType.Field);
+            List<IEvent> tTurn = new List<IEvent>() { new PlaceTileEvent(2, 2, tConnection.m_Pos.x, tConnection.m_Pos.y, (int)tConnection.m_Rotation[0]), new PlaceMeepleEvent(2, 2, tSlot.m_AssociatedRegion.x, tSlot.m_AssociatedRegion.y, (int)EMeepleType.Follower, tTile.m_Key) };
+            aBob.SendGameData(new List<int>() { 1 }, CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.PlayTile), tTurn));
+            Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
+            Assert.Equal(tConnection.m_Pos, tTile.Position);
+            Assert.Contains(GameManager.Instance.GameInfo.CarcGameState.Events, e => e is PlaceMeepleEvent && ((PlaceMeepleEvent)e).TileID == tTile.m_Key);
+        }
+        Assert.Contains(tTile.m_Key, Game.Board.PlayedTiles);
+    }
+
     [Fact]
     public void TwoClientsMeetInTheLobbyAndPlayToTheResultScreen()
     {
@@ -89,27 +127,41 @@ public class OnlineTests : IDisposable
 
         while (!Game.GameFlow.IsGameOver())
         {
-            TileData tTile = Game.Board.CurrentTileData;
-            TileConnection tConnection = Game.Board.GetNextTileAvailableConnections()[0];
-            if (GameManager.Instance.GameInfo.IsMyPlayerTurn())
-            {
-                Game.Board.SetCurrentTilePos(tConnection.m_Pos, tConnection.m_Rotation[0], Game.GameFlow.TileClicked);
-                Game.HUD.OnPressCheckBtn();
-                Host.Run(5);
-                Game.HUD.OnPressCheckBtn();
-                Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
-                PlaceTileEvent tSeen = (PlaceTileEvent)LastEvents(tBob).Find(e => e is PlaceTileEvent);
-                Assert.Equal(tConnection.m_Pos, new BoardPosition(tSeen.PosX, tSeen.PosY));
-            }
-            else
-            {
-                List<IEvent> tTurn = new List<IEvent>() { new PlaceTileEvent(2, 2, tConnection.m_Pos.x, tConnection.m_Pos.y, (int)tConnection.m_Rotation[0]) };
-                tBob.SendGameData(new List<int>() { 1 }, CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.PlayTile), tTurn));
-                Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
-                Assert.Equal(tConnection.m_Pos, tTile.Position);
-            }
-            Assert.Contains(tTile.m_Key, Game.Board.PlayedTiles);
+            PlayTurn(tBob);
         }
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.ResultScreen), 300));
+    }
+
+    /// <summary>
+    /// The program leaves a game after two turns and opens a local one; the resume panel's online
+    /// tab lists the game, and a click rebuilds it as it was, to be played on to its end.
+    /// </summary>
+    [Fact]
+    public void AnOnlineGameInProgressIsResumedFromTheList()
+    {
+        DowManager tBob = MeetAndStart();
+        PlayTurn(tBob);
+        PlayTurn(tBob);
+        Func<string> tSnapshot = () => string.Join(";", Game.Board.PlayedTiles.ConvertAll(k => k + "@" + Game.Board.GetTileDataByID(k).Position + "/" + Game.Board.GetTileDataByID(k).Rotation))
+            + "|" + GameManager.Instance.GameInfo.CurrentPlayer.LocalPlayerID + "|" + Game.Board.CurrentTileData.m_Key + "|" + Game.ScoreSystem.GetPlayerTotalScore(GameManager.Instance.GameInfo.GetCarcPlayer(2)) + "/" + GameManager.Instance.GameInfo.GetCarcPlayer(2).FollowerCountLeft;
+        string tBefore = tSnapshot();
+        Me.QuitLobbyOrGame();
+        GameManager.Instance.QuitGame();
+        Assert.True(Host.RunUntil(() => Game == null && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 300));
+
+        GameManager.Instance.GameInfo.AddPlayer(ECreatePlayerType.None, "Ann", 0, 0, 0);
+        GameManager.Instance.GameInfo.AddPlayer(ECreatePlayerType.None, "Cat", 1, 1, 1);
+        GameManager.Instance.LoadGame();
+        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 600));
+        Game.HUD.OnPressResumeGameButton();
+        Game.HUD.HudResumeGame.OnOnlineGameClick();
+        ResumeListGame tRow = Game.HUD.HudResumeGame.m_GameListParent.GetComponentsInChildren<ResumeListGame>(false)[0];
+        Assert.True(tRow.IsOnline);
+        tRow.OnClick();
+        Assert.True(Host.RunUntil(() => Game == null, 300));
+        Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame && tSnapshot() == tBefore, 900);
+        Assert.Equal(tBefore, tSnapshot());
+        PlayTurn(tBob);
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.ResultScreen), 300));
     }
 
@@ -149,5 +201,24 @@ public class OnlineTests : IDisposable
         tCat.DeclineGameInvite(tCat.Received.Find(m => m.game_created_request != null).game_created_request.game_id);
         Assert.Contains(tBob.Received, m => m.invitation_answered_request != null && m.invitation_answered_request.invitee.name == "Cat");
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.InvitePopup), 60));
+    }
+
+    /// <summary>
+    /// The version check reads the version file the program ships; a program older than it
+    /// declines an invitation and asks for an update.
+    /// </summary>
+    [Fact]
+    public void AnOlderProgramDeclinesAnInvitationAndAsksForAnUpdate()
+    {
+        Boot();
+        bool tLatest = false;
+        GameManager.Instance.OnlineVersionChecker.HasLatestVersion((aSuccess, aLatest) => tLatest = aSuccess && aLatest);
+        Assert.True(tLatest);
+        ApplicationManager.Instance.Configuration.OnlineApplicationVersion = 0;
+        DowManager tBob = new DowManager("Bob");
+        tBob.EngageGameWithFriends(new List<int>() { Me.GetMyPlayer().w_w_w_id }, new GameConfiguration { timeout = 600, @private = true });
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.GenericPopup), 60));
+        Assert.False(ScreenManager.Instance.ScreenExist(EScreen.InvitePopup));
+        Assert.Contains(tBob.Received, m => m.invitation_answered_request != null);
     }
 }
