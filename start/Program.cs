@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using allalor.igloo.managers;
 using allalor.screenmanager;
 using Allalor.Igloo.CheatManager;
@@ -14,6 +15,8 @@ using UnityEngine.SceneManagement;
 public static class Program
 {
     public const string BOOT_SCENE = "boot";
+    // The developers' tile and meeple-slot viewer.
+    public const string MEEPLE_SLOT_VIEWER_SCENE = "MeepleSlotViewer";
 
     public static int Main(string[] args)
     {
@@ -47,6 +50,17 @@ public static class Program
             new GameObject("GameInstance").AddComponent<GameInstance>();
             new GameObject("LHTutorialManager").AddComponent<LHTutorialManager>();
         });
+        Host.RegisterScene(MEEPLE_SLOT_VIEWER_SCENE, BuildMeepleSlotViewer);
+    }
+
+    /// <summary>The viewer's scene: its camera, and the viewer with the tile maps the scene gives it.</summary>
+    static void BuildMeepleSlotViewer()
+    {
+        new GameObject("CameraTarget").AddComponent<CameraTarget>();
+        GameObject tViewer = new GameObject("MeepleSlotViewer");
+        tViewer.SetActive(false);
+        typeof(MeepleSlotViewer).GetField("m_TilesMaps", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tViewer.AddComponent<MeepleSlotViewer>(), MonoSingleton<TileManager>.Instance.CreateTileMaps());
+        tViewer.SetActive(true);
     }
 
     /// <summary>The boot scene: the company splash, then the managers, the application manager first.</summary>

@@ -12,7 +12,7 @@ public class CheatTileSelectorScreen : BaseScreen
 	public GameObject m_TileSelectorScrollContent = null;
 	public GameObject m_TileOrderScrollContent = null;
 
-	public static void ShowLoginPopup()
+	public static void ShowTileSelector()
 	{
 		MonoSingleton<ScreenManager>.Instance.AttachScreen(EScreen.CheatTileSelector);
 	}

@@ -332,13 +332,13 @@ public class MeepleSlotViewer : MonoSingleton<MeepleSlotViewer>
 	}
 
 	/// <summary>
-	/// Adds one to the tile's rotation edge; the indicators and meeples are then refreshed so they
-	/// follow the turned slots.
+	/// Turns the tile to its next edge, after the fourth back to the first; the indicators and
+	/// meeples are then refreshed so they follow the turned slots.
 	/// </summary>
 	public void RotateCurrentTile()
 	{
 		Tile currentTile = GetCurrentTile();
-		currentTile.SetRotation((ETileEdge)(currentTile.m_TileData.Rotation + 1), false);
+		currentTile.SetRotation((ETileEdge)(((int)currentTile.m_TileData.Rotation + 1) % 4), false);
 		UpdateMeepleSlotIndicator();
 		UpdateMeeple();
 	}

@@ -63,6 +63,36 @@ public class TileManager : MonoSingleton<TileManager>
     }
 
     /// <summary>
+    /// The tile maps of the versions that have a tile file: one hidden tile per kind, keys numbered
+    /// in file order, as the cheat tile viewers list them.
+    /// </summary>
+    public List<TileMap> CreateTileMaps()
+    {
+        List<TileMap> tMaps = new List<TileMap>();
+        foreach (EGameVersion tVersion in new HashSet<EGameVersion>((EGameVersion[])Enum.GetValues(typeof(EGameVersion))))
+        {
+            TextAsset tFile = Resources.Load<TextAsset>(TILES_PATH + tVersion);
+            if (tFile == null)
+            {
+                continue;
+            }
+            TileMap tMap = ScriptableObject.CreateInstance<TileMap>();
+            tMap._SelectionGameVersion = tVersion;
+            tMap._Tiles = new List<Tile>();
+            foreach (string tLine in tFile.text.Split('\n'))
+            {
+                string[] tFields = tLine.Trim().Split(' ');
+                if (tFields.Length >= 14 && !tFields[0].StartsWith("#"))
+                {
+                    tMap._Tiles.Add(CreateTile(CreateTileData(tFields, tMap._Tiles.Count), tFields[6]));
+                }
+            }
+            tMaps.Add(tMap);
+        }
+        return tMaps;
+    }
+
+    /// <summary>
     /// One tile from a line of the tile file: name, copies, version, special type, edges, region
     /// types, slot cells, then the seven grid rows of default region ids.
     /// </summary>

@@ -95,6 +95,7 @@ namespace UnityEngine
             Time.time = 0f;
             Time.frameCount = 0;
             Time.timeScale = 1f;
+            ResetInput();
             SceneManager.ClearSceneLoaded();
         }
 
@@ -139,6 +140,7 @@ namespace UnityEngine
             SendToStarted(tBehaviours, EMessage.LateUpdate);
             StepCoroutines(true);
             ProcessDestroys();
+            EndInputFrame();
             s_InFrame = false;
             SceneLoad[] tLoads = s_PendingLoads.ToArray();
             s_PendingLoads.Clear();

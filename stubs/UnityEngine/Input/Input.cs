@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's Input: the host has no devices, so no key, touch or button is
-// ever down and the mouse stays at zero.
+// Stand-in for the Unity engine's Input: the host has no devices; it answers the keys and touches
+// a test hands it through Host (PressKey, Touches), else no key, touch or button is down.
 namespace UnityEngine
 {
     public static class Input
@@ -8,17 +8,17 @@ namespace UnityEngine
 
         public static Touch[] touches
         {
-            get { return new Touch[0]; }
+            get { return Host.Touches; }
         }
 
         public static bool GetKeyDown(KeyCode key)
         {
-            return false;
+            return Host.s_KeysDown.Contains(key);
         }
 
         public static bool GetKeyUp(KeyCode key)
         {
-            return false;
+            return Host.s_KeysUp.Contains(key);
         }
     }
 }

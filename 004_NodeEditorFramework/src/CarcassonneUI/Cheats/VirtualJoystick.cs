@@ -159,7 +159,8 @@ namespace CarcassonneUI.Cheats
 		bool GetInputUp()
 		{
 			Touch l_Touch = GetCurrentTouch();
-			return l_Touch.phase == TouchPhase.Ended || l_Touch.phase == TouchPhase.Canceled; 
+			// A finger gone from the screen releases the stick too.
+			return !System.Array.Exists(Input.touches, t => t.fingerId == m_FingerIndex) || l_Touch.phase == TouchPhase.Ended || l_Touch.phase == TouchPhase.Canceled; 
 		}
 
 		Touch GetCurrentTouch()
@@ -175,7 +176,7 @@ namespace CarcassonneUI.Cheats
 			}
 
 			// When the claimed finger is gone, a default touch is returned, which reports a zero
-			// position.
+			// position until GetInputUp releases the stick.
 			return new Touch();
 		}
 

@@ -15,7 +15,7 @@ namespace allalor.screenmanager
         static readonly Dictionary<EScreen, Func<GameObject, BaseScreen>> s_ScreenClasses = new Dictionary<EScreen, Func<GameObject, BaseScreen>>()
         {
             { EScreen.AchievementUnlockedNotification, g => g.AddComponent<AchievementUnlockedNotification>() },
-            { EScreen.CheatTileSelector, g => g.AddComponent<CheatTileSelectorScreen>() },
+            { EScreen.CheatTileSelector, g => NewTileSelector(g) },
             // The countdown's clip ends with its timer event three seconds after it opens.
             { EScreen.CountdownPopup, g => { CountdownPopup tPopup = g.AddComponent<CountdownPopup>(); LeanTween.delayedCall(3f, () => { if (tPopup != null) tPopup.OnTimerCompleted(); }); return tPopup; } },
             { EScreen.CrossPromoScreen, g => g.AddComponent<CrossPromoScreen>() },
@@ -42,6 +42,15 @@ namespace allalor.screenmanager
         const int FIELD_EXPLANATION_PAGES = 3;
 
         List<BaseScreen> m_Screens = new List<BaseScreen>();
+
+        /// <summary>The tile selector with the tile maps and the scroll entry (a holder for its tile) its prefab holds.</summary>
+        static BaseScreen NewTileSelector(GameObject aObject)
+        {
+            CheatTileSelectorScreen aScreen = aObject.AddComponent<CheatTileSelectorScreen>();
+            aScreen.m_TileMaps = MonoSingleton<TileManager>.Instance.CreateTileMaps();
+            new GameObject("TileHolder").transform.SetParent(aScreen.m_ScrollContentTile.transform);
+            return aScreen;
+        }
 
         /// <summary>The field explanation popup with the pages its prefab holds.</summary>
         static BaseScreen NewFieldExplanation(GameObject aObject)
