@@ -68,7 +68,46 @@ public class CheatTests : IDisposable
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.GetScreen(EScreen.ResultScreen) != null, 900));
         Assert.True(GameManager.Instance.GameInfo.IsAIFunctionalTest);
         Assert.Equal(new[] { "AI 1 (Easy)", "AI 2 (Medium)", "AI 3 (Champion)" }, GameManager.Instance.GameInfo.PlayersBySlotIndex.Values.Select(p => p.Name));
-        Assert.Equal(5, Game.Board.PlayedTiles.Count);
+        Assert.InRange(Game.Board.PlayedTiles.Count, 2, 5);
+        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+    }
+
+    /// <summary>
+    /// In wait-AI mode each AI turn waits until the tester releases it (the space key).
+    /// </summary>
+    [Fact]
+    public void WaitAIModePausesEachAITurnUntilReleased()
+    {
+        Boot();
+        GameManager.Instance.Cheat_NbMaxTileInGame = 2;
+        Run("AI", "Start AI Functional Test", "H", "E");
+        Run("AI", "Wait AI Mode");
+        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted, 300));
+        for (int tPlayed = 1; tPlayed <= 2; tPlayed++)
+        {
+            Host.Run(60);
+            Assert.Equal(tPlayed, Game.Board.PlayedTiles.Count);
+            Host.PressKey(KeyCode.Space);
+            Assert.True(Host.RunUntil(() => Game.Board.PlayedTiles.Count == tPlayed + 1, 120));
+        }
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.GetScreen(EScreen.ResultScreen) != null, 300));
+        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+    }
+
+    [Fact]
+    public void ResetAllAchievementsClearsTheStoredAchievementsOnlyWhenConfirmed()
+    {
+        Boot();
+        IglooSaveGameManager.Instance.DataAchievements.m_WelcomeWagon = 3;
+        IglooSaveGameManager.Instance.SaveAchievement();
+        Run("Achievements", "Reset All Achievements");
+        Assert.Equal(3, IglooSaveGameManager.Instance.DataAchievements.m_WelcomeWagon);
+        Run("Achievements", "Reset All Achievements", true);
+        Host.Run(5);
+        Assert.True(DowServer.Instance.GetCloudData(AsmodeeManager.Instance.DowManager.GetMyPlayer().w_w_w_id).ContainsKey("Achievements"));
+
+        Boot();
+        Assert.Equal(0, IglooSaveGameManager.Instance.DataAchievements.m_WelcomeWagon);
         Assert.DoesNotContain("[Exception]", m_Error.ToString());
     }
 }

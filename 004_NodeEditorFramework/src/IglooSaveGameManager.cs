@@ -186,7 +186,13 @@ public class IglooSaveGameManager : MonoSingleton<IglooSaveGameManager>
         {
             return;
         }
-        throw new NotImplementedException();
+        using (MemoryStream aStream = new MemoryStream())
+        {
+            BinaryWriter aWriter = new BinaryWriter(aStream);
+            aWriter.Write(DataAchievements.CurVersion);
+            DataAchievements.WriteBinary(aWriter);
+            MonoSingleton<AsmodeeManager>.Instance.DowManager.RestAPI_SaveCloudData("Achievements", aStream.ToArray());
+        }
     }
 
     public void ResetAchievementData()
