@@ -110,4 +110,82 @@ public class CheatTests : IDisposable
         Assert.Equal(0, IglooSaveGameManager.Instance.DataAchievements.m_WelcomeWagon);
         Assert.DoesNotContain("[Exception]", m_Error.ToString());
     }
+
+    static void Touch(GameObject aObject)
+    {
+        TouchInfo tTouch = new TouchInfo();
+        tTouch.ClickDetectorObjects.Add(aObject.GetComponent<ClickDetector>());
+        InputManager.Instance.OnTouchUp(tTouch);
+        Host.Run(10);
+    }
+
+    static void WaitPlayable()
+    {
+        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame && !GameManager.Instance.GameInfo.GameState.IsLoading, 600));
+    }
+
+    /// <summary>
+    /// Two humans each put their tile on the first offered square; the force save writes the
+    /// game, a round load replays it to that round and the reset goes back to the game saved.
+    /// </summary>
+    [Fact]
+    public void UnitTestCheatsShowTheWindowSaveLoadARoundAndResetIt()
+    {
+        Boot();
+        Run("Unit Test", "Display Unit Test Window");
+        Assert.True(ScreenManager.Instance.ScreenExist(EScreen.UnitTest));
+        UnitTestManager.Instance.UnitTestStarted = true;
+        Run("Unit Test", "Stop Unit Test");
+        Assert.False(UnitTestManager.Instance.UnitTestStarted || CheatManager.Instance.CheatsVisible);
+
+        GameManager.Instance.Cheat_NbMaxTileInGame = 5;
+        GameManager.Instance.GameInfo.AddPlayer(ECreatePlayerType.None, "Ann", 0, 0, 0);
+        GameManager.Instance.GameInfo.AddPlayer(ECreatePlayerType.None, "Bob", 1, 1, 1);
+        GameManager.Instance.LoadGame();
+        WaitPlayable();
+        for (int i = 0; i < 2; i++)
+        {
+            TileData tTile = Game.Board.CurrentTileData;
+            Assert.True(Host.RunUntil(() => Game.Board.GetSelectionObj(Game.Board.GetNextTileAvailableConnections()[0].m_Pos) != null, 60));
+            Touch(Game.Board.GetSelectionObj(Game.Board.GetNextTileAvailableConnections()[0].m_Pos));
+            Game.HUD.OnPressCheckBtn();
+            Host.Run(20);
+            Game.HUD.OnPressCheckBtn();
+            Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile, 120));
+        }
+        string tSave = Path.Combine(m_SaveFolder, GameManager.SAVEGAME_PATH, IglooSaveGameManager.Instance.CurrentSaveGame + ".sav");
+        File.Delete(tSave);
+        Run("Unit Test", "Force Save Local Game");
+        Assert.True(File.Exists(tSave));
+
+        Run("Unit Test", "Load round", 1);
+        Assert.True(Host.RunUntil(() => Game == null, 300));
+        WaitPlayable();
+        Assert.Equal(2, Game.Board.PlayedTiles.Count);
+        Assert.Equal(1, GameManager.Instance.GameInfo.CurrentPlayer.LocalPlayerID);
+        Run("Unit Test", "Reset Load round");
+        Assert.True(Host.RunUntil(() => Game == null, 300));
+        WaitPlayable();
+        Assert.Equal(3, Game.Board.PlayedTiles.Count);
+        Assert.Equal(-1, GameManager.Instance.Cheat_LoadRound);
+        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+    }
+
+    [Fact]
+    public void TheTileSelectorListsTheTilesOfTheTileMap()
+    {
+        Boot();
+        CheatTileSelectorScreen.ShowTileSelector();
+        Host.Run(2);
+        CheatTileSelectorScreen tScreen = (CheatTileSelectorScreen)ScreenManager.Instance.GetScreen(EScreen.CheatTileSelector);
+        Assert.Equal(EGameVersion.Base, tScreen.m_TileMaps[0]._SelectionGameVersion);
+        Transform tList = tScreen.m_TileSelectorScrollContent.transform;
+        Assert.Equal(24, tList.childCount);
+        Assert.Equal("A", tList.GetChild(0).GetComponentInChildren<Tile>().m_TileData.m_Name);
+        Assert.Equal("X", tList.GetChild(23).GetComponentInChildren<Tile>().m_TileData.m_Name);
+        tScreen.OnDone();
+        Host.Run(2);
+        Assert.False(ScreenManager.Instance.ScreenExist(EScreen.CheatTileSelector));
+        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+    }
 }

@@ -57,11 +57,6 @@ public class ScreensTests : IDisposable
     {
         foreach (EScreen tScreen in Enum.GetValues(typeof(EScreen)))
         {
-            // Its Start needs data the program does not hold yet: the tile maps (the game's tiles).
-            if (tScreen == EScreen.CheatTileSelector)
-            {
-                continue;
-            }
             BootToMainMenu();
             BaseScreen tOpened = ScreenManager.Instance.AttachScreen(tScreen);
             Host.Run(3);
