@@ -188,4 +188,44 @@ public class CheatTests : IDisposable
         Assert.False(ScreenManager.Instance.ScreenExist(EScreen.CheatTileSelector));
         Assert.DoesNotContain("[Exception]", m_Error.ToString());
     }
+
+    static void SetTouch(TouchPhase aPhase, Vector3 aPosition)
+    {
+        Host.Touches = new[] { new UnityEngine.Touch { fingerId = 3, phase = aPhase, position = new Vector2(aPosition.x, aPosition.y) } };
+        Host.Run(1);
+    }
+
+    /// <summary>
+    /// A finger put on the stick and dragged right flies the free camera to its right until the
+    /// finger goes; the panel freezes game time while it is open.
+    /// </summary>
+    [Fact]
+    public void TheFreeCameraMovesFromJoystickInput()
+    {
+        FreeCamCheatsPanel tPanel = new GameObject("FreeCamCheatsPanel").AddComponent<FreeCamCheatsPanel>();
+        VirtualJoystick tStick = tPanel.m_LeftJoystick;
+        Transform tCamera = tPanel.m_Camera.transform;
+        Assert.Equal(0f, Time.timeScale);
+        Vector3 tPress = tStick.m_Joystick.position;
+        SetTouch(TouchPhase.Began, tPress);
+        Assert.Equal(3, tStick.m_FingerIndex);
+        SetTouch(TouchPhase.Moved, tPress + new Vector3(75f, 0f, 0f));
+        Assert.Equal(new Vector2(1f, 0f), tStick.GetInput());
+        Host.Run(29);
+        // Both sticks lie under the finger here (no prefab places them apart), so the camera turns
+        // as it moves: 30 frames at speed 20 take it some 17 units, at most 20, to its right.
+        Assert.InRange(tCamera.position.x, 15f, 20f);
+        Assert.True(tCamera.position.z < -5f);
+
+        Host.Touches = new UnityEngine.Touch[0];
+        Host.Run(1);
+        Assert.Equal(-1, tStick.m_FingerIndex);
+        float tX = tCamera.position.x;
+        Host.Run(5);
+        Assert.Equal(tX, tCamera.position.x);
+        Assert.Equal(Vector2.zero, tStick.m_Joystick.anchoredPosition);
+        tPanel.gameObject.SetActive(false);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+    }
 }
