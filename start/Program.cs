@@ -3,6 +3,7 @@ using System.Reflection;
 using allalor.igloo.managers;
 using allalor.screenmanager;
 using Allalor.Igloo.CheatManager;
+using Allalor.Igloo.Components;
 using LorvaTor.TutorialModule;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -86,5 +87,14 @@ public static class Program
         // The online karma and rank thresholds.
         tGameManager.m_KarmaLevel = new System.Collections.Generic.List<int>() { 0, 20, 40, 60, 80 };
         tGameManager.m_RankLevel = new System.Collections.Generic.List<int>() { 0, 0, 1000, 1500, 2000 };
+        // The meeple slot mark the game's pool copies: its mesh, and a material per meeple type.
+        GameObject tMark = new GameObject("MeepleSlotMark");
+        tMark.SetActive(false);
+        tMark.transform.SetParent(tGameManager.PoolCreatorGame.transform);
+        MeepleSlotObj tSlotObj = tMark.AddComponent<MeepleSlotObj>();
+        MeshRenderer tMesh = tMark.AddComponent<MeshRenderer>();
+        tSlotObj.m_Mesh = new MeshRenderer[] { tMesh };
+        typeof(MeepleSlotObj).GetField("m_Materials", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tSlotObj, Array.ConvertAll(Enum.GetNames(typeof(EMeepleType)), n => new Material(tMesh.material)));
+        tGameManager.PoolCreatorGame.m_Pools.Add(new PoolCreator.PoolEntry { m_Type = EPooledObject.EMeepleSlot, m_Prefab = tMark });
     }
 }

@@ -228,4 +228,37 @@ public class CheatTests : IDisposable
         Assert.Equal(1f, Time.timeScale);
         Assert.DoesNotContain("[Exception]", m_Error.ToString());
     }
+
+    /// <summary>
+    /// The viewer's keys step through the tiles in number order and turn the tile round its four
+    /// edges.
+    /// </summary>
+    [Fact]
+    public void TheSlotViewerStepsThroughTilesOnKeys()
+    {
+        Boot();
+        SceneManager.LoadScene(Program.MEEPLE_SLOT_VIEWER_SCENE);
+        Host.Run(2);
+        TMPro.TextMeshProUGUI tName = (TMPro.TextMeshProUGUI)typeof(MeepleSlotViewer).GetField("m_TileNameText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(MeepleSlotViewer.Instance);
+        Assert.Equal("A_0(Clone)", tName.text);
+        Host.PressKey(KeyCode.Keypad6);
+        Host.Run(1);
+        Assert.Equal("B_1(Clone)", tName.text);
+        for (int i = 0; i < 2; i++)
+        {
+            Host.PressKey(KeyCode.Keypad4);
+            Host.Run(1);
+        }
+        Assert.Equal("X_23(Clone)", tName.text);
+        Tile tTile = MeepleSlotViewer.Instance.TileParent.GetComponentInChildren<Tile>();
+        Assert.Equal("X_23(Clone)", tTile.name);
+        Assert.Equal(tTile.m_TileData.m_MeepleSlot.Count, tTile.GetComponentsInChildren<MeepleSlotObj>().Length);
+        for (int i = 1; i <= 4; i++)
+        {
+            Host.PressKey(KeyCode.R);
+            Host.Run(1);
+            Assert.Equal((ETileEdge)(i % 4), tTile.m_TileData.Rotation);
+        }
+        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+    }
 }
