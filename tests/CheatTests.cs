@@ -261,4 +261,56 @@ public class CheatTests : IDisposable
         }
         Assert.DoesNotContain("[Exception]", m_Error.ToString());
     }
+
+    static MeshFilter NewMeshPart(Transform aParent, int aVertices)
+    {
+        MeshFilter tPart = new GameObject("Part").AddComponent<MeshFilter>();
+        tPart.gameObject.AddComponent<MeshRenderer>();
+        tPart.transform.SetParent(aParent);
+        tPart.mesh.vertices = new Vector3[aVertices];
+        tPart.mesh.uv = new Vector2[aVertices];
+        return tPart;
+    }
+
+    [Fact]
+    public void TheDebugComponentsRunToTheirEffects()
+    {
+        Boot();
+        new DebugLogger();
+        QualitySettings.SetQualityLevel(1);
+        DeactivateByQualityLevel tDeactivate = new GameObject("Props").AddComponent<DeactivateByQualityLevel>();
+        GameObject tLow = new GameObject("Low");
+        GameObject tMedium = new GameObject("Medium");
+        tDeactivate.m_DeactivateOnLow.Add(tLow);
+        tDeactivate.m_DeactivateOnMedium.Add(tMedium);
+
+        Benchmarker tBench = new GameObject("Benchmarker").AddComponent<Benchmarker>();
+        tBench.m_Objects.Add(TileManager.Instance.CreateTileMaps()[0]._Tiles[0].gameObject);
+        tBench.StartCoroutine(tBench.DoBenchmark());
+
+        MeshCombiner tCombiner = new GameObject("Combined").AddComponent<MeshCombiner>();
+        MeshFilter tPart = NewMeshPart(null, 3);
+        tCombiner.meshFilters = new[] { tPart };
+        Host.Run(1);
+        Assert.True(tLow.activeSelf && !tMedium.activeSelf && tDeactivate == null);
+        Assert.Equal(3, tCombiner.GetComponent<MeshFilter>().mesh.vertexCount);
+        Assert.False(tPart.GetComponent<MeshRenderer>().enabled);
+
+        MeshCombinerRuntime tRuntime = new GameObject("Board").AddComponent<MeshCombinerRuntime>();
+        Host.Run(1);
+        GameObject tTiles = new GameObject("Tiles");
+        NewMeshPart(tTiles.transform, 4);
+        NewMeshPart(tTiles.transform, 2);
+        tRuntime.Combine(tTiles);
+        Host.Run(1);
+        Assert.True(tTiles == null);
+        Assert.Equal(6, tRuntime.GetComponentInChildren<MeshFilter>().mesh.vertexCount);
+        tRuntime.Clear();
+
+        Host.Run(100);
+        Assert.Equal(5, tBench.m_Container.childCount);
+        Assert.Empty(tBench.m_Container.GetComponentsInChildren<MeepleSlot>(true));
+        Assert.Equal(2, QualitySettings.GetQualityLevel());
+        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+    }
 }
