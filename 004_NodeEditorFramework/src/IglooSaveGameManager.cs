@@ -186,13 +186,7 @@ public class IglooSaveGameManager : MonoSingleton<IglooSaveGameManager>
         {
             return;
         }
-        using (MemoryStream aStream = new MemoryStream())
-        {
-            BinaryWriter aWriter = new BinaryWriter(aStream);
-            aWriter.Write(DataAchievements.CurVersion);
-            DataAchievements.WriteBinary(aWriter);
-            MonoSingleton<AsmodeeManager>.Instance.DowManager.RestAPI_SaveCloudData("Achievements", aStream.ToArray());
-        }
+        throw new NotImplementedException();
     }
 
     public void ResetAchievementData()

@@ -169,11 +169,6 @@ public class DowManager
         MonoSingleton<GenericEventManager>.Instance.Dispatch(EGlobalEvent.OnAchievementRemovedSuccess, aAward);
     }
 
-    public void RestAPI_SaveCloudData(string aName, byte[] aData)
-    {
-        DowServer.Instance.GetCloudData(GetMyPlayer().w_w_w_id)[aName] = aData;
-    }
-
     public void Send(Message aMessage)
     {
         DowServer.Instance.Receive(this, DowServer.Write(new Packet { payload = aMessage }));

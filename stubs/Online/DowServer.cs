@@ -32,7 +32,6 @@ public class DowServer
     readonly Dictionary<int, DowManager> m_Sessions = new Dictionary<int, DowManager>();
     readonly Dictionary<int, List<int>> m_Buddies = new Dictionary<int, List<int>>();
     readonly Dictionary<int, List<string>> m_Awards = new Dictionary<int, List<string>>();
-    readonly Dictionary<int, Dictionary<string, byte[]>> m_CloudData = new Dictionary<int, Dictionary<string, byte[]>>();
     readonly List<ServerGame> m_Games = new List<ServerGame>();
     readonly List<ChatHistoryEntry> m_LobbyChat = new List<ChatHistoryEntry>();
     readonly HashSet<int> m_MainLobby = new HashSet<int>();
@@ -84,17 +83,6 @@ public class DowServer
             m_Awards[aWWWId] = tAwards = new List<string>();
         }
         return tAwards;
-    }
-
-    /// <summary>A player's data blocks kept online, by name.</summary>
-    public Dictionary<string, byte[]> GetCloudData(int aWWWId)
-    {
-        Dictionary<string, byte[]> tData;
-        if (!m_CloudData.TryGetValue(aWWWId, out tData))
-        {
-            m_CloudData[aWWWId] = tData = new Dictionary<string, byte[]>();
-        }
-        return tData;
     }
     #endregion
 
