@@ -222,7 +222,7 @@ public class HUDScreen : BaseScreen
     /// <summary>
     /// The parts the screen's prefab holds: the buttons, the connection animation, the resume panel's
     /// canvas group, the closed tiles-left popup, the compass with no target, and a player panel whose
-    /// counters read 0 and whose inventory has the follower.
+    /// counters read 0 and whose inventory has the meeples of every version.
     /// </summary>
     private void WirePrefabParts()
     {
@@ -230,17 +230,32 @@ public class HUDScreen : BaseScreen
         {
             tButton.AddComponent<Button>();
         }
+        // The meeple buttons, by EMeepleType up to the fairy's.
+        while (MeepleButtons.Count <= (int)EMeepleType.Fairy)
+        {
+            MeepleButtons.Add(new GameObject("MeepleButton").AddComponent<Button>());
+        }
         m_WaitConnectionLoading.AddComponent<Animator>();
         HudResumeGame.gameObject.AddComponent<CanvasGroup>();
         m_PopupTilesLeft.gameObject.SetActive(false);
         m_Compass.RemoveCompass();
         HUDPlayer tPanel = HUDPlayerPrefab.AddComponent<HUDPlayer>();
         tPanel.MeepleNumberTxt.text = tPanel.PointsNumberTxt.text = "0";
-        MeepleInventoryStructure tFollower = new MeepleInventoryStructure() { m_Type = EMeepleType.Follower, m_MeepleObj = new GameObject("Follower") };
-        tFollower.m_Text = tFollower.m_MeepleObj.AddComponent<TextMeshProUGUI>();
-        tFollower.m_Image = tFollower.m_MeepleObj.AddComponent<Image>();
-        tFollower.m_MeepleObj.transform.SetParent(tPanel.m_PlayerMeepleInventory.transform);
-        tPanel.m_PlayerMeepleInventory.m_List.Add(tFollower);
+        // A meeple button (indexed by meeple type) and an inventory entry (shown for the game's
+        // versions) per meeple type.
+        foreach (EMeepleType tType in Enum.GetValues(typeof(EMeepleType)))
+        {
+            GameObject tButton = new GameObject(tType + "Button");
+            tButton.transform.SetParent(transform, false);
+            tButton.SetActive(false);
+            MeepleButtons.Add(tButton.AddComponent<Button>());
+            MeepleInventoryStructure tEntry = new MeepleInventoryStructure() { m_Type = tType, m_MeepleObj = new GameObject(tType.ToString()) };
+            tEntry.m_Text = tEntry.m_MeepleObj.AddComponent<TextMeshProUGUI>();
+            tEntry.m_Image = tEntry.m_MeepleObj.AddComponent<Image>();
+            tEntry.m_MeepleObj.transform.SetParent(tPanel.m_PlayerMeepleInventory.transform);
+            tEntry.m_MeepleObj.SetActive(false);
+            tPanel.m_PlayerMeepleInventory.m_List.Add(tEntry);
+        }
     }
 
     public void FirstTilePlaced()

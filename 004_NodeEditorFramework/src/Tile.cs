@@ -166,6 +166,7 @@ public class Tile : MonoBehaviour
         {
             tRegion = new CastleRegion();
             tRegion.ResetRegion();
+            ((CastleRegion)tRegion).NumberOfCathedral = aSection.HasType(ETileSectionType.Cathedral) ? 1 : 0;
             tRegion.RegionType = ERegion.Castle;
             tRegion.m_RegionMeepleSlotType = EMeepleSlotType.Castle;
         }
@@ -173,6 +174,7 @@ public class Tile : MonoBehaviour
         {
             tRegion = new RoadRegion();
             tRegion.ResetRegion();
+            ((RoadRegion)tRegion).NumberOnInns = aSection.HasType(ETileSectionType.Inn) ? 1 : 0;
             tRegion.RegionType = ERegion.Road;
             tRegion.m_RegionMeepleSlotType = EMeepleSlotType.Road;
         }
@@ -302,8 +304,9 @@ public class Tile : MonoBehaviour
     }
 
     /// <summary>
-    /// Gives the owners of a region the region's reward; during the game the meeples on it go back
-    /// to their players, at the end they stay for the result screen.
+    /// Gives the owners of a region the region's reward; during the game the completed feature
+    /// counts for the achievements, the trade goods of a closed castle go to the player who closed
+    /// it and the meeples on it go back to their players, at the end they stay for the result screen.
     /// </summary>
     static void ScoreRegion(Region aRegion)
     {
@@ -319,11 +322,35 @@ public class Tile : MonoBehaviour
         {
             return;
         }
+        switch (aRegion.RegionType)
+        {
+            case ERegion.Castle:
+                MonoSingleton<AchievementManager>.Instance.CompleteCastle(aRegion.GetRegionOwners(), aRegion.GetNbTiles(), aRegion._Meeples, ((CastleRegion)aRegion).GetNumberOfPennants(), ((CastleRegion)aRegion).NumberOfCathedral);
+                break;
+            case ERegion.Road:
+                MonoSingleton<AchievementManager>.Instance.CompleteRoad(aRegion.GetRegionOwners(), aRegion.GetNbTiles(), ((RoadRegion)aRegion).NumberOnInns > 0);
+                break;
+            case ERegion.Abbey:
+                MonoSingleton<AchievementManager>.Instance.CompleteAbbey(aRegion.GetRegionOwners());
+                break;
+        }
+        if (tGame.Board.m_Ginger != null && aRegion._Meeples.Contains(tGame.Board.m_Ginger))
+        {
+            MonoSingleton<AchievementManager>.Instance.OnGiveGingerPoint(tRewards);
+        }
+        if (aRegion is CastleRegion)
+        {
+            ((CarcPlayer)MonoSingleton<GameManager>.Instance.GameInfo.CurrentPlayer).AddResourcesFromReward(aRegion.EvaluateRegionRewards(false));
+        }
 
         foreach (MeepleData tMeeple in new List<MeepleData>(aRegion._Meeples))
         {
             if (tMeeple.MeepleSlot != null)
             {
+                if (tMeeple.MeepleType == EMeepleType.Abbot && tMeeple.Owner != null)
+                {
+                    ((CarcAgent)tMeeple.Owner.Agent).MeepleSlotWithAbbot = null;
+                }
                 TakeBackMeeple(tGame.Board, tMeeple.MeepleSlot, tMeeple.MeepleType);
             }
         }
@@ -358,19 +385,40 @@ public class Tile : MonoBehaviour
         aMeepleSlot.MeepleData = null;
     }
 
+    /// <summary>
+    /// Puts a piece placed once the turn is confirmed on the board: the dragon takes its slot; the
+    /// fairy stands beside the follower on its slot (Board.m_Fairy).
+    /// </summary>
     public static void PlaceMeepleAfterConfirmTurn(Board aBoard, MeepleData aMeeple)
     {
-        throw new System.NotImplementedException();
+        if (aMeeple.MeepleType == EMeepleType.Dragon)
+        {
+            aMeeple.MeepleSlot.MeepleData = aMeeple;
+        }
     }
 
+    /// <summary>
+    /// The fairy moves: the piece aFrom leaves its slot and aTo (its new data) is placed.
+    /// </summary>
     public static void MoveMeeple(Board aBoard, MeepleData aFrom, MeepleData aTo)
     {
-        throw new System.NotImplementedException();
+        if (aFrom.MeepleSlot != null && aFrom.MeepleSlot.MeepleData == aFrom)
+        {
+            aFrom.MeepleSlot.MeepleData = null;
+        }
+        aFrom.MeepleSlot = null;
+        PlaceMeepleAfterConfirmTurn(aBoard, aTo);
     }
 
+    /// <summary>
+    /// The dragon moves from one slot to another.
+    /// </summary>
     public static void MoveMeeple(Board aBoard, MeepleSlot aFrom, MeepleSlot aTo)
     {
-        throw new System.NotImplementedException();
+        MeepleData tMeeple = aFrom.MeepleData;
+        aFrom.MeepleData = null;
+        tMeeple.MeepleSlot = aTo;
+        PlaceMeepleAfterConfirmTurn(aBoard, tMeeple);
     }
 
     /// <summary>
@@ -398,9 +446,17 @@ public class Tile : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Takes the abbot back from its monastery or garden, its owner scoring the feature as it stands.
+    /// </summary>
     public static void TakeBackAbbot(Board aBoard, MeepleSlot aMeepleSlot)
     {
-        throw new System.NotImplementedException();
+        Region tRegion = aBoard.BoardState.GetRootRegionByMeepleSlot(aMeepleSlot);
+        if (tRegion != null && aMeepleSlot.MeepleData != null)
+        {
+            MonoSingleton<GameManager>.Instance.Game.ScoreSystem.AddRewardToPlayer(aMeepleSlot.MeepleData.Owner, tRegion.EvaluateRegionRewards(false));
+        }
+        TakeBackMeeple(aBoard, aMeepleSlot, EMeepleType.Abbot);
     }
 
     /// <summary>
@@ -416,16 +472,29 @@ public class Tile : MonoBehaviour
         aBoard.m_LastMeepleSlotPlaced = null;
     }
 
+    /// <summary>
+    /// The feature of the tile where an abbot stands, or null.
+    /// </summary>
     public static Region FindRegionWithAbbot(Board aBoard, TileData aTileData)
     {
-        throw new System.NotImplementedException();
+        foreach (int tId in GetTileRegionIds(aTileData, aBoard))
+        {
+            Region tRegion = aBoard.BoardState.GetRegion(tId).GetRootRegion();
+            if (tRegion._Meeples.Exists(m => m.MeepleType == EMeepleType.Abbot))
+            {
+                return tRegion;
+            }
+        }
+        return null;
     }
 
     /// <summary>
     /// The slots of a tile where a new meeple may stand: its feature holds no meeple yet (or only the
     /// one placed on this tile this turn), and fields only when the game plays them. aSharedFieldSlots
     /// gets the field slots whose feature holds a follower of the current player (a pig's place),
-    /// aNotSharedSlots the other slots whose feature holds one (a builder's place).
+    /// aNotSharedSlots the other slots whose feature holds one (a builder's place). With
+    /// aIncludeOtherTiles (a portal's reach) a slot of a tile placed before is free when its feature
+    /// holds no meeple at all.
     /// </summary>
     public static List<MeepleSlot> GetFreeMeepleSlot(TileData aTileData, Board aBoard, ref List<MeepleSlot> aSharedFieldSlots, ref List<MeepleSlot> aNotSharedSlots, bool aIncludeOtherTiles = false)
     {
@@ -445,7 +514,7 @@ public class Tile : MonoBehaviour
             {
                 continue;
             }
-            if (!tRegion._Meeples.Exists(m => m.MeepleSlot == null || m.MeepleSlot.TileDataRef != aTileData))
+            if (aIncludeOtherTiles ? tRegion._Meeples.Count == 0 : !tRegion._Meeples.Exists(m => m.MeepleSlot == null || m.MeepleSlot.TileDataRef != aTileData))
             {
                 tFree.Add(tSlot);
             }
