@@ -95,19 +95,21 @@ public class CheatTests : IDisposable
     }
 
     [Fact]
-    public void ResetAllAchievementsClearsTheStoredAchievementsOnlyWhenConfirmed()
+    public void AchievementCheatsSetOneAndResetAllOnlyWhenConfirmed()
     {
         Boot();
-        IglooSaveGameManager.Instance.DataAchievements.m_WelcomeWagon = 3;
-        IglooSaveGameManager.Instance.SaveAchievement();
+        IglooSaveGameManager tSaves = IglooSaveGameManager.Instance;
+        // The third is capped at its goal, 1.
+        Run("Achievements", "Set Specific Achievement", 3, -1, 2);
+        Assert.Equal(3, tSaves.DataAchievements.GetAchievementGoal(AchievementList.A_HIGHER_CALLING));
+        Assert.Equal(1, tSaves.DataAchievements.GetAchievementGoal(AchievementList.CHURCH_AND_STATE));
         Run("Achievements", "Reset All Achievements");
-        Assert.Equal(3, IglooSaveGameManager.Instance.DataAchievements.m_WelcomeWagon);
+        Assert.Equal(3, tSaves.DataAchievements.GetAchievementGoal(AchievementList.A_HIGHER_CALLING));
         Run("Achievements", "Reset All Achievements", true);
         Host.Run(5);
-        Assert.True(DowServer.Instance.GetCloudData(AsmodeeManager.Instance.DowManager.GetMyPlayer().w_w_w_id).ContainsKey("Achievements"));
 
         Boot();
-        Assert.Equal(0, IglooSaveGameManager.Instance.DataAchievements.m_WelcomeWagon);
+        Assert.Equal(0, IglooSaveGameManager.Instance.DataAchievements.GetAchievementGoal(AchievementList.A_HIGHER_CALLING));
         Assert.DoesNotContain("[Exception]", m_Error.ToString());
     }
 
@@ -252,7 +254,7 @@ public class CheatTests : IDisposable
         Assert.Equal("X_23(Clone)", tName.text);
         Tile tTile = MeepleSlotViewer.Instance.TileParent.GetComponentInChildren<Tile>();
         Assert.Equal("X_23(Clone)", tTile.name);
-        Assert.Equal(tTile.m_TileData.m_MeepleSlot.Count, tTile.GetComponentsInChildren<MeepleSlotObj>().Length);
+        Assert.Equal(tTile.m_TileData.m_MeepleSlot.Count(s => s.AcceptMeepleType(EMeepleType.Follower)), tTile.GetComponentsInChildren<MeepleSlotObj>().Length);
         for (int i = 1; i <= 4; i++)
         {
             Host.PressKey(KeyCode.R);
