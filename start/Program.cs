@@ -1,7 +1,9 @@
 using System;
+using System.Reflection;
 using allalor.igloo.managers;
 using allalor.screenmanager;
 using Allalor.Igloo.CheatManager;
+using Allalor.Igloo.Components;
 using LorvaTor.TutorialModule;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -14,6 +16,8 @@ using UnityEngine.SceneManagement;
 public static class Program
 {
     public const string BOOT_SCENE = "boot";
+    // The developers' tile and meeple-slot viewer.
+    public const string MEEPLE_SLOT_VIEWER_SCENE = "MeepleSlotViewer";
 
     public static int Main(string[] args)
     {
@@ -47,6 +51,17 @@ public static class Program
             new GameObject("GameInstance").AddComponent<GameInstance>();
             new GameObject("LHTutorialManager").AddComponent<LHTutorialManager>();
         });
+        Host.RegisterScene(MEEPLE_SLOT_VIEWER_SCENE, BuildMeepleSlotViewer);
+    }
+
+    /// <summary>The viewer's scene: its camera, and the viewer with the tile maps the scene gives it.</summary>
+    static void BuildMeepleSlotViewer()
+    {
+        new GameObject("CameraTarget").AddComponent<CameraTarget>();
+        GameObject tViewer = new GameObject("MeepleSlotViewer");
+        tViewer.SetActive(false);
+        typeof(MeepleSlotViewer).GetField("m_TilesMaps", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tViewer.AddComponent<MeepleSlotViewer>(), MonoSingleton<TileManager>.Instance.CreateTileMaps());
+        tViewer.SetActive(true);
     }
 
     /// <summary>The boot scene: the company splash, then the managers, the application manager first.</summary>
@@ -76,5 +91,14 @@ public static class Program
         // The online karma and rank thresholds.
         tGameManager.m_KarmaLevel = new System.Collections.Generic.List<int>() { 0, 20, 40, 60, 80 };
         tGameManager.m_RankLevel = new System.Collections.Generic.List<int>() { 0, 0, 1000, 1500, 2000 };
+        // The meeple slot mark the game's pool copies: its mesh, and a material per meeple type.
+        GameObject tMark = new GameObject("MeepleSlotMark");
+        tMark.SetActive(false);
+        tMark.transform.SetParent(tGameManager.PoolCreatorGame.transform);
+        MeepleSlotObj tSlotObj = tMark.AddComponent<MeepleSlotObj>();
+        MeshRenderer tMesh = tMark.AddComponent<MeshRenderer>();
+        tSlotObj.m_Mesh = new MeshRenderer[] { tMesh };
+        typeof(MeepleSlotObj).GetField("m_Materials", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tSlotObj, Array.ConvertAll(Enum.GetNames(typeof(EMeepleType)), n => new Material(tMesh.material)));
+        tGameManager.PoolCreatorGame.m_Pools.Add(new PoolCreator.PoolEntry { m_Type = EPooledObject.EMeepleSlot, m_Prefab = tMark });
     }
 }

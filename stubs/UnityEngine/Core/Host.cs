@@ -95,6 +95,7 @@ namespace UnityEngine
             Time.time = 0f;
             Time.frameCount = 0;
             Time.timeScale = 1f;
+            ResetInput();
             SceneManager.ClearSceneLoaded();
         }
 
@@ -145,6 +146,7 @@ namespace UnityEngine
             Event.current = null;
             StepCoroutines(true);
             ProcessDestroys();
+            EndInputFrame();
             s_InFrame = false;
             SceneLoad[] tLoads = s_PendingLoads.ToArray();
             s_PendingLoads.Clear();
