@@ -315,6 +315,21 @@ public class DragonExpansionTests : IDisposable
     }
 
     /// <summary>
+    /// An AI's confirmed turn leaves it no meeple in hand: after its volcano turn the dragon is the
+    /// board's, so its next dragon move does not take the board's dragon (or a follower it left on
+    /// the board, which would go back to its supply) for the meeple it is placing.
+    /// </summary>
+    [Fact]
+    public void AIConfirmedTurnLeavesNoMeepleInHand()
+    {
+        StartGame(EGameVersion.PrincessAndDragon, ECreatePlayerType.AIMedium, "VA", "U");
+        TileData tVolcano = Board.CurrentTileData;
+        Assert.True(Host.RunUntil(() => Board.CurrentTileData != tVolcano, 3000));
+        Assert.NotNull(Board.m_Dragon);
+        Assert.Null(((CarcAgent)Player(0).Agent).m_CurMeeple);
+    }
+
+    /// <summary>
     /// Two AI players play a short princess and dragon game to the result screen.
     /// </summary>
     [Fact]

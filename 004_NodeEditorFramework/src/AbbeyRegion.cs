@@ -78,8 +78,11 @@ public class AbbeyRegion : Region
         return GetFreePositions().Count;
     }
 
+    /// <summary>
+    /// Clears the monastery, so the region can be used again as a new one.
+    /// </summary>
     public override void ToPool()
     {
-        throw new System.NotImplementedException();
+        ResetRegion();
     }
 }

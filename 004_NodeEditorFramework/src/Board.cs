@@ -554,9 +554,20 @@ public class Board
         return tTile;
     }
 
+    /// <summary>
+    /// The scene tile of the board's tile with that name (a tile data name, as tutorials give it),
+    /// or null.
+    /// </summary>
     public Tile GetTileByName(string aTileName)
     {
-        throw new System.NotImplementedException();
+        foreach (TileData tTile in TileGrid.Values)
+        {
+            if (tTile.m_Name == aTileName)
+            {
+                return MonoSingleton<TileManager>.Instance.GetTileInstance(tTile.m_Key);
+            }
+        }
+        return null;
     }
 
     public List<TileData> GetAllRemainingTiles(bool aIncludeCurrentTile)
@@ -895,8 +906,17 @@ public class Board
         return tPositions;
     }
 
+    /// <summary>
+    /// True when aTileData fits at a free position of the region (one of aPositions, when given):
+    /// its edges there match the region's, so it continues it.
+    /// </summary>
     public static bool CanTileConnectToRegion(TileData aTileData, Board aBoard, Region aRegion, List<BoardPosition> aPositions)
     {
-        throw new System.NotImplementedException();
+        List<BoardPosition> tPositions = aRegion.GetFreePositions();
+        if (aPositions != null)
+        {
+            tPositions = tPositions.FindAll(p => aPositions.Contains(p));
+        }
+        return aBoard.HasPossibleConnection(aTileData, tPositions);
     }
 }

@@ -78,9 +78,14 @@ public class CastleRegion : MergeableRegion
         return GetOpenSides(true).Count == 0;
     }
 
+    /// <summary>
+    /// Clears the castle, so the region can be used again as a new one.
+    /// </summary>
     public override void ToPool()
     {
-        throw new System.NotImplementedException();
+        ResetRegion();
+        ParentRegion = null;
+        NumberOfCathedral = 0;
     }
 
     public int GetNumberOfCastleResources(ETradersResources aResource)

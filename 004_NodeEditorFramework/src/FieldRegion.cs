@@ -89,9 +89,15 @@ public class FieldRegion : MergeableRegion
         return false;
     }
 
+    /// <summary>
+    /// Clears the field, so the region can be used again as a new one.
+    /// </summary>
     public override void ToPool()
     {
-        throw new System.NotImplementedException();
+        ResetRegion();
+        ParentRegion = null;
+        _ClosedCastle.Clear();
+        m_AdjacentCastles.Clear();
     }
 
     public bool HasPigMeepleInRootField(CarcPlayer aPlayer)

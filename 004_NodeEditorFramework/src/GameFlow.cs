@@ -271,6 +271,9 @@ public class GameFlow
             case GAMEFLOW_STATE.CONFIRMTURN:
                 if (m_HasState)
                 {
+                    // The confirmed meeple is the agent's no more: a later step (a dragon move)
+                    // must not take it for one it is still placing.
+                    CurrentAgent.ConfirmTilePlacementDone();
                     AfterConfirm();
                 }
                 break;

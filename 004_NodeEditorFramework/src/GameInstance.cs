@@ -9,6 +9,7 @@ using UnityEngine;
 /// One game in the game scene: the board, the turn flow, the scores and the dragon phase, built
 /// from GameManager.GameInfo; it registers itself with GameManager.SetGameInstance.
 /// </summary>
+[RequireComponent(typeof(MeepleAnimManager))]
 public class GameInstance : MonoBehaviour
 {
     // Indexed by EAILevel.

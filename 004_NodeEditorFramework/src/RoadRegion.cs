@@ -42,8 +42,13 @@ public class RoadRegion : MergeableRegion
         return GetOpenSides(true).Count == 0;
     }
 
+    /// <summary>
+    /// Clears the road, so the region can be used again as a new one.
+    /// </summary>
     public override void ToPool()
     {
-        throw new System.NotImplementedException();
+        ResetRegion();
+        ParentRegion = null;
+        NumberOnInns = 0;
     }
 }

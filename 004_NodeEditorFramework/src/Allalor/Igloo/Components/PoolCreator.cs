@@ -108,7 +108,8 @@ namespace Allalor.Igloo.Components
 
         /// <summary>
         /// The parts of an object the pool has no prefab for: a meeple of the type the pool entry
-        /// stands for, turned towards the camera, the floating region score or a tiles-left entry.
+        /// stands for, turned towards the camera and bouncing, the floating region score or a
+        /// tiles-left entry.
         /// </summary>
         static void AddParts(GameObject aObject, EPooledObject aType)
         {
@@ -118,6 +119,7 @@ namespace Allalor.Igloo.Components
                 {
                     aObject.AddComponent<Meeple>().MeepleType = aMeepleType;
                     aObject.AddComponent<OrientMeepleTowardsCam>();
+                    aObject.AddComponent<MeepleBounce>();
                     return;
                 }
             }
