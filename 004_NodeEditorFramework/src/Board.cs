@@ -880,25 +880,24 @@ public class Board
 
     public static List<BoardPosition> GetAllAdjacentFreePositions(Board aBoard, BoardPosition aPosition)
     {
-        List<BoardPosition> tPositions = new List<BoardPosition>();
-        for (int tSide = 0; tSide < 4; tSide++)
-        {
-            BoardPosition tNext = GetNeighbourPosition(aPosition, (ETileEdge)tSide);
-            if (aBoard.GetTileAt(tNext) == null)
-            {
-                tPositions.Add(tNext);
-            }
-        }
-        return tPositions;
+        return GetAdjacentPositions(aBoard, aPosition, false);
     }
 
     public static List<BoardPosition> GetAllAdjacentBusyPositions(Board aBoard, BoardPosition aPosition)
+    {
+        return GetAdjacentPositions(aBoard, aPosition, true);
+    }
+
+    /// <summary>
+    /// The four neighbours of a position that hold a tile (aBusy) or none.
+    /// </summary>
+    static List<BoardPosition> GetAdjacentPositions(Board aBoard, BoardPosition aPosition, bool aBusy)
     {
         List<BoardPosition> tPositions = new List<BoardPosition>();
         for (int tSide = 0; tSide < 4; tSide++)
         {
             BoardPosition tNext = GetNeighbourPosition(aPosition, (ETileEdge)tSide);
-            if (aBoard.GetTileAt(tNext) != null)
+            if ((aBoard.GetTileAt(tNext) != null) == aBusy)
             {
                 tPositions.Add(tNext);
             }
