@@ -1,83 +1,33 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using allalor.carcassonne.input;
 using allalor.screenmanager;
-using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // Games with AI seats run by the program's own classes, from the start to the result screen.
-[Collection("Resources folder")]
-public class AITests : IDisposable
+public class AITests : ProgramTest
 {
-    readonly string m_SaveFolder = Path.Combine(Path.GetTempPath(), "AITests-" + Guid.NewGuid());
-
-    public AITests()
-    {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = m_SaveFolder;
-    }
-
-    public void Dispose()
-    {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = null;
-        if (Directory.Exists(m_SaveFolder))
-        {
-            Directory.Delete(m_SaveFolder, true);
-        }
-    }
-
-    static GameInstance Game
-    {
-        get { return GameManager.Instance.Game; }
-    }
-
     /// <summary>
     /// Boots as the program does, seats players of the given types in turn order as the setup screens
     /// do, and loads the game with a start event whose deck holds the named tiles.
     /// </summary>
     static void StartGame(ECreatePlayerType[] aSeats, params string[] aDeck)
     {
-        Program.RegisterScenes();
-        SceneManager.LoadScene(Program.BOOT_SCENE);
-        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 900));
-
-        CarcGameInfo tInfo = GameManager.Instance.GameInfo;
-        tInfo.RemoveAllPlayer();
-        List<int> tIds = new List<int>();
-        List<string> tNames = new List<string>();
+        Boot();
+        string[] tNames = new string[aSeats.Length];
+        int[] tIds = new int[aSeats.Length];
         for (int i = 0; i < aSeats.Length; i++)
         {
-            tInfo.AddPlayer(aSeats[i], "Player " + i, i, i, i);
-            tIds.Add(i);
-            tNames.Add("Player " + i);
+            tNames[i] = "Player " + i;
+            tIds[i] = i;
         }
-        List<TileData> tTiles = TileManager.Instance.CreateGameTiles(tInfo.GameVersions);
-        List<int> tDeck = new List<int>();
-        foreach (string tName in aDeck)
-        {
-            tDeck.Add(tTiles.Find(t => t.m_Name == tName && !t.IsStartingTile && !tDeck.Contains(t.m_Key)).m_Key);
-        }
-        tInfo.CarcGameState.Events.Add(new StartGameEvent(0, tInfo.GameVersions.FlagValue, 0, tDeck, tIds, tIds, tIds.ConvertAll(i => 0), tNames, tIds));
-
-        GameManager.Instance.LoadGame();
-        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 300));
+        StartGame(aSeats, tNames, tIds, aDeck);
     }
 
     static void AssertResultScreen()
     {
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.GetScreen(EScreen.ResultScreen) != null, 600));
-    }
-
-    static void Touch(GameObject aObject)
-    {
-        TouchInfo tTouch = new TouchInfo();
-        tTouch.ClickDetectorObjects.Add(aObject.GetComponent<ClickDetector>());
-        InputManager.Instance.OnTouchUp(tTouch);
-        Host.Run(10);
     }
 
     /// <summary>

@@ -1,56 +1,22 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using allalor.carcassonne.input;
 using allalor.screenmanager;
 using Billing;
-using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // Achievements counted by a local game run by the program's own classes, from the start.
-[Collection("Resources folder")]
-public class AchievementTests : IDisposable
+public class AchievementTests : ProgramTest
 {
-    readonly string m_SaveFolder = Path.Combine(Path.GetTempPath(), "AchievementTests-" + Guid.NewGuid());
-    readonly TextWriter m_OldError = Console.Error;
-    readonly StringWriter m_Error = new StringWriter();
-
     public AchievementTests()
+        : base(true, true)
     {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = m_SaveFolder;
-        Console.SetError(m_Error);
-    }
-
-    public void Dispose()
-    {
-        Host.Reset();
-        Console.SetError(m_OldError);
-        IglooSaveGameManager.SaveFolderSetting = null;
-        if (Directory.Exists(m_SaveFolder))
-        {
-            Directory.Delete(m_SaveFolder, true);
-        }
-        Assert.DoesNotContain("[Exception]", m_Error.ToString());
-    }
-
-    static GameInstance Game
-    {
-        get { return GameManager.Instance.Game; }
     }
 
     static AchievementsData Counters
     {
         get { return IglooSaveGameManager.Instance.DataAchievements; }
-    }
-
-    static void Boot()
-    {
-        Program.RegisterScenes();
-        SceneManager.LoadScene(Program.BOOT_SCENE);
-        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 900));
     }
 
     /// <summary>
@@ -59,26 +25,18 @@ public class AchievementTests : IDisposable
     /// </summary>
     static void StartGame(ECreatePlayerType[] aOthers, params string[] aDeck)
     {
-        CarcGameInfo tInfo = GameManager.Instance.GameInfo;
-        tInfo.RemoveAllPlayer();
-        tInfo.AddPlayer(ECreatePlayerType.None, "Me", 0, 0, 0);
+        ECreatePlayerType[] tSeats = new ECreatePlayerType[aOthers.Length + 1];
+        string[] tNames = new string[aOthers.Length + 1];
+        int[] tIds = new int[aOthers.Length + 1];
+        tSeats[0] = ECreatePlayerType.None;
+        tNames[0] = "Me";
         for (int i = 0; i < aOthers.Length; i++)
         {
-            tInfo.AddPlayer(aOthers[i], "Other " + i, i + 1, i + 1, i + 1);
+            tSeats[i + 1] = aOthers[i];
+            tNames[i + 1] = "Other " + i;
+            tIds[i + 1] = i + 1;
         }
-        if (aDeck.Length > 0)
-        {
-            List<TileData> tTiles = TileManager.Instance.CreateGameTiles(tInfo.GameVersions);
-            List<int> tDeck = new List<int>();
-            foreach (string tName in aDeck)
-            {
-                tDeck.Add(tTiles.Find(t => t.m_Name == tName && !t.IsStartingTile && !tDeck.Contains(t.m_Key)).m_Key);
-            }
-            List<int> tIds = new List<int>() { 0, 1 };
-            tInfo.CarcGameState.Events.Add(new StartGameEvent(0, tInfo.GameVersions.FlagValue, 0, tDeck, tIds, tIds, new List<int>() { 0, 0 }, new List<string>() { "Me", "Other 0" }, tIds));
-        }
-        GameManager.Instance.LoadGame();
-        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 300));
+        StartGame(tSeats, tNames, tIds, aDeck);
     }
 
     /// <summary>
@@ -94,10 +52,7 @@ public class AchievementTests : IDisposable
         if (aSlotType != EMeepleSlotType.None)
         {
             Game.HUD.OnPressMeepleBtn((int)EMeepleType.Follower);
-            TouchInfo tTouch = new TouchInfo();
-            tTouch.ClickDetectorObjects.Add(Board.GetSlotObj(tTile.m_MeepleSlot.Find(s => s.MeepleSlotType == aSlotType)).GetComponent<ClickDetector>());
-            InputManager.Instance.OnTouchUp(tTouch);
-            Host.Run(10);
+            Touch(Board.GetSlotObj(tTile.m_MeepleSlot.Find(s => s.MeepleSlotType == aSlotType)));
         }
         Game.HUD.OnPressCheckBtn();
         Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using allalor.carcassonne.input;
 using allalor.screenmanager;
 using Allalor.Igloo.CheatManager;
 using CarcassonneUI.Cheats;
@@ -10,42 +9,11 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 // The developers' cheat and debug panels, each run from the start to its effect.
-[Collection("Resources folder")]
-public class CheatTests : IDisposable
+public class CheatTests : ProgramTest
 {
-    readonly string m_SaveFolder = Path.Combine(Path.GetTempPath(), "CheatTests-" + Guid.NewGuid());
-    readonly TextWriter m_OldError = Console.Error;
-    readonly StringWriter m_Error = new StringWriter();
-
     public CheatTests()
+        : base(true)
     {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = m_SaveFolder;
-        Console.SetError(m_Error);
-    }
-
-    public void Dispose()
-    {
-        Host.Reset();
-        Console.SetError(m_OldError);
-        IglooSaveGameManager.SaveFolderSetting = null;
-        if (Directory.Exists(m_SaveFolder))
-        {
-            Directory.Delete(m_SaveFolder, true);
-        }
-    }
-
-    static GameInstance Game
-    {
-        get { return GameManager.Instance.Game; }
-    }
-
-    static void Boot()
-    {
-        Host.Reset();
-        Program.RegisterScenes();
-        SceneManager.LoadScene(Program.BOOT_SCENE);
-        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 900));
     }
 
     static void Run(string aCategory, string aName, params object[] aValues)
@@ -69,7 +37,7 @@ public class CheatTests : IDisposable
         Assert.True(GameManager.Instance.GameInfo.IsAIFunctionalTest);
         Assert.Equal(new[] { "AI 1 (Easy)", "AI 2 (Medium)", "AI 3 (Champion)" }, GameManager.Instance.GameInfo.PlayersBySlotIndex.Values.Select(p => p.Name));
         Assert.InRange(Game.Board.PlayedTiles.Count, 2, 5);
-        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+        AssertNoException();
     }
 
     /// <summary>
@@ -91,7 +59,7 @@ public class CheatTests : IDisposable
             Assert.True(Host.RunUntil(() => Game.Board.PlayedTiles.Count == tPlayed + 1, 120));
         }
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.GetScreen(EScreen.ResultScreen) != null, 300));
-        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+        AssertNoException();
     }
 
     [Fact]
@@ -110,15 +78,7 @@ public class CheatTests : IDisposable
 
         Boot();
         Assert.Equal(0, IglooSaveGameManager.Instance.DataAchievements.GetAchievementGoal(AchievementList.A_HIGHER_CALLING));
-        Assert.DoesNotContain("[Exception]", m_Error.ToString());
-    }
-
-    static void Touch(GameObject aObject)
-    {
-        TouchInfo tTouch = new TouchInfo();
-        tTouch.ClickDetectorObjects.Add(aObject.GetComponent<ClickDetector>());
-        InputManager.Instance.OnTouchUp(tTouch);
-        Host.Run(10);
+        AssertNoException();
     }
 
     static void WaitPlayable()
@@ -170,7 +130,7 @@ public class CheatTests : IDisposable
         WaitPlayable();
         Assert.Equal(3, Game.Board.PlayedTiles.Count);
         Assert.Equal(-1, GameManager.Instance.Cheat_LoadRound);
-        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+        AssertNoException();
     }
 
     [Fact]
@@ -188,7 +148,7 @@ public class CheatTests : IDisposable
         tScreen.OnDone();
         Host.Run(2);
         Assert.False(ScreenManager.Instance.ScreenExist(EScreen.CheatTileSelector));
-        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+        AssertNoException();
     }
 
     static void SetTouch(TouchPhase aPhase, Vector3 aPosition)
@@ -228,7 +188,7 @@ public class CheatTests : IDisposable
         Assert.Equal(Vector2.zero, tStick.m_Joystick.anchoredPosition);
         tPanel.gameObject.SetActive(false);
         Assert.Equal(1f, Time.timeScale);
-        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+        AssertNoException();
     }
 
     /// <summary>
@@ -261,7 +221,7 @@ public class CheatTests : IDisposable
             Host.Run(1);
             Assert.Equal((ETileEdge)(i % 4), tTile.m_TileData.Rotation);
         }
-        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+        AssertNoException();
     }
 
     static MeshFilter NewMeshPart(Transform aParent, int aVertices)
@@ -313,6 +273,6 @@ public class CheatTests : IDisposable
         Assert.Equal(5, tBench.m_Container.childCount);
         Assert.Empty(tBench.m_Container.GetComponentsInChildren<MeepleSlot>(true));
         Assert.Equal(2, QualitySettings.GetQualityLevel());
-        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+        AssertNoException();
     }
 }

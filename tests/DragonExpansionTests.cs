@@ -1,41 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using allalor.carcassonne.input;
 using allalor.screenmanager;
 using Billing;
-using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // The princess and dragon and the gingerbread man in games run by the program's own classes.
-[Collection("Resources folder")]
-public class DragonExpansionTests : IDisposable
+public class DragonExpansionTests : ProgramTest
 {
-    readonly string m_SaveFolder = Path.Combine(Path.GetTempPath(), "DragonExpansionTests-" + Guid.NewGuid());
-
-    public DragonExpansionTests()
-    {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = m_SaveFolder;
-    }
-
-    public void Dispose()
-    {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = null;
-        if (Directory.Exists(m_SaveFolder))
-        {
-            Directory.Delete(m_SaveFolder, true);
-        }
-    }
-
-    static GameInstance Game
-    {
-        get { return GameManager.Instance.Game; }
-    }
-
     static Board Board
     {
         get { return Game.Board; }
@@ -47,33 +20,10 @@ public class DragonExpansionTests : IDisposable
     /// </summary>
     static void StartGame(EGameVersion aVersion, ECreatePlayerType aSeats, params string[] aDeck)
     {
-        Program.RegisterScenes();
-        SceneManager.LoadScene(Program.BOOT_SCENE);
-        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 900));
+        Boot();
         BillingService.RecordPurchase(aVersion.ToString());
-        CarcGameInfo tInfo = GameManager.Instance.GameInfo;
-        tInfo.AddExpansion(aVersion);
-        tInfo.RemoveAllPlayer();
-        tInfo.AddPlayer(aSeats, "Player 0", 0, 0, 0);
-        tInfo.AddPlayer(aSeats, "Player 1", 1, 1, 1);
-        List<TileData> tTiles = TileManager.Instance.CreateGameTiles(tInfo.GameVersions);
-        List<int> tDeck = new List<int>();
-        foreach (string tName in aDeck)
-        {
-            tDeck.Add(tTiles.Find(t => t.m_Name == tName && !t.IsStartingTile && !tDeck.Contains(t.m_Key)).m_Key);
-        }
-        List<int> tIds = new List<int>() { 0, 1 };
-        tInfo.CarcGameState.Events.Add(new StartGameEvent(0, tInfo.GameVersions.FlagValue, 0, tDeck, tIds, tIds, new List<int>() { 0, 0 }, new List<string>() { "Player 0", "Player 1" }, tIds));
-        GameManager.Instance.LoadGame();
-        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 300));
-    }
-
-    static void Touch(GameObject aObject)
-    {
-        TouchInfo tTouch = new TouchInfo();
-        tTouch.ClickDetectorObjects.Add(aObject.GetComponent<ClickDetector>());
-        InputManager.Instance.OnTouchUp(tTouch);
-        Host.Run(10);
+        GameManager.Instance.GameInfo.AddExpansion(aVersion);
+        StartGame(new[] { aSeats, aSeats }, new[] { "Player 0", "Player 1" }, new[] { 0, 1 }, aDeck);
     }
 
     static CarcPlayer Player(int aId)

@@ -1,41 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using allalor.carcassonne.input;
 using allalor.screenmanager;
-using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // One local game per expansion (a human and an AI seat, the expansion bought), from the start to
 // the result screen; the board is prepared through the rules API where a rule needs a position.
-[Collection("Resources folder")]
-public class ExpansionTests : IDisposable
+public class ExpansionTests : ProgramTest
 {
-    readonly string m_SaveFolder = Path.Combine(Path.GetTempPath(), "ExpansionTests-" + Guid.NewGuid());
-
-    public ExpansionTests()
-    {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = m_SaveFolder;
-    }
-
-    public void Dispose()
-    {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = null;
-        if (Directory.Exists(m_SaveFolder))
-        {
-            Directory.Delete(m_SaveFolder, true);
-        }
-    }
-
-    static GameInstance Game
-    {
-        get { return GameManager.Instance.Game; }
-    }
-
     static CarcPlayer Human
     {
         get { return GameManager.Instance.GameInfo.GetCarcPlayer(1); }
@@ -52,48 +25,17 @@ public class ExpansionTests : IDisposable
     /// </summary>
     static void StartGame(EGameVersion[] aVersions, bool aFields, params string[] aDeck)
     {
-        Program.RegisterScenes();
-        SceneManager.LoadScene(Program.BOOT_SCENE);
-        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 900));
-
-        CarcGameInfo tInfo = GameManager.Instance.GameInfo;
+        Boot();
         foreach (EGameVersion tVersion in aVersions)
         {
             Billing.BillingService.RecordPurchase(tVersion.ToString());
-            tInfo.AddExpansion(tVersion);
+            GameManager.Instance.GameInfo.AddExpansion(tVersion);
         }
-        tInfo.RemoveAllPlayer();
-        tInfo.AddPlayer(ECreatePlayerType.None, "Human", 1, 1, 0);
-        tInfo.AddPlayer(ECreatePlayerType.AIEasy, "AI", 2, 2, 1);
-        if (aFields)
-        {
-            tInfo.AddOption(EGameOption.Fields);
-        }
-        if (aDeck.Length > 0)
-        {
-            List<TileData> tTiles = TileManager.Instance.CreateGameTiles(tInfo.GameVersions);
-            List<int> tDeck = new List<int>();
-            foreach (string tName in aDeck)
-            {
-                tDeck.Add(tTiles.Find(t => t.m_Name == tName && !t.IsStartingTile && !tDeck.Contains(t.m_Key)).m_Key);
-            }
-            List<int> tIds = new List<int>() { 1, 2 };
-            tInfo.CarcGameState.Events.Add(new StartGameEvent(1, tInfo.GameVersions.FlagValue, aFields ? 1 << (int)EGameOption.Fields : 0, tDeck, tIds, tIds, new List<int>() { 0, 0 }, new List<string>() { "Human", "AI" }, tIds));
-        }
-        else
+        if (aDeck.Length == 0)
         {
             GameManager.Instance.Cheat_NbMaxTileInGame = 9;
         }
-        GameManager.Instance.LoadGame();
-        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 300));
-    }
-
-    static void Touch(GameObject aObject)
-    {
-        TouchInfo tTouch = new TouchInfo();
-        tTouch.ClickDetectorObjects.Add(aObject.GetComponent<ClickDetector>());
-        InputManager.Instance.OnTouchUp(tTouch);
-        Host.Run(10);
+        StartGame(new[] { ECreatePlayerType.None, ECreatePlayerType.AIEasy }, new[] { "Human", "AI" }, new[] { 1, 2 }, aDeck, aFields ? new[] { EGameOption.Fields } : new EGameOption[0]);
     }
 
     /// <summary>

@@ -1,77 +1,22 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using allalor.carcassonne.input;
 using allalor.screenmanager;
-using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // A local hot-seat game run by the program's own classes, from the start to the result screen.
-[Collection("Resources folder")]
-public class LocalGameTests : IDisposable
+public class LocalGameTests : ProgramTest
 {
-    readonly string m_SaveFolder = Path.Combine(Path.GetTempPath(), "LocalGameTests-" + Guid.NewGuid());
-
-    public LocalGameTests()
-    {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = m_SaveFolder;
-    }
-
-    public void Dispose()
-    {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = null;
-        if (Directory.Exists(m_SaveFolder))
-        {
-            Directory.Delete(m_SaveFolder, true);
-        }
-    }
-
-    static GameInstance Game
-    {
-        get { return GameManager.Instance.Game; }
-    }
-
     /// <summary>
     /// Boots as the program does, seats two humans with fields and dead tiles as the setup screens do, and loads
     /// the game with a start event whose deck holds the named tiles (keys from the game's tile data).
     /// </summary>
     static void StartGame(params string[] aDeck)
     {
-        Program.RegisterScenes();
-        SceneManager.LoadScene(Program.BOOT_SCENE);
-        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 900));
-
-        CarcGameInfo tInfo = GameManager.Instance.GameInfo;
-        tInfo.RemoveAllPlayer();
-        tInfo.AddPlayer(ECreatePlayerType.None, "Player 1", 0, 0, 0);
-        tInfo.AddPlayer(ECreatePlayerType.None, "Player 2", 1, 1, 1);
-        tInfo.AddOption(EGameOption.Fields);
-        tInfo.AddOption(EGameOption.DeadTile);
-        List<TileData> tTiles = TileManager.Instance.CreateGameTiles(tInfo.GameVersions);
-        Assert.Equal(72, tTiles.Count);
-        List<int> tDeck = new List<int>();
-        foreach (string tName in aDeck)
-        {
-            tDeck.Add(tTiles.Find(t => t.m_Name == tName && !t.IsStartingTile && !tDeck.Contains(t.m_Key)).m_Key);
-        }
-        List<int> tIds = new List<int>() { 0, 1 };
-        tInfo.CarcGameState.Events.Add(new StartGameEvent(0, tInfo.GameVersions.FlagValue, (1 << (int)EGameOption.Fields) | (1 << (int)EGameOption.DeadTile), tDeck, tIds, tIds, new List<int>() { 0, 0 }, new List<string>() { "Player 1", "Player 2" }, tIds));
-
-        GameManager.Instance.LoadGame();
-        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 300));
+        Boot();
+        Assert.Equal(72, StartGame(new[] { ECreatePlayerType.None, ECreatePlayerType.None }, new[] { "Player 1", "Player 2" }, new[] { 0, 1 }, aDeck, EGameOption.Fields, EGameOption.DeadTile).Count);
         Assert.Equal(aDeck.Length + 1, Game.Board.TotalGameTiles);
-    }
-
-    static void Touch(GameObject aObject)
-    {
-        TouchInfo tTouch = new TouchInfo();
-        tTouch.ClickDetectorObjects.Add(aObject.GetComponent<ClickDetector>());
-        InputManager.Instance.OnTouchUp(tTouch);
-        Host.Run(10);
     }
 
     static TileData UnusedTile(string aName)

@@ -11,40 +11,21 @@ using UnityEngine.UI;
 using Xunit;
 
 // The menus from the program's start: game setup, options, rules and tutorials, popups.
-[Collection("Resources folder")]
-public class MenuTests : IDisposable
+public class MenuTests : ProgramTest
 {
-    private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "menu-tests-" + Guid.NewGuid().ToString("N"));
-    private readonly TextWriter m_OldError = Console.Error;
     private readonly TextWriter m_OldOut = Console.Out;
-    private readonly StringWriter m_Error = new StringWriter();
     private readonly StringWriter m_Out = new StringWriter();
 
     public MenuTests()
+        : base(true)
     {
-        IglooSaveGameManager.SaveFolderSetting = m_Folder;
-        Console.SetError(m_Error);
         Console.SetOut(m_Out);
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        Host.Reset();
-        Console.SetError(m_OldError);
+        base.Dispose();
         Console.SetOut(m_OldOut);
-        IglooSaveGameManager.SaveFolderSetting = null;
-        if (Directory.Exists(m_Folder))
-        {
-            Directory.Delete(m_Folder, true);
-        }
-    }
-
-    private static void Boot()
-    {
-        Host.Reset();
-        Program.RegisterScenes();
-        SceneManager.LoadScene(Program.BOOT_SCENE);
-        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 300));
     }
 
     private static T Open<T>(EScreen aScreen, object aInfos = null) where T : BaseScreen
@@ -66,11 +47,6 @@ public class MenuTests : IDisposable
         return (T)aOwner.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(aOwner);
     }
 
-    private void AssertNoException()
-    {
-        Assert.False(m_Error.ToString().Contains("[Exception]"), m_Error.ToString());
-    }
-
     private static CarcGameInfo GameInfo
     {
         get { return GameManager.Instance.GameInfo; }
@@ -79,7 +55,7 @@ public class MenuTests : IDisposable
     [Fact]
     public void SetupFlowLoadsTheChosenGameAndItsChoicesComeBack()
     {
-        Boot();
+        Boot(300);
         // Every expansion is sold: the test records the purchase of one through the billing stand-in.
         BillingService.RecordPurchase("River");
 
@@ -128,7 +104,7 @@ public class MenuTests : IDisposable
         // The game scene's own end is not the menus' job.
         Host.Reset();
         m_Error.GetStringBuilder().Clear();
-        Boot();
+        Boot(300);
         Assert.True(IglooSaveGameManager.Instance.DataGamePrefs.m_DeadTileActivated);
         Open<PlayerSelectionScreen>(EScreen.PlayerSelectionScreen, new GameCreationInfo()).OnNextClick();
         Assert.Equal(new[] { ECreatePlayerType.None, ECreatePlayerType.AIHard }, GameInfo.PlayersBySlotIndex.OrderBy(p => p.Key).Select(p => p.Value.CreatedPlayerType));
@@ -140,7 +116,7 @@ public class MenuTests : IDisposable
     [Fact]
     public void OptionsOpenTheirScreensAndLinks()
     {
-        Boot();
+        Boot(300);
         OptionScreen tOptions = Open<OptionScreen>(EScreen.OptionScreen);
         Assert.Equal("v.1.0.0", tOptions.m_VersionText.text);
         Assert.False(ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen));
@@ -167,7 +143,7 @@ public class MenuTests : IDisposable
     [Fact]
     public void RulesAndTutorialsOpenTheRulesAndLoadTheTutorial()
     {
-        Boot();
+        Boot(300);
         Open<OptionScreen>(EScreen.OptionScreen).OnRulesNTutorialsClick();
         BaseScreen tList = Shown<BaseScreen>(EScreen.RulesAndTutorialScreen);
         // Rows as the list screen (a screen the code only names) would make them.
@@ -205,7 +181,7 @@ public class MenuTests : IDisposable
     [Fact]
     public void PopupsAnswerAndClose()
     {
-        Boot();
+        Boot(300);
         GenericPopup.EPopupResult? tResult = null;
         GenericPopup tPopup = GenericPopup.Show("Plain words", ELocalizationSection.UI_HUD, GenericPopup.EPopupButtons.Ok, r => tResult = r);
         Assert.Equal("Plain words", tPopup.m_Message.text);
@@ -255,7 +231,7 @@ public class MenuTests : IDisposable
     [Fact]
     public void TilesLeftListsTheRemainingTilesAndStaysShownWhenRebuilt()
     {
-        Boot();
+        Boot(300);
         GameInfo.AddPlayer(ECreatePlayerType.None, "Player 1", 0, 0, 0);
         GameInfo.AddPlayer(ECreatePlayerType.None, "Player 2", 1, 1, 1);
         GameInfo.AddOption(EGameOption.TileRemainingList);

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -9,22 +8,11 @@ using UnityEngine;
 using Xunit;
 
 // The runtime editor of the AI graphs on the canvas of an AI level.
-[Collection("Resources folder")]
-public class NodeEditorTests : IDisposable
+public class NodeEditorTests : ProgramTest
 {
-    private readonly TextWriter m_OldError = Console.Error;
-    private readonly StringWriter m_Error = new StringWriter();
-
     public NodeEditorTests()
+        : base(true)
     {
-        Host.Reset();
-        Console.SetError(m_Error);
-    }
-
-    public void Dispose()
-    {
-        Host.Reset();
-        Console.SetError(m_OldError);
     }
 
     // The canvas as saved, less what the editor's drawing sets (node sizes, popup states).
@@ -73,6 +61,6 @@ public class NodeEditorTests : IDisposable
         tSavedFuzzy.LowRule = tLevelFuzzy.LowRule;
         Assert.Equal(Graph(tLevel).ToString(), Graph(tSaved).ToString());
         Host.Run(1);
-        Assert.DoesNotContain("[Exception]", m_Error.ToString());
+        AssertNoException();
     }
 }

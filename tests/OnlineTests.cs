@@ -1,53 +1,25 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using allalor.screenmanager;
 using com.zenmerix.async;
 using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
 using RentaBex.WelviNor.Plugin.Domain.GameState;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 using GameMessage = RentaBex.WelviNor.Allalor.Domain.Message.Message;
 using GameMessageType = RentaBex.WelviNor.Allalor.Domain.Message.MessageType;
 
 // The program's online session against the server stand-in, with a second client (a bare session) in the same process.
-[Collection("Resources folder")]
-public class OnlineTests : IDisposable
+public class OnlineTests : ProgramTest
 {
-    readonly string m_SaveFolder = Path.Combine(Path.GetTempPath(), "OnlineTests-" + Guid.NewGuid());
-
-    public OnlineTests()
-    {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = m_SaveFolder;
-    }
-
-    public void Dispose()
-    {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = null;
-        if (Directory.Exists(m_SaveFolder))
-        {
-            Directory.Delete(m_SaveFolder, true);
-        }
-    }
-
     static DowManager Me
     {
         get { return AsmodeeManager.Instance.DowManager; }
     }
 
-    static GameInstance Game
-    {
-        get { return GameManager.Instance.Game; }
-    }
-
     static void Boot()
     {
-        Program.RegisterScenes();
-        SceneManager.LoadScene(Program.BOOT_SCENE);
-        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen) && AsmodeeManager.Instance.UserConnected, 900));
+        Boot(900, () => AsmodeeManager.Instance.UserConnected);
     }
 
     /// <summary>

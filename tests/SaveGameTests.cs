@@ -1,82 +1,26 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using allalor.carcassonne.input;
 using allalor.screenmanager;
-using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // Local save games and the saved data blocks across a restart of the program (Host.Reset and a new
 // boot on the same save folder).
-[Collection("Resources folder")]
-public class SaveGameTests : IDisposable
+public class SaveGameTests : ProgramTest
 {
-    readonly string m_SaveFolder = Path.Combine(Path.GetTempPath(), "SaveGameTests-" + Guid.NewGuid());
-
-    public SaveGameTests()
-    {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = m_SaveFolder;
-    }
-
-    public void Dispose()
-    {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = null;
-        if (Directory.Exists(m_SaveFolder))
-        {
-            Directory.Delete(m_SaveFolder, true);
-        }
-    }
-
-    static GameInstance Game
-    {
-        get { return GameManager.Instance.Game; }
-    }
-
-    static void Boot()
-    {
-        Host.Reset();
-        Program.RegisterScenes();
-        SceneManager.LoadScene(Program.BOOT_SCENE);
-        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 900));
-    }
-
     /// <summary>
     /// A new local game of two humans with fields, as the setup screens leave it, on a fixed deck.
     /// </summary>
     static void NewGame(params string[] aDeck)
     {
-        CarcGameInfo tInfo = GameManager.Instance.GameInfo;
-        tInfo.AddPlayer(ECreatePlayerType.None, "Ann", 0, 0, 0);
-        tInfo.AddPlayer(ECreatePlayerType.None, "Bob", 1, 1, 1);
-        tInfo.AddOption(EGameOption.Fields);
-        List<TileData> tTiles = TileManager.Instance.CreateGameTiles(tInfo.GameVersions);
-        List<int> tDeck = new List<int>();
-        foreach (string tName in aDeck)
-        {
-            tDeck.Add(tTiles.Find(t => t.m_Name == tName && !t.IsStartingTile && !tDeck.Contains(t.m_Key)).m_Key);
-        }
-        List<int> tIds = new List<int>() { 0, 1 };
-        tInfo.CarcGameState.Events.Add(new StartGameEvent(0, tInfo.GameVersions.FlagValue, 1 << (int)EGameOption.Fields, tDeck, tIds, tIds, new List<int>() { 0, 0 }, new List<string>() { "Ann", "Bob" }, tIds));
-        GameManager.Instance.LoadGame();
+        LoadGame(new[] { ECreatePlayerType.None, ECreatePlayerType.None }, new[] { "Ann", "Bob" }, new[] { 0, 1 }, aDeck, EGameOption.Fields);
         WaitPlayable();
     }
 
     static void WaitPlayable()
     {
         Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame && !GameManager.Instance.GameInfo.GameState.IsLoading && Game.Board.GetSelectionObj(Game.Board.GetNextTileAvailableConnections()[0].m_Pos) != null, 600));
-    }
-
-    static void Touch(GameObject aObject)
-    {
-        TouchInfo tTouch = new TouchInfo();
-        tTouch.ClickDetectorObjects.Add(aObject.GetComponent<ClickDetector>());
-        InputManager.Instance.OnTouchUp(tTouch);
-        Host.Run(10);
     }
 
     /// <summary>

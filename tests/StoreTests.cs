@@ -10,37 +10,11 @@ using UnityEngine.UI;
 using Xunit;
 
 // The store and new-content screens, cross-promotion, credits and company screens, from the start.
-[Collection("Resources folder")]
-public class StoreTests : IDisposable
+public class StoreTests : ProgramTest
 {
-    private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "store-tests-" + Guid.NewGuid().ToString("N"));
-    private readonly TextWriter m_OldError = Console.Error;
-    private readonly StringWriter m_Error = new StringWriter();
-
     public StoreTests()
+        : base(true, true)
     {
-        IglooSaveGameManager.SaveFolderSetting = m_Folder;
-        Console.SetError(m_Error);
-    }
-
-    public void Dispose()
-    {
-        Host.Reset();
-        Console.SetError(m_OldError);
-        IglooSaveGameManager.SaveFolderSetting = null;
-        if (Directory.Exists(m_Folder))
-        {
-            Directory.Delete(m_Folder, true);
-        }
-        Assert.DoesNotContain("[Exception]", m_Error.ToString());
-    }
-
-    private static void BootToMainMenu()
-    {
-        Host.Reset();
-        Program.RegisterScenes();
-        SceneManager.LoadScene(Program.BOOT_SCENE);
-        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 300));
     }
 
     private static NewDLCScreen ShownDLC(EGameVersion aVersion)
@@ -58,7 +32,7 @@ public class StoreTests : IDisposable
     [Fact]
     public void NewDLCScreenListsTheExpansionsWithTheirOwnedState()
     {
-        BootToMainMenu();
+        Boot(300);
         BillingService.RecordPurchase("Winter");
         Popup().OnOkClick();
         MainMenuScreen tMenu = (MainMenuScreen)ScreenManager.Instance.GetScreen(EScreen.MainMenuScreen);
@@ -77,7 +51,7 @@ public class StoreTests : IDisposable
     [Fact]
     public void ABuyEndsUnpaidWithTheFailPopup()
     {
-        BootToMainMenu();
+        Boot(300);
         ShownDLC(EGameVersion.Abbot).OnBuyClick();
 
         Assert.IsType<StoreScreen>(ScreenManager.Instance.GetScreen(EScreen.StoreScreen));
@@ -85,13 +59,13 @@ public class StoreTests : IDisposable
         Popup().OnOkClick();
         Host.Run(2);
         Assert.False(IglooSaveGameManager.Instance.DataIAPStore.IsBuy(EGameVersion.Abbot));
-        Assert.False(File.Exists(Path.Combine(m_Folder, "IAPStore.bin")));
+        Assert.False(File.Exists(Path.Combine(m_SaveFolder, "IAPStore.bin")));
     }
 
     [Fact]
     public void ARecordedPurchaseUnlocksTheExpansionInTheSetupScreens()
     {
-        BootToMainMenu();
+        Boot(300);
         BillingService.RecordPurchase("Winter");
         Assert.Equal("Winter is now available", Popup().m_Message.text);
         Popup().OnOkClick();
@@ -104,13 +78,13 @@ public class StoreTests : IDisposable
         {
             Assert.Equal(tRow.Expansion == EGameVersion.Winter, tRow.GetComponentInChildren<Slider>().interactable);
         }
-        Assert.True(File.Exists(Path.Combine(m_Folder, "IAPStore.bin")));
+        Assert.True(File.Exists(Path.Combine(m_SaveFolder, "IAPStore.bin")));
     }
 
     [Fact]
     public void TheCrossPromoScreenShowsItsPopupAndEnds()
     {
-        BootToMainMenu();
+        Boot(300);
         CrossPromoScreen tScreen = (CrossPromoScreen)ScreenManager.Instance.AttachScreen(EScreen.CrossPromoScreen);
 
         Assert.True(Host.RunUntil(() => tScreen.m_CrossPromoView.IsMoreGamesPopupShown, 10));
@@ -127,7 +101,7 @@ public class StoreTests : IDisposable
         Host.Run(1);
         Assert.Equal(5, tCompany.m_Camera.depth);
 
-        BootToMainMenu();
+        Boot(300);
         ((OptionScreen)ScreenManager.Instance.AttachScreen(EScreen.OptionScreen)).OnLegalClick();
         CreditsDataHandler tCredits = ScreenManager.Instance.GetScreen(EScreen.LegalScreen).GetComponent<CreditsDataHandler>();
         Assert.Equal(4, tCredits.m_CreditsData.Count);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using allalor.carcassonne.input;
 using allalor.igloo.managers;
 using allalor.screenmanager;
@@ -10,52 +9,19 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 // The tutorials, loaded from the menu and played through the program's own handlers to the menu again.
-[Collection("Resources folder")]
-public class TutorialTests : IDisposable
+public class TutorialTests : ProgramTest
 {
-    readonly string m_SaveFolder = Path.Combine(Path.GetTempPath(), "TutorialTests-" + Guid.NewGuid());
-    readonly TextWriter m_OldError = Console.Error;
-    readonly StringWriter m_Error = new StringWriter();
-
     public TutorialTests()
+        : base(true)
     {
-        Host.Reset();
-        IglooSaveGameManager.SaveFolderSetting = m_SaveFolder;
-        Console.SetError(m_Error);
-    }
-
-    public void Dispose()
-    {
-        Host.Reset();
-        Console.SetError(m_OldError);
-        IglooSaveGameManager.SaveFolderSetting = null;
-        if (Directory.Exists(m_SaveFolder))
-        {
-            Directory.Delete(m_SaveFolder, true);
-        }
-    }
-
-    static GameInstance Game
-    {
-        get { return GameManager.Instance.Game; }
     }
 
     static void LoadTuto(EGameVersion aVersion)
     {
-        Program.RegisterScenes();
-        SceneManager.LoadScene(Program.BOOT_SCENE);
-        Assert.True(Host.RunUntil(() => ScreenManager.IsInstantiated && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 900));
+        Boot();
         Assert.True(GameManager.Instance.DoesGameVersionHaveTutorial(aVersion));
         GameManager.Instance.LoadTuto(aVersion);
         Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted, 300));
-    }
-
-    static void Touch(GameObject aObject)
-    {
-        TouchInfo tTouch = new TouchInfo();
-        tTouch.ClickDetectorObjects.Add(aObject.GetComponent<ClickDetector>());
-        InputManager.Instance.OnTouchUp(tTouch);
-        Host.Run(10);
     }
 
     /// <summary>
@@ -146,7 +112,7 @@ public class TutorialTests : IDisposable
         Assert.NotEmpty(tResultSteps);
         tManager.m_Popup.OnClick();
         AssertBackAtTheMenu();
-        Assert.False(m_Error.ToString().Contains("[Exception]"), m_Error.ToString());
+        AssertNoException();
     }
 
     [Fact]
@@ -199,7 +165,7 @@ public class TutorialTests : IDisposable
         Assert.Equal("Each time you extend your builder's road, you play again. Tap to return to the menu.", tManager.m_Popup.m_Text.text);
         tManager.m_Popup.OnClick();
         AssertBackAtTheMenu();
-        Assert.False(m_Error.ToString().Contains("[Exception]"), m_Error.ToString());
+        AssertNoException();
     }
 
     /// <summary>
