@@ -38,9 +38,9 @@ public sealed partial class SoldeLix : ProtoBuf.Meta.TypeModel
     {
         switch (key)
         {
-            case 0: Write((SeatTypes.DistantPlayerSeat)value, dest); return;
-            case 1: Write((SeatTypes.LocalPlayerSeat)value, dest); return;
-            case 2: Write((SeatTypes.RobotPlayerSeat)value, dest); return;
+            case 0: WriteEmpty((SeatTypes.DistantPlayerSeat)value); return;
+            case 1: WriteEmpty((SeatTypes.LocalPlayerSeat)value); return;
+            case 2: WriteEmpty((SeatTypes.RobotPlayerSeat)value); return;
             case 3: Write((GameMessageTypes.Message)value, dest); return;
             case 4: Write((GameEventTypes.TakeBackMeepleEvent)value, dest); return;
             case 5: Write((GameEventTypes.PickedColorEvent)value, dest); return;
@@ -51,7 +51,7 @@ public sealed partial class SoldeLix : ProtoBuf.Meta.TypeModel
             case 10: Write((GameEventTypes.VersionEvent)value, dest); return;
             case 207: Write((SeatTypes.IPlayerSeat)value, dest); return;
             case 208: Write((PluginMessageTypes.IMessage)value, dest); return;
-            case 209: Write((PluginGameStateTypes.GameStateBase)value, dest); return;
+            case 209: WriteEmpty((PluginGameStateTypes.GameStateBase)value); return;
             case 210: Write((PluginGameStateTypes.IEvent)value, dest); return;
             case 211: Write((GameMessageTypes.MessageType)value, dest); return;
         }
@@ -63,9 +63,9 @@ public sealed partial class SoldeLix : ProtoBuf.Meta.TypeModel
     {
         switch (key)
         {
-            case 0: return Read((SeatTypes.DistantPlayerSeat)value, source);
-            case 1: return Read((SeatTypes.LocalPlayerSeat)value, source);
-            case 2: return Read((SeatTypes.RobotPlayerSeat)value, source);
+            case 0: return ReadEmpty((SeatTypes.DistantPlayerSeat)value, source);
+            case 1: return ReadEmpty((SeatTypes.LocalPlayerSeat)value, source);
+            case 2: return ReadEmpty((SeatTypes.RobotPlayerSeat)value, source);
             case 3: return Read((GameMessageTypes.Message)value, source);
             case 4: return Read((GameEventTypes.TakeBackMeepleEvent)value, source);
             case 5: return Read((GameEventTypes.PickedColorEvent)value, source);
@@ -76,7 +76,7 @@ public sealed partial class SoldeLix : ProtoBuf.Meta.TypeModel
             case 10: return Read((GameEventTypes.VersionEvent)value, source);
             case 207: return Read((SeatTypes.IPlayerSeat)value, source);
             case 208: return Read((PluginMessageTypes.IMessage)value, source);
-            case 209: return Read((PluginGameStateTypes.GameStateBase)value, source);
+            case 209: return ReadEmpty((PluginGameStateTypes.GameStateBase)value, source);
             case 210: return Read((PluginGameStateTypes.IEvent)value, source);
             case 211: return _211(value, source);
             case 223: return _223(value, source);
@@ -231,9 +231,9 @@ public sealed partial class SoldeLix : ProtoBuf.Meta.TypeModel
         SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(value, dest);
         switch (tag)
         {
-            case 1: Write((SeatTypes.DistantPlayerSeat)value, dest); break;
-            case 2: Write((SeatTypes.LocalPlayerSeat)value, dest); break;
-            case 3: Write((SeatTypes.RobotPlayerSeat)value, dest); break;
+            case 1: WriteEmpty((SeatTypes.DistantPlayerSeat)value); break;
+            case 2: WriteEmpty((SeatTypes.LocalPlayerSeat)value); break;
+            case 3: WriteEmpty((SeatTypes.RobotPlayerSeat)value); break;
         }
         global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
     }
@@ -251,9 +251,9 @@ public sealed partial class SoldeLix : ProtoBuf.Meta.TypeModel
             SubItemToken token = ProtoReader.StartSubItem(source);
             switch (num2)
             {
-                case 1: value = Read(value as SeatTypes.DistantPlayerSeat, source); break;
-                case 2: value = Read(value as SeatTypes.LocalPlayerSeat, source); break;
-                case 3: value = Read(value as SeatTypes.RobotPlayerSeat, source); break;
+                case 1: value = ReadEmpty(value as SeatTypes.DistantPlayerSeat, source); break;
+                case 2: value = ReadEmpty(value as SeatTypes.LocalPlayerSeat, source); break;
+                case 3: value = ReadEmpty(value as SeatTypes.RobotPlayerSeat, source); break;
             }
             ProtoReader.EndSubItem(token, source);
         }
@@ -298,83 +298,30 @@ public sealed partial class SoldeLix : ProtoBuf.Meta.TypeModel
         return value;
     }
 
-    private static void Write(SeatTypes.DistantPlayerSeat value, global::ProtoBuf.ProtoWriter dest)
+    /// <summary>
+    /// Writes a contract that has no fields of its own (the seats, the game state base): nothing but
+    /// the check that it is no subtype.
+    /// </summary>
+    private static void WriteEmpty<T>(T value)
     {
-        if (value.GetType() != typeof(SeatTypes.DistantPlayerSeat))
+        if (value.GetType() != typeof(T))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(SeatTypes.DistantPlayerSeat), value.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(T), value.GetType());
         }
     }
 
-    private static SeatTypes.DistantPlayerSeat Read(SeatTypes.DistantPlayerSeat value, global::ProtoBuf.ProtoReader source)
+    /// <summary>
+    /// Reads a contract that has no fields of its own, skipping whatever fields the bytes hold.
+    /// </summary>
+    private static T ReadEmpty<T>(T value, global::ProtoBuf.ProtoReader source) where T : class, new()
     {
         while (source.ReadFieldHeader() > 0)
         {
-            if (value == null) ProtoReader.NoteObject(value = new SeatTypes.DistantPlayerSeat(), source);
+            if (value == null) ProtoReader.NoteObject(value = new T(), source);
             source.SkipField();
         }
         if (value == null)
-            ProtoReader.NoteObject(value = new SeatTypes.DistantPlayerSeat(), source);
-        return value;
-    }
-
-    private static void Write(SeatTypes.LocalPlayerSeat value, global::ProtoBuf.ProtoWriter dest)
-    {
-        if (value.GetType() != typeof(SeatTypes.LocalPlayerSeat))
-        {
-            TypeModel.ThrowUnexpectedSubtype(typeof(SeatTypes.LocalPlayerSeat), value.GetType());
-        }
-    }
-
-    private static SeatTypes.LocalPlayerSeat Read(SeatTypes.LocalPlayerSeat value, global::ProtoBuf.ProtoReader source)
-    {
-        while (source.ReadFieldHeader() > 0)
-        {
-            if (value == null) ProtoReader.NoteObject(value = new SeatTypes.LocalPlayerSeat(), source);
-            source.SkipField();
-        }
-        if (value == null)
-            ProtoReader.NoteObject(value = new SeatTypes.LocalPlayerSeat(), source);
-        return value;
-    }
-
-    private static void Write(SeatTypes.RobotPlayerSeat value, global::ProtoBuf.ProtoWriter dest)
-    {
-        if (value.GetType() != typeof(SeatTypes.RobotPlayerSeat))
-        {
-            TypeModel.ThrowUnexpectedSubtype(typeof(SeatTypes.RobotPlayerSeat), value.GetType());
-        }
-    }
-
-    private static SeatTypes.RobotPlayerSeat Read(SeatTypes.RobotPlayerSeat value, global::ProtoBuf.ProtoReader source)
-    {
-        while (source.ReadFieldHeader() > 0)
-        {
-            if (value == null) ProtoReader.NoteObject(value = new SeatTypes.RobotPlayerSeat(), source);
-            source.SkipField();
-        }
-        if (value == null)
-            ProtoReader.NoteObject(value = new SeatTypes.RobotPlayerSeat(), source);
-        return value;
-    }
-
-    private static void Write(PluginGameStateTypes.GameStateBase value, global::ProtoBuf.ProtoWriter dest)
-    {
-        if (value.GetType() != typeof(PluginGameStateTypes.GameStateBase))
-        {
-            TypeModel.ThrowUnexpectedSubtype(typeof(PluginGameStateTypes.GameStateBase), value.GetType());
-        }
-    }
-
-    private static PluginGameStateTypes.GameStateBase Read(PluginGameStateTypes.GameStateBase value, global::ProtoBuf.ProtoReader source)
-    {
-        while (source.ReadFieldHeader() > 0)
-        {
-            if (value == null) ProtoReader.NoteObject(value = new PluginGameStateTypes.GameStateBase(), source);
-            source.SkipField();
-        }
-        if (value == null)
-            ProtoReader.NoteObject(value = new PluginGameStateTypes.GameStateBase(), source);
+            ProtoReader.NoteObject(value = new T(), source);
         return value;
     }
 
@@ -392,7 +339,7 @@ public sealed partial class SoldeLix : ProtoBuf.Meta.TypeModel
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
             SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(state, dest);
-            Write(state, dest);
+            WriteEmpty(state);
             global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         GameMessageTypes.MessageType type = value.MessageType;
@@ -414,7 +361,7 @@ public sealed partial class SoldeLix : ProtoBuf.Meta.TypeModel
                 case 1:
                     {
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        value.GameState = Read(value.GameState, source);
+                        value.GameState = ReadEmpty(value.GameState, source);
                         ProtoReader.EndSubItem(token, source);
                     }
                     break;
