@@ -35,16 +35,17 @@ public class MenuTests : ProgramTest
         return (T)tScreen;
     }
 
-    private static T Shown<T>(EScreen aScreen) where T : BaseScreen
+    /// <summary>The main menu's local game: the setup's first screen.</summary>
+    private static PlayerSelectionScreen NewLocalGame()
     {
-        Host.Run(2);
-        return (T)ScreenManager.Instance.GetScreen(aScreen);
+        Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnLocalGameClick();
+        return Shown<PlayerSelectionScreen>(EScreen.PlayerSelectionScreen);
     }
 
-    // A serialized reference of a screen, as its prefab links it.
-    private static T Field<T>(object aOwner, string aName)
+    private static OptionScreen Options()
     {
-        return (T)aOwner.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(aOwner);
+        Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnOptionClick();
+        return Shown<OptionScreen>(EScreen.OptionScreen);
     }
 
     private static CarcGameInfo GameInfo
@@ -59,7 +60,7 @@ public class MenuTests : ProgramTest
         // Every expansion is sold: the test records the purchase of one through the billing stand-in.
         BillingService.RecordPurchase("River");
 
-        PlayerSelectionScreen tPlayers = Open<PlayerSelectionScreen>(EScreen.PlayerSelectionScreen, new GameCreationInfo());
+        PlayerSelectionScreen tPlayers = NewLocalGame();
         PlayerSelection tSelection = Field<PlayerSelection>(tPlayers, "m_PlayerSelection");
         Button tNext = Field<Button>(tPlayers, "m_NextButton");
         tSelection.OnRemoveAIClick(0);
@@ -106,7 +107,7 @@ public class MenuTests : ProgramTest
         m_Error.GetStringBuilder().Clear();
         Boot(300);
         Assert.True(IglooSaveGameManager.Instance.DataGamePrefs.m_DeadTileActivated);
-        Open<PlayerSelectionScreen>(EScreen.PlayerSelectionScreen, new GameCreationInfo()).OnNextClick();
+        NewLocalGame().OnNextClick();
         Assert.Equal(new[] { ECreatePlayerType.None, ECreatePlayerType.AIHard }, GameInfo.PlayersBySlotIndex.OrderBy(p => p.Key).Select(p => p.Value.CreatedPlayerType));
         Shown<ExpansionSelectionScreen>(EScreen.ExpansionSelectionScreen);
         Assert.Equal((1 << (int)EGameVersion.Base) | (1 << (int)EGameVersion.River), GameInfo.GameVersions.FlagValue);
@@ -117,7 +118,7 @@ public class MenuTests : ProgramTest
     public void OptionsOpenTheirScreensAndLinks()
     {
         Boot(300);
-        OptionScreen tOptions = Open<OptionScreen>(EScreen.OptionScreen);
+        OptionScreen tOptions = Options();
         Assert.Equal("v.1.0.0", tOptions.m_VersionText.text);
         Assert.False(ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen));
         tOptions.OnFacebookClick();
@@ -144,7 +145,7 @@ public class MenuTests : ProgramTest
     public void RulesAndTutorialsOpenTheRulesAndLoadTheTutorial()
     {
         Boot(300);
-        Open<OptionScreen>(EScreen.OptionScreen).OnRulesNTutorialsClick();
+        Options().OnRulesNTutorialsClick();
         BaseScreen tList = Shown<BaseScreen>(EScreen.RulesAndTutorialScreen);
         // Rows as the list screen (a screen the code only names) would make them.
         RulesNTutorialsElement tRiver = new GameObject("River").AddComponent<RulesNTutorialsElement>();

@@ -23,25 +23,29 @@ public class OnlineTests : ProgramTest
     }
 
     /// <summary>
-    /// The program sets up a public game (online options, overview) and waits in the lobby; Bob
-    /// takes the second seat, the lobby fills, the host (the program, seat 1) sends the start and
-    /// the countdown loads the game.
+    /// From the main menu, after a game with friends left at its first screen, the program sets up
+    /// a public game (players, expansions, options, online options with a karma level, overview)
+    /// and waits in the lobby; Bob takes the second seat, the lobby fills, the host (the program,
+    /// seat 1) sends the start and the countdown loads the game.
     /// </summary>
     static DowManager MeetAndStart()
     {
         Boot();
         GameManager.Instance.Cheat_NbMaxTileInGame = 3;
-        GameManager.Instance.GameInfo.Reset();
-        GameManager.Instance.GameInfo.IsOnline = true;
-        OnlineGameplayOptionsScreen tOptions = (OnlineGameplayOptionsScreen)ScreenManager.Instance.AttachScreen(EScreen.OnlineGameplayOptionsScreen, EScreen.None, new GameCreationInfo { IsOnlineGame = true });
-        Host.Run(3);
+        Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnOnlineGameClick();
+        Shown<MultiplayerMenuScreen>(EScreen.MultiplayerMenuScreen).OnPrivateGameClick();
+        Shown<PlayerSelectionScreen>(EScreen.PlayerSelectionScreen).OnPreviousClick();
+        Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnOnlineGameClick();
+        Shown<MultiplayerMenuScreen>(EScreen.MultiplayerMenuScreen).OnPublicGameClick();
+        Shown<PlayerSelectionScreen>(EScreen.PlayerSelectionScreen).OnNextClick();
+        Shown<ExpansionSelectionScreen>(EScreen.ExpansionSelectionScreen).OnNextClick();
+        Shown<GameplayOptionsScreen>(EScreen.GameplayOptionsScreen).OnNextClick();
+        OnlineGameplayOptionsScreen tOptions = Shown<OnlineGameplayOptionsScreen>(EScreen.OnlineGameplayOptionsScreen);
         tOptions.OnKarmaClick();
         tOptions.OnNextClick();
-        Host.Run(3);
         Assert.Equal(1, IglooSaveGameManager.Instance.DataGamePrefs.m_OnlineKarmaLevel);
-        ((GameOverviewScreen)ScreenManager.Instance.GetScreen(EScreen.GameOverviewScreen)).OnNextClick();
-        Host.Run(3);
-        Assert.True(ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen));
+        Shown<GameOverviewScreen>(EScreen.GameOverviewScreen).OnNextClick();
+        Assert.NotNull(Shown<MatchmakingLobbyScreen>(EScreen.MatchmakingLobbyScreen));
         DowManager tBob = new DowManager("Bob");
         tBob.EngageGame(IglooSaveGameManager.Instance.DataGamePrefs.m_OnlineGameDuration);
         Assert.Equal(1, Me.GetMyPlayer().id);
@@ -173,6 +177,9 @@ public class OnlineTests : ProgramTest
         tCat.DeclineGameInvite(tCat.Received.Find(m => m.game_created_request != null).game_created_request.game_id);
         Assert.Contains(tBob.Received, m => m.invitation_answered_request != null && m.invitation_answered_request.invitee.name == "Cat");
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.InvitePopup), 60));
+        // The lobby left, the refresh screen brings the main menu back.
+        Assert.NotNull(Shown<MainMenuScreen>(EScreen.MainMenuScreen));
+        Assert.False(ScreenManager.Instance.ScreenExist(EScreen.RefreshScreen) || ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen));
     }
 
     /// <summary>

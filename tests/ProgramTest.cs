@@ -121,6 +121,19 @@ public abstract class ProgramTest : IDisposable
         return tTiles;
     }
 
+    /// <summary>The screen attached as aScreen, once two frames have run.</summary>
+    protected static T Shown<T>(EScreen aScreen) where T : BaseScreen
+    {
+        Host.Run(2);
+        return (T)ScreenManager.Instance.GetScreen(aScreen);
+    }
+
+    /// <summary>A serialized reference of a screen, as its prefab links it.</summary>
+    protected static T Field<T>(object aOwner, string aName)
+    {
+        return (T)aOwner.GetType().GetField(aName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(aOwner);
+    }
+
     protected static void Touch(GameObject aObject)
     {
         TouchInfo tTouch = new TouchInfo();

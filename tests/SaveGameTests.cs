@@ -58,6 +58,46 @@ public class SaveGameTests : ProgramTest
         return string.Join(";", tTiles) + "|" + string.Join(";", tPlayers) + "|" + tInfo.CurrentPlayer.LocalPlayerID + "|" + tBoard.CurrentTileData.m_Key + "|" + tBoard.NumberTilesRemaining;
     }
 
+    /// <summary>
+    /// From the main menu: a local game of two humans is set up and started; the pause screen's
+    /// continue goes back to the game, its quit saves the game and leads to the main menu, whose
+    /// resume list brings the game back as it was.
+    /// </summary>
+    [Fact]
+    public void ALocalGameSetUpFromTheMenuIsPausedQuitAndResumedFromTheMenu()
+    {
+        Boot();
+        Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnLocalGameClick();
+        PlayerSelectionScreen tPlayers = Shown<PlayerSelectionScreen>(EScreen.PlayerSelectionScreen);
+        Field<PlayerSelection>(tPlayers, "m_PlayerSelection").OnAddHumanClick();
+        Field<PlayerSelection>(tPlayers, "m_PlayerSelection").OnRemoveAIClick(0);
+        tPlayers.OnNextClick();
+        Shown<ExpansionSelectionScreen>(EScreen.ExpansionSelectionScreen).OnNextClick();
+        Shown<GameplayOptionsScreen>(EScreen.GameplayOptionsScreen).OnNextClick();
+        Shown<GameOverviewScreen>(EScreen.GameOverviewScreen).OnNextClick();
+        WaitPlayable();
+        PlayTurn(true);
+        PlayTurn(true);
+        string tBefore = Snapshot();
+
+        Game.HUD.OnPressPauseBtn();
+        Shown<PauseScreen>(EScreen.PauseScreen).OnContinueClick();
+        Assert.Null(Shown<PauseScreen>(EScreen.PauseScreen));
+        PlayTurn(true);
+        tBefore = Snapshot();
+        Game.HUD.OnPressPauseBtn();
+        Shown<PauseScreen>(EScreen.PauseScreen).OnQuitClick();
+        Assert.True(Host.RunUntil(() => Game == null && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen) && !ScreenManager.Instance.ScreenExist(EScreen.LoadingScreen), 300));
+        Assert.Single(ScreenManager.Instance.GetScreens(EScreen.MainMenuScreen));
+
+        MainMenuScreen tMenu = Shown<MainMenuScreen>(EScreen.MainMenuScreen);
+        tMenu.OnResumeGameClick();
+        tMenu.m_HudResumeGame.OnOfflineGameClick();
+        tMenu.m_HudResumeGame.m_GameListParent.GetComponentsInChildren<ResumeListGame>(false).Single().OnClick();
+        WaitPlayable();
+        Assert.Equal(tBefore, Snapshot());
+    }
+
     [Fact]
     public void ALocalGameSavedMidwayIsListedAfterARestartResumedAsItWasAndPlayedToTheEnd()
     {

@@ -35,7 +35,7 @@ public class ScreensTests : ProgramTest
             BaseScreen tOpened = ScreenManager.Instance.AttachScreen(tScreen);
             Host.Run(3);
 
-            Assert.True(tOpened != null && tOpened.Screen == tScreen, tScreen + " is not open");
+            Assert.True((object)tOpened != null && tOpened.Screen == tScreen, tScreen + " is not open");
             AssertNoException(tScreen + ": ");
         }
         Host.Reset();

@@ -70,8 +70,9 @@ public class StoreTests : ProgramTest
         Assert.Equal("Winter is now available", Popup().m_Message.text);
         Popup().OnOkClick();
 
-        BaseScreen tScreen = ScreenManager.Instance.AttachScreen(EScreen.ExpansionSelectionScreen);
-        Host.Run(2);
+        Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnLocalGameClick();
+        Shown<PlayerSelectionScreen>(EScreen.PlayerSelectionScreen).OnNextClick();
+        BaseScreen tScreen = Shown<ExpansionSelectionScreen>(EScreen.ExpansionSelectionScreen);
         CreateGameExpansion[] tRows = tScreen.GetComponentsInChildren<CreateGameExpansion>().Where(t => t.Expansion != EGameVersion.Base).ToArray();
         Assert.Equal(8, tRows.Select(t => t.Expansion).Distinct().Count());
         foreach (CreateGameExpansion tRow in tRows)
@@ -85,7 +86,8 @@ public class StoreTests : ProgramTest
     public void TheCrossPromoScreenShowsItsPopupAndEnds()
     {
         Boot(300);
-        CrossPromoScreen tScreen = (CrossPromoScreen)ScreenManager.Instance.AttachScreen(EScreen.CrossPromoScreen);
+        Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnCrossPromoClick();
+        CrossPromoScreen tScreen = (CrossPromoScreen)ScreenManager.Instance.GetScreen(EScreen.CrossPromoScreen);
 
         Assert.True(Host.RunUntil(() => tScreen.m_CrossPromoView.IsMoreGamesPopupShown, 10));
     }
@@ -102,7 +104,8 @@ public class StoreTests : ProgramTest
         Assert.Equal(5, tCompany.m_Camera.depth);
 
         Boot(300);
-        ((OptionScreen)ScreenManager.Instance.AttachScreen(EScreen.OptionScreen)).OnLegalClick();
+        Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnOptionClick();
+        Shown<OptionScreen>(EScreen.OptionScreen).OnLegalClick();
         CreditsDataHandler tCredits = ScreenManager.Instance.GetScreen(EScreen.LegalScreen).GetComponent<CreditsDataHandler>();
         Assert.Equal(4, tCredits.m_CreditsData.Count);
         Assert.Equal("Development", LocalizationUtil.LocalizeString(ELocalizationSection.UI_HUD, tCredits.m_CreditsData[0].m_TextLoc));

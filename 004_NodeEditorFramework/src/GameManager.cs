@@ -795,7 +795,8 @@ public class GameManager : MonoSingleton<GameManager>
         if (aScreenToLoad != EScreen.None)
         {
             MonoSingleton<ScreenManager>.Instance.AttachScreen(EScreen.MainMenuScreen);
-            MonoSingleton<ScreenManager>.Instance.AttachScreen(aScreenToLoad);
+            if (aScreenToLoad != EScreen.MainMenuScreen)
+                MonoSingleton<ScreenManager>.Instance.AttachScreen(aScreenToLoad);
         }
 
         // Remove load screen to avoid bug

@@ -4,7 +4,8 @@ using allalor.screenmanager;
 using UnityEngine;
 
 /// <summary>
-/// The main menu. It loops through the expansions new to the player, offering each in turn.
+/// The main menu. It loops through the expansions new to the player, offering each in turn, and
+/// leads to a local or online game, the options, the resume list and the cross-promotion.
 /// </summary>
 public class MainMenuScreen : BaseScreen
 {
@@ -13,7 +14,16 @@ public class MainMenuScreen : BaseScreen
 
     public List<EGameVersion> m_newDLCToLoopList = new List<EGameVersion>();
 
+    /// <summary>The panel of the games to resume, as the HUD holds one.</summary>
+    public HudResumeGame m_HudResumeGame;
+
     int m_LoopIndex;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        m_HudResumeGame.gameObject.AddComponent<CanvasGroup>();
+    }
 
     void Start()
     {
@@ -48,4 +58,36 @@ public class MainMenuScreen : BaseScreen
             yield return new WaitForSeconds(NEW_DLC_LOOP_DELAY);
         }
     }
+
+    #region Button Methods
+    /// <summary>A new local game: its setup starts with the player selection.</summary>
+    public void OnLocalGameClick()
+    {
+        OnSecureClick(() =>
+        {
+            MonoSingleton<GameManager>.Instance.GameInfo.Reset("GameManager");
+            ShowScreenAndCloseCurrent(EScreen.PlayerSelectionScreen, false, new GameCreationInfo(), true);
+        });
+    }
+
+    public void OnOnlineGameClick()
+    {
+        OnSecureClick(() => ShowScreenAndCloseCurrent(EScreen.MultiplayerMenuScreen, false, null, true));
+    }
+
+    public void OnOptionClick()
+    {
+        OnSecureClick(() => ShowScreenAndCloseCurrent(EScreen.OptionScreen, false, null, true));
+    }
+
+    public void OnResumeGameClick()
+    {
+        m_HudResumeGame.OnShowClick();
+    }
+
+    public void OnCrossPromoClick()
+    {
+        MonoSingleton<ScreenManager>.Instance.AttachScreen(EScreen.CrossPromoScreen);
+    }
+    #endregion
 }

@@ -28,11 +28,14 @@ namespace allalor.screenmanager
             { EScreen.LoadingScreen, g => g.AddComponent<LoadingScreen>() },
             { EScreen.MainMenuScreen, g => g.AddComponent<MainMenuScreen>() },
             { EScreen.MatchmakingLobbyScreen, g => g.AddComponent<MatchmakingLobbyScreen>() },
+            { EScreen.MultiplayerMenuScreen, g => g.AddComponent<MultiplayerMenuScreen>() },
             { EScreen.NewDLCScreen, g => g.AddComponent<NewDLCScreen>() },
             { EScreen.OnlineGameplayOptionsScreen, g => g.AddComponent<OnlineGameplayOptionsScreen>() },
             { EScreen.OptionScreen, g => g.AddComponent<OptionScreen>() },
+            { EScreen.PauseScreen, g => g.AddComponent<PauseScreen>() },
             { EScreen.PlayerSelectionScreen, g => g.AddComponent<PlayerSelectionScreen>() },
             { EScreen.PlayWithFieldInfoPopup, g => NewFieldExplanation(g) },
+            { EScreen.RefreshScreen, g => g.AddComponent<RefreshScreen>() },
             { EScreen.ResultScreen, g => g.AddComponent<ResultScreen>() },
             { EScreen.RulesScreen, g => g.AddComponent<RulesScreen>() },
             { EScreen.StoreScreen, g => g.AddComponent<StoreScreen>() },
@@ -126,6 +129,11 @@ namespace allalor.screenmanager
             foreach (BaseScreen aOther in m_Screens)
             {
                 aOther.UnlockInputs();
+            }
+            // The game's HUD is no screen of the manager; a screen going (its pause screen) unlocks it too.
+            if (MonoSingleton<GameManager>.IsInstantiated && MonoSingleton<GameManager>.Instance.Game != null && MonoSingleton<GameManager>.Instance.Game.HUD != null)
+            {
+                MonoSingleton<GameManager>.Instance.Game.HUD.UnlockInputs();
             }
         }
 
