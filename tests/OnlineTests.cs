@@ -109,8 +109,8 @@ public class OnlineTests : ProgramTest
     }
 
     /// <summary>
-    /// The program leaves a game after two turns and opens a local one; the resume panel's online
-    /// tab lists the game, and a click rebuilds it as it was, to be played on to its end.
+    /// The program leaves a game after two turns; the main menu's resume panel's online tab lists
+    /// the game, and a click rebuilds it as it was, to be played on to its end.
     /// </summary>
     [Fact]
     public void AnOnlineGameInProgressIsResumedFromTheList()
@@ -125,16 +125,12 @@ public class OnlineTests : ProgramTest
         GameManager.Instance.QuitGame();
         Assert.True(Host.RunUntil(() => Game == null && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 300));
 
-        GameManager.Instance.GameInfo.AddPlayer(ECreatePlayerType.None, "Ann", 0, 0, 0);
-        GameManager.Instance.GameInfo.AddPlayer(ECreatePlayerType.None, "Cat", 1, 1, 1);
-        GameManager.Instance.LoadGame();
-        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 600));
-        Game.HUD.OnPressResumeGameButton();
-        Game.HUD.HudResumeGame.OnOnlineGameClick();
-        ResumeListGame tRow = Game.HUD.HudResumeGame.m_GameListParent.GetComponentsInChildren<ResumeListGame>(false)[0];
+        MainMenuScreen tMenu = Shown<MainMenuScreen>(EScreen.MainMenuScreen);
+        tMenu.OnResumeGameClick();
+        tMenu.m_HudResumeGame.OnOnlineGameClick();
+        ResumeListGame tRow = tMenu.m_HudResumeGame.m_GameListParent.GetComponentsInChildren<ResumeListGame>(false)[0];
         Assert.True(tRow.IsOnline);
         tRow.OnClick();
-        Assert.True(Host.RunUntil(() => Game == null, 300));
         Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame && tSnapshot() == tBefore, 900);
         Assert.Equal(tBefore, tSnapshot());
         PlayTurn(tBob);
