@@ -5,26 +5,32 @@ using allalor.screenmanager;
 using Allalor.Igloo.CheatManager;
 using Allalor.Igloo.Components;
 using LorvaTor.TutorialModule;
+using NodeEditorFramework.IO;
+using NodeEditorFramework.Standard;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The program's start: it does the engine's part. It registers the scenes' builders, loads the
-/// boot scene (the managers it holds) and runs frames until the program quits, or for the number
-/// of frames given on the command line.
+/// boot scene (the managers it holds), or the debug scene named first on the command line, and
+/// runs frames until the program quits, or for the number of frames given on the command line.
 /// </summary>
 public static class Program
 {
     public const string BOOT_SCENE = "boot";
     // The developers' tile and meeple-slot viewer.
     public const string MEEPLE_SLOT_VIEWER_SCENE = "MeepleSlotViewer";
+    // The runtime editor of the AI graphs, on a level's canvas.
+    public const string AI_GRAPH_EDITOR_SCENE = "AIGraphEditor";
+    public const string AI_GRAPH_EDITOR_CANVAS = "AICanvas/Level3_0";
 
     public static int Main(string[] args)
     {
         RegisterScenes();
-        SceneManager.LoadScene(BOOT_SCENE);
         int aFrames;
-        if (args.Length > 0 && int.TryParse(args[0], out aFrames))
+        int tScene = args.Length > 0 && !int.TryParse(args[0], out aFrames) ? 1 : 0;
+        SceneManager.LoadScene(tScene > 0 ? args[0] : BOOT_SCENE);
+        if (args.Length > tScene && int.TryParse(args[tScene], out aFrames))
         {
             Host.Run(aFrames);
         }
@@ -52,11 +58,13 @@ public static class Program
             new GameObject("LHTutorialManager").AddComponent<LHTutorialManager>();
         });
         Host.RegisterScene(MEEPLE_SLOT_VIEWER_SCENE, BuildMeepleSlotViewer);
+        Host.RegisterScene(AI_GRAPH_EDITOR_SCENE, () => new GameObject("RTNodeEditor").AddComponent<RTNodeEditor>().canvas = JSONImportExport.ImportData(Resources.Load<TextAsset>(AI_GRAPH_EDITOR_CANVAS).text));
     }
 
-    /// <summary>The viewer's scene: its camera, and the viewer with the tile maps the scene gives it.</summary>
+    /// <summary>The viewer's scene: the game manager, its camera, and the viewer with the tile maps the scene gives it.</summary>
     static void BuildMeepleSlotViewer()
     {
+        BuildGameManager();
         new GameObject("CameraTarget").AddComponent<CameraTarget>();
         GameObject tViewer = new GameObject("MeepleSlotViewer");
         tViewer.SetActive(false);
@@ -83,6 +91,12 @@ public static class Program
         new GameObject("CheatManager").AddComponent<CheatManager>();
         new GameObject("UnitTestManager").AddComponent<UnitTestManager>();
         new GameObject("AchievementManager").AddComponent<AchievementManager>();
+        BuildGameManager();
+    }
+
+    /// <summary>The game manager as the boot and the viewer's scenes hold it.</summary>
+    static void BuildGameManager()
+    {
         // The player colours the boot scene gives the game manager.
         GameManager tGameManager = new GameObject("GameManager").AddComponent<GameManager>();
         tGameManager.m_PlayerColor = new Color[] { new Color(0.8f, 0.1f, 0.1f), new Color(0.1f, 0.3f, 0.8f), new Color(0.1f, 0.6f, 0.2f), new Color(0.9f, 0.8f, 0.1f), new Color(0.1f, 0.1f, 0.1f), new Color(0.9f, 0.4f, 0.7f) };

@@ -16,14 +16,27 @@ public class CheatTests : ProgramTest
     {
     }
 
-    static void Run(string aCategory, string aName, params object[] aValues)
+    /// <summary>
+    /// The cheat list opened with its key if it is hidden, each value typed into the field under
+    /// its parameter's name (aFields: name, value, ...) and the cheat's button clicked.
+    /// </summary>
+    static void Run(string aName, params string[] aFields)
     {
-        CheatManager.Instance.ShowCheats();
-        CheatManager.Instance.RunCheat(aCategory, aName, aValues);
+        if (!CheatManager.Instance.CheatsVisible)
+        {
+            Host.PressKey(CheatManager.CHEATS_KEY);
+            Host.Run(1);
+        }
+        for (int i = 0; i < aFields.Length; i += 2)
+        {
+            Host.TypeGUI(aFields[i], aFields[i + 1]);
+        }
+        Host.ClickGUI(aName);
+        Host.Run(1);
     }
 
     [Fact]
-    public void CheatsAreListedByCategoryAndNameAndTheAIFunctionalTestPlaysToTheResultScreen()
+    public void TheKeyOpensTheCheatListWhoseButtonPlaysTheAIFunctionalTestToTheResultScreen()
     {
         Boot();
         string[] tCheats = CheatManager.Instance.Cheats.Select(c => c.Category + "/" + c.Name).ToArray();
@@ -31,7 +44,7 @@ public class CheatTests : ProgramTest
         Assert.Contains("Unit Test/Load round", tCheats);
 
         GameManager.Instance.Cheat_NbMaxTileInGame = 4;
-        Run("AI", "Start AI Functional Test", "E", "m", "C");
+        Run("Start AI Functional Test", "AI1Level", "E", "AI2Level", "m", "AI3Level", "C");
         Assert.False(CheatManager.Instance.CheatsVisible);
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.GetScreen(EScreen.ResultScreen) != null, 900));
         Assert.True(GameManager.Instance.GameInfo.IsAIFunctionalTest);
@@ -48,8 +61,8 @@ public class CheatTests : ProgramTest
     {
         Boot();
         GameManager.Instance.Cheat_NbMaxTileInGame = 2;
-        Run("AI", "Start AI Functional Test", "H", "E");
-        Run("AI", "Wait AI Mode");
+        Run("Start AI Functional Test", "AI1Level", "H", "AI2Level", "E");
+        Run("Wait AI Mode");
         Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted, 300));
         for (int tPlayed = 1; tPlayed <= 2; tPlayed++)
         {
@@ -68,12 +81,12 @@ public class CheatTests : ProgramTest
         Boot();
         IglooSaveGameManager tSaves = IglooSaveGameManager.Instance;
         // The third is capped at its goal, 1.
-        Run("Achievements", "Set Specific Achievement", 3, -1, 2);
+        Run("Set Specific Achievement", "A_HIGHER_CALLING", "3", "CHURCH_AND_STATE", "2");
         Assert.Equal(3, tSaves.DataAchievements.GetAchievementGoal(AchievementList.A_HIGHER_CALLING));
         Assert.Equal(1, tSaves.DataAchievements.GetAchievementGoal(AchievementList.CHURCH_AND_STATE));
-        Run("Achievements", "Reset All Achievements");
+        Run("Reset All Achievements");
         Assert.Equal(3, tSaves.DataAchievements.GetAchievementGoal(AchievementList.A_HIGHER_CALLING));
-        Run("Achievements", "Reset All Achievements", true);
+        Run("Reset All Achievements", "ConfirmationSecurity", "True");
         Host.Run(5);
 
         Boot();
@@ -94,10 +107,13 @@ public class CheatTests : ProgramTest
     public void UnitTestCheatsShowTheWindowSaveLoadARoundAndResetIt()
     {
         Boot();
-        Run("Unit Test", "Display Unit Test Window");
+        // With no round loaded there is no game to go back to: the list stays open.
+        Run("Reset Load round");
+        Assert.True(CheatManager.Instance.CheatsVisible);
+        Run("Display Unit Test Window");
         Assert.True(ScreenManager.Instance.ScreenExist(EScreen.UnitTest));
         UnitTestManager.Instance.UnitTestStarted = true;
-        Run("Unit Test", "Stop Unit Test");
+        Run("Stop Unit Test");
         Assert.False(UnitTestManager.Instance.UnitTestStarted || CheatManager.Instance.CheatsVisible);
 
         GameManager.Instance.Cheat_NbMaxTileInGame = 5;
@@ -117,15 +133,15 @@ public class CheatTests : ProgramTest
         }
         string tSave = Path.Combine(m_SaveFolder, GameManager.SAVEGAME_PATH, IglooSaveGameManager.Instance.CurrentSaveGame + ".sav");
         File.Delete(tSave);
-        Run("Unit Test", "Force Save Local Game");
+        Run("Force Save Local Game");
         Assert.True(File.Exists(tSave));
 
-        Run("Unit Test", "Load round", 1);
+        Run("Load round");
         Assert.True(Host.RunUntil(() => Game == null, 300));
         WaitPlayable();
         Assert.Equal(2, Game.Board.PlayedTiles.Count);
         Assert.Equal(1, GameManager.Instance.GameInfo.CurrentPlayer.LocalPlayerID);
-        Run("Unit Test", "Reset Load round");
+        Run("Reset Load round");
         Assert.True(Host.RunUntil(() => Game == null, 300));
         WaitPlayable();
         Assert.Equal(3, Game.Board.PlayedTiles.Count);
@@ -134,11 +150,11 @@ public class CheatTests : ProgramTest
     }
 
     [Fact]
-    public void TheTileSelectorListsTheTilesOfTheTileMap()
+    public void TheTileSelectorOpensFromItsCheatAndListsTheTilesOfTheTileMap()
     {
         Boot();
-        CheatTileSelectorScreen.ShowTileSelector();
-        Host.Run(2);
+        Run("Tile Selector");
+        Host.Run(1);
         CheatTileSelectorScreen tScreen = (CheatTileSelectorScreen)ScreenManager.Instance.GetScreen(EScreen.CheatTileSelector);
         Assert.Equal(EGameVersion.Base, tScreen.m_TileMaps[0]._SelectionGameVersion);
         Transform tList = tScreen.m_TileSelectorScrollContent.transform;
@@ -162,9 +178,11 @@ public class CheatTests : ProgramTest
     /// finger goes; the panel freezes game time while it is open.
     /// </summary>
     [Fact]
-    public void TheFreeCameraMovesFromJoystickInput()
+    public void TheFreeCameraOpensFromItsCheatAndMovesFromJoystickInput()
     {
-        FreeCamCheatsPanel tPanel = new GameObject("FreeCamCheatsPanel").AddComponent<FreeCamCheatsPanel>();
+        Boot();
+        Run("Free Camera");
+        FreeCamCheatsPanel tPanel = UnityEngine.Object.FindObjectOfType<FreeCamCheatsPanel>();
         VirtualJoystick tStick = tPanel.m_LeftJoystick;
         Transform tCamera = tPanel.m_Camera.transform;
         Assert.Equal(0f, Time.timeScale);
@@ -186,7 +204,8 @@ public class CheatTests : ProgramTest
         Host.Run(5);
         Assert.Equal(tX, tCamera.position.x);
         Assert.Equal(Vector2.zero, tStick.m_Joystick.anchoredPosition);
-        tPanel.gameObject.SetActive(false);
+        Run("Free Camera");
+        Assert.True(tPanel == null);
         Assert.Equal(1f, Time.timeScale);
         AssertNoException();
     }
@@ -196,11 +215,9 @@ public class CheatTests : ProgramTest
     /// edges.
     /// </summary>
     [Fact]
-    public void TheSlotViewerStepsThroughTilesOnKeys()
+    public void TheSlotViewerStartsFromItsSceneNameAndStepsThroughTilesOnKeys()
     {
-        Boot();
-        SceneManager.LoadScene(Program.MEEPLE_SLOT_VIEWER_SCENE);
-        Host.Run(2);
+        Program.Main(new[] { Program.MEEPLE_SLOT_VIEWER_SCENE, "2" });
         TMPro.TextMeshProUGUI tName = (TMPro.TextMeshProUGUI)typeof(MeepleSlotViewer).GetField("m_TileNameText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(MeepleSlotViewer.Instance);
         Assert.Equal("A_0(Clone)", tName.text);
         Host.PressKey(KeyCode.Keypad6);

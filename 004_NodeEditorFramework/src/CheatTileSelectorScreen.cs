@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using allalor.screenmanager;
+using Allalor.Igloo.CheatManager;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -12,6 +13,7 @@ public class CheatTileSelectorScreen : BaseScreen
 	public GameObject m_TileSelectorScrollContent = null;
 	public GameObject m_TileOrderScrollContent = null;
 
+	[Cheat("Debug", "Tile Selector")]
 	public static void ShowTileSelector()
 	{
 		MonoSingleton<ScreenManager>.Instance.AttachScreen(EScreen.CheatTileSelector);

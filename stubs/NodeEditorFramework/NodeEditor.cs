@@ -1,5 +1,12 @@
 // Replacement for the Node Editor Framework's NodeEditor: initialisation and drawing of a canvas.
-// There is no renderer: drawing runs each node's GUI code and shows nothing.
+// There is no renderer: drawing runs each node's GUI code and shows nothing. A context click on
+// the canvas opens its menu: "Add <path>" for each node type offered on that canvas, adding a new
+// node of that type where the click was.
+using System;
+using System.Reflection;
+using NodeEditorFramework.Utilities;
+using UnityEngine;
+
 namespace NodeEditorFramework
 {
     public static class NodeEditor
@@ -40,6 +47,21 @@ namespace NodeEditorFramework
             foreach (Node tNode in aCanvas.nodes)
             {
                 tNode.NodeGUI();
+            }
+            if (Event.current.type == EventType.ContextClick)
+            {
+                Vector2 tPosition = Event.current.mousePosition;
+                GenericMenu tMenu = new GenericMenu();
+                foreach (Type tType in ReflectionUtility.GetConcreteTypes(typeof(Node)))
+                {
+                    NodeAttribute tNode = tType.GetCustomAttribute<NodeAttribute>();
+                    if (tNode != null && !tNode.hide && (tNode.limitToCanvasTypes == null || Array.IndexOf(tNode.limitToCanvasTypes, aCanvas.GetType()) >= 0))
+                    {
+                        tMenu.AddItem(new GUIContent("Add " + tNode.contextText), false, aType => aCanvas.AddNode(((Node)ScriptableObject.CreateInstance((Type)aType)).Create(tPosition)), tType);
+                    }
+                }
+                tMenu.Show(tPosition);
+                Event.current.Use();
             }
         }
 

@@ -1,5 +1,7 @@
-// Replacement for the Node Editor Framework's NodeEditorGUI: the skin and styles of node GUI.
+// Replacement for the Node Editor Framework's NodeEditorGUI: the skin and styles of node GUI, and
+// the open popup menu, drawn first so that it takes the clicks on its items.
 // Without art the node skin is the engine's current skin.
+using NodeEditorFramework.Utilities;
 using UnityEngine;
 
 namespace NodeEditorFramework
@@ -22,6 +24,7 @@ namespace NodeEditorFramework
         {
             s_DefaultSkin = GUI.skin;
             GUI.skin = nodeSkin;
+            GenericMenu.DrawShown();
         }
 
         public static void EndNodeGUI()

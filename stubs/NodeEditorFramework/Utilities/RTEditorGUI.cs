@@ -1,5 +1,6 @@
-// Replacement for the Node Editor Framework's RTEditorGUI: runtime edit fields. Without a
-// renderer nobody edits them, so each returns the value it is given (a slider keeps it in range).
+// Replacement for the Node Editor Framework's RTEditorGUI: runtime edit fields. A number field is
+// the engine's text field showing the number, and answers the number typed into it; nobody drags
+// a slider, so it returns the value it is given, kept in range.
 using System;
 using UnityEngine;
 
@@ -9,12 +10,13 @@ namespace NodeEditorFramework.Utilities
     {
         public static float FloatField(float aValue)
         {
-            return aValue;
+            float tValue;
+            return float.TryParse(GUILayout.TextField(aValue.ToString()), out tValue) ? tValue : aValue;
         }
 
         public static float FloatField(GUIContent aLabel, float aValue)
         {
-            return aValue;
+            return FloatField(aValue);
         }
 
         public static int IntSlider(GUIContent aLabel, int aValue, int aMinValue, int aMaxValue)

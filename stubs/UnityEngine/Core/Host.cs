@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop: the host keeps the live objects and runs frames.
 // One frame: Time advances, then Starts, Updates, coroutine steps, LateUpdates, OnGUIs (a layout
-// and a repaint event, no input), end-of-frame coroutine steps, pending destroys and pending scene
+// event, an event per GUI input handed in, a repaint event), end-of-frame coroutine steps, pending destroys and pending scene
 // loads. Host is the only API the engine stand-in adds beyond the engine's own names.
 using System;
 using System.Collections.Generic;
@@ -138,9 +138,10 @@ namespace UnityEngine
             SendToStarted(tBehaviours, EMessage.Update);
             StepCoroutines(false);
             SendToStarted(tBehaviours, EMessage.LateUpdate);
-            foreach (EventType tType in new[] { EventType.Layout, EventType.Repaint })
+            foreach (GUIInput tPass in GUIPasses())
             {
-                Event.current = new Event { type = tType };
+                s_GUIInput = tPass;
+                Event.current = new Event { type = tPass.Type };
                 SendToStarted(tBehaviours, EMessage.OnGUI);
             }
             Event.current = null;

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's Event: the current IMGUI event, set while OnGUI runs.
+// Stand-in for the Unity engine's Event: the current IMGUI event, set while OnGUI runs; a control
+// that answers an input event uses it up.
 namespace UnityEngine
 {
     public sealed class Event
@@ -6,5 +7,12 @@ namespace UnityEngine
         public static Event current { get; set; }
 
         public EventType type { get; set; }
+
+        public Vector2 mousePosition { get; set; }
+
+        public void Use()
+        {
+            type = EventType.Used;
+        }
     }
 }

@@ -3,7 +3,11 @@ namespace UnityEngine
 {
     public enum EventType
     {
+        MouseUp = 1,
+        KeyDown = 4,
         Repaint = 7,
-        Layout = 8
+        Layout = 8,
+        Used = 12,
+        ContextClick = 16
     }
 }

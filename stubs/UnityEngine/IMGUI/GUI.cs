@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine's GUI (immediate-mode UI): there is no renderer and no input, so
-// these draw nothing, buttons are never pressed and selections keep their values.
+// Stand-in for the Unity engine's GUI (immediate-mode UI): there is no renderer, so these draw
+// nothing; a button or a selection's entry answers a click on its label that the host hands in
+// (Host.ClickGUI).
 namespace UnityEngine
 {
     public static class GUI
@@ -8,18 +9,23 @@ namespace UnityEngine
 
         public static Color color { get; set; } = Color.white;
 
+        // The text of the label drawn last, by which the host knows the text field after it.
+        internal static string s_LastLabel;
+
         public static void Label(Rect position, string text)
         {
+            s_LastLabel = text;
         }
 
         public static bool Button(Rect position, string text)
         {
-            return false;
+            return Host.TakeGUIInput(EventType.MouseUp, text) != null;
         }
 
         public static int SelectionGrid(Rect position, int selected, GUIContent[] texts, int xCount, GUIStyle style)
         {
-            return selected;
+            int tClicked = System.Array.FindIndex(texts, t => Host.TakeGUIInput(EventType.MouseUp, t.text) != null);
+            return tClicked < 0 ? selected : tClicked;
         }
 
         public static void BeginGroup(Rect position, GUIStyle style)

@@ -1,35 +1,39 @@
-// Stand-in for the Unity engine's GUILayout (immediate-mode layout): draws nothing; buttons are
-// never pressed and fields keep their values.
+// Stand-in for the Unity engine's GUILayout (immediate-mode layout): draws nothing; a button or
+// toggle answers a click on its label and a text field the text typed into it that the host hands
+// in (Host.ClickGUI, Host.TypeGUI); a text field is known by the label drawn before it or by the
+// text it shows.
 namespace UnityEngine
 {
     public static class GUILayout
     {
         public static void Label(string text, params GUILayoutOption[] options)
         {
+            GUI.s_LastLabel = text;
         }
 
         public static void Label(GUIContent content, GUIStyle style, params GUILayoutOption[] options)
         {
+            GUI.s_LastLabel = content.text;
         }
 
         public static bool Button(string text, params GUILayoutOption[] options)
         {
-            return false;
+            return Host.TakeGUIInput(EventType.MouseUp, text) != null;
         }
 
         public static bool Button(GUIContent content, params GUILayoutOption[] options)
         {
-            return false;
+            return Button(content.text);
         }
 
         public static string TextField(string text, params GUILayoutOption[] options)
         {
-            return text;
+            return Host.TakeGUIInput(EventType.KeyDown, GUI.s_LastLabel) ?? Host.TakeGUIInput(EventType.KeyDown, text) ?? text;
         }
 
         public static bool Toggle(bool value, string text, params GUILayoutOption[] options)
         {
-            return value;
+            return Button(text) != value;
         }
 
         public static void BeginHorizontal(params GUILayoutOption[] options)

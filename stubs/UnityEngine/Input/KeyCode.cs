@@ -6,6 +6,7 @@ namespace UnityEngine
         None = 0,
         Return = 13,
         Space = 32,
+        BackQuote = 96,
         A = 97,
         B = 98,
         M = 109,

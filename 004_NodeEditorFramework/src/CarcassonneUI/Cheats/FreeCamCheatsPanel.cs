@@ -1,3 +1,4 @@
+using Allalor.Igloo.CheatManager;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -22,6 +23,23 @@ namespace CarcassonneUI.Cheats
 		bool m_MoveAxisXZ;
 		bool m_OriAxisXY;
 		float m_Speed = 20;
+
+		/// <summary>
+		/// Opens the panel; when it is open, closes it.
+		/// </summary>
+		[Cheat("Debug", "Free Camera")]
+		public static void ToggleFreeCam()
+		{
+			FreeCamCheatsPanel tPanel = FindObjectOfType<FreeCamCheatsPanel>();
+			if (tPanel == null)
+			{
+				new GameObject("FreeCamCheatsPanel").AddComponent<FreeCamCheatsPanel>();
+			}
+			else
+			{
+				Destroy(tPanel.gameObject);
+			}
+		}
 
         #region Unity
         void OnEnable()

@@ -4,7 +4,8 @@ namespace Allalor.Igloo.CheatManager
 {
     /// <summary>
     /// Marks a static method as a cheat listed by CheatManager under a category and a name, with
-    /// the default values of its parameters.
+    /// the default values of its parameters. A cheat declared with the category and name only
+    /// keeps the list open; the cheats hide it themselves where they mean to.
     /// </summary>
     [AttributeUsage(AttributeTargets.Method)]
     public class CheatAttribute : Attribute
@@ -16,7 +17,7 @@ namespace Allalor.Igloo.CheatManager
         public int Order { get; private set; }
 
         public CheatAttribute(string aCategory, string aName)
-            : this(aCategory, aName, true, null, 0)
+            : this(aCategory, aName, false, null, 0)
         {
         }
 
