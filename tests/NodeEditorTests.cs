@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using NodeEditorFramework;
@@ -30,37 +29,44 @@ public class NodeEditorTests : ProgramTest
         return tData;
     }
 
+    /// <summary>
+    /// Through the editor's own controls: a node added from the canvas's context menu, the canvas
+    /// saved under a name typed in, a new canvas, and the saved one loaded back from its menu.
+    /// </summary>
     [Fact]
-    public void EditorDrawsAndSavesALevelCanvas()
+    public void TheEditorSceneDrawsALevelCanvasAddsANodeAndSavesAndLoadsIt()
     {
-        string tPath = Path.Combine(Resources.RootFolder, "AICanvas", "Level3_0.json");
-        RTNodeEditor tEditor = new GameObject("Editor").AddComponent<RTNodeEditor>();
-        tEditor.canvas = NodeEditorSaveManager.LoadNodeCanvas(tPath);
-        Host.Run(1);
+        Program.Main(new[] { Program.AI_GRAPH_EDITOR_SCENE, "2" });
+        RTNodeEditor tEditor = Object.FindObjectOfType<RTNodeEditor>();
         NodeCanvas tCanvas = tEditor.cache.nodeCanvas;
-        Assert.Same(tEditor.canvas, tCanvas);
+        JObject tLevel = Graph(JSONImportExport.ImportData(Resources.Load<TextAsset>(Program.AI_GRAPH_EDITOR_CANVAS).text));
+        Assert.Equal(tLevel.ToString(), Graph(tCanvas).ToString());
         // Each node but the start node sizes itself in its NodeGUI, every frame.
-        Assert.All(tCanvas.nodes.Where(n => !(n is AIStartNode)), n => Assert.NotEqual(250f, n.rect.width));
         tCanvas.nodes.ForEach(n => n.rect = new Rect(n.rect.x, n.rect.y, 250, 150));
-        AIFuzzyNode tFuzzy = tCanvas.nodes.OfType<AIFuzzyNode>().First();
-        tFuzzy.weight = 2.5f;
-        tFuzzy.LowRule = EAIFuzzyRuleType.VeryDesirable;
-        Host.Run(2);
+        Host.Run(1);
         Assert.All(tCanvas.nodes.Where(n => !(n is AIStartNode)), n => Assert.NotEqual(250f, n.rect.width));
 
-        tEditor.cache.SaveSceneNodeCanvas("Level3");
-        tEditor.cache.LoadSceneNodeCanvas("Level3");
+        Host.ContextClickGUI();
+        Host.Run(1);
+        Host.ClickGUI("Add AI/Fuzzy Node");
+        Host.TypeGUI("", "Mine");
+        Host.ClickGUI("Save to Scene");
+        Host.ClickGUI("New Canvas");
+        Host.Run(1);
+        Host.ClickGUI("AICanvas");
+        Host.Run(1);
+        Assert.Empty(tEditor.cache.nodeCanvas.nodes);
+        Host.ClickGUI("Load from Scene");
+        Host.Run(1);
+        Host.ClickGUI("Mine");
+        Host.Run(1);
+
         NodeCanvas tSaved = tEditor.cache.nodeCanvas;
         Assert.NotSame(tCanvas, tSaved);
-        AIFuzzyNode tSavedFuzzy = (AIFuzzyNode)tSaved.nodes[tCanvas.nodes.IndexOf(tFuzzy)];
-        Assert.Equal(2.5f, tSavedFuzzy.weight);
-        Assert.Equal(EAIFuzzyRuleType.VeryDesirable, tSavedFuzzy.LowRule);
-        NodeCanvas tLevel = NodeEditorSaveManager.LoadNodeCanvas(tPath);
-        AIFuzzyNode tLevelFuzzy = (AIFuzzyNode)tLevel.nodes[tCanvas.nodes.IndexOf(tFuzzy)];
-        tSavedFuzzy.weight = tLevelFuzzy.weight;
-        tSavedFuzzy.LowRule = tLevelFuzzy.LowRule;
-        Assert.Equal(Graph(tLevel).ToString(), Graph(tSaved).ToString());
-        Host.Run(1);
+        Assert.IsType<AIFuzzyNode>(tSaved.nodes.Last());
+        JObject tGraph = Graph(tSaved);
+        ((JArray)tGraph["nodes"]).Last.Remove();
+        Assert.Equal(tLevel.ToString(), tGraph.ToString());
         AssertNoException();
     }
 }

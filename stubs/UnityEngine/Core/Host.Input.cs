@@ -11,6 +11,8 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> s_KeysUp = new HashSet<KeyCode>();
         private static readonly List<GUIInput> s_GUIInputs = new List<GUIInput>();
         private static GUIInput s_GUIInput;
+        // The text of the GUI label drawn last: a text field after it is known by it.
+        internal static string s_LastGUILabel;
 
         /// <summary>The fingers on the screen (Input.touches).</summary>
         public static Touch[] Touches { get; set; } = new Touch[0];

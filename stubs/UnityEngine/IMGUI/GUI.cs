@@ -9,12 +9,9 @@ namespace UnityEngine
 
         public static Color color { get; set; } = Color.white;
 
-        // The text of the label drawn last, by which the host knows the text field after it.
-        internal static string s_LastLabel;
-
         public static void Label(Rect position, string text)
         {
-            s_LastLabel = text;
+            Host.s_LastGUILabel = text;
         }
 
         public static bool Button(Rect position, string text)

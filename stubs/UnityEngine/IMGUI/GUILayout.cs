@@ -8,12 +8,12 @@ namespace UnityEngine
     {
         public static void Label(string text, params GUILayoutOption[] options)
         {
-            GUI.s_LastLabel = text;
+            Host.s_LastGUILabel = text;
         }
 
         public static void Label(GUIContent content, GUIStyle style, params GUILayoutOption[] options)
         {
-            GUI.s_LastLabel = content.text;
+            Host.s_LastGUILabel = content.text;
         }
 
         public static bool Button(string text, params GUILayoutOption[] options)
@@ -28,7 +28,7 @@ namespace UnityEngine
 
         public static string TextField(string text, params GUILayoutOption[] options)
         {
-            return Host.TakeGUIInput(EventType.KeyDown, GUI.s_LastLabel) ?? Host.TakeGUIInput(EventType.KeyDown, text) ?? text;
+            return Host.TakeGUIInput(EventType.KeyDown, Host.s_LastGUILabel) ?? Host.TakeGUIInput(EventType.KeyDown, text) ?? text;
         }
 
         public static bool Toggle(bool value, string text, params GUILayoutOption[] options)
