@@ -5,7 +5,6 @@ using allalor.screenmanager;
 using Allalor.Igloo.CheatManager;
 using CarcassonneUI.Cheats;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // The developers' cheat and debug panels, each run from the start to its effect.
