@@ -19,12 +19,6 @@ public class MainMenuScreen : BaseScreen
 
     int m_LoopIndex;
 
-    protected override void Awake()
-    {
-        base.Awake();
-        m_HudResumeGame.gameObject.AddComponent<CanvasGroup>();
-    }
-
     void Start()
     {
         Debug.Log("MainMenuScreen::Start");
