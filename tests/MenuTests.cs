@@ -78,6 +78,12 @@ public class MenuTests : ProgramTest
             Assert.Equal(tRow.Expansion == EGameVersion.River, Field<Slider>(tRow, "m_ActivationSlider").interactable);
             Assert.Equal(tRow.Expansion != EGameVersion.River, Field<Animator>(tRow, "m_ActivationAnimator").GetBool("Locked"));
         }
+        // A row's info: the expansion's popup, closed by its close button.
+        tRows.First(r => r.Expansion == EGameVersion.Abbot).OnInfoClick(true);
+        CreateGameExpansionInfoPopup tInfo = Shown<CreateGameExpansionInfoPopup>(EScreen.CreateGameExpansionInfoPopup);
+        Assert.Equal(new[] { "Abbot", "Adds the Abbot expansion to your games." }, new[] { tInfo.m_ExpNameText.text, tInfo.m_ExpDescText.text });
+        tInfo.OnCloseClick();
+        Assert.Null(Shown<CreateGameExpansionInfoPopup>(EScreen.CreateGameExpansionInfoPopup));
         Field<Slider>(tRows.First(r => r.Expansion == EGameVersion.River), "m_ActivationSlider").value = 1f;
         tExpansions.OnNextClick();
 
@@ -142,29 +148,52 @@ public class MenuTests : ProgramTest
     }
 
     [Fact]
+    public void SettingsChangeTheLanguageAndTheAnimationsAndBothComeBackAfterARestart()
+    {
+        Boot(300);
+        Options().OnSettingClick();
+        SettingScreen tSettings = Shown<SettingScreen>(EScreen.SettingScreen);
+        Assert.Equal(1f, tSettings.m_FullInGameAnimSlider.value);
+        // French: its text file does not ship, so the text is English.
+        tSettings.OnLanguageClick(1);
+        tSettings.OnFullInGameAnimValueChanged(0f);
+        tSettings.OnBackClick();
+        Shown<OptionScreen>(EScreen.OptionScreen).OnRuleClick();
+        Assert.Equal("Rules of the game", Shown<RulesScreen>(EScreen.RulesScreen).m_TabTitle.text);
+
+        Boot(300);
+        OptionScreen tOptions = Options();
+        tOptions.OnTwitterClick();
+        Assert.Contains("Application.OpenURL: https://social.example/twitter/fr" + Environment.NewLine, m_Out.ToString());
+        tOptions.OnRuleClick();
+        RulesScreen tRules = Shown<RulesScreen>(EScreen.RulesScreen);
+        Assert.Equal("Rules of the game", tRules.m_TabTitle.text);
+        tRules.OnCloseClick();
+        Shown<OptionScreen>(EScreen.OptionScreen).OnSettingClick();
+        Assert.Equal(0f, Shown<SettingScreen>(EScreen.SettingScreen).m_FullInGameAnimSlider.value);
+        Assert.DoesNotContain("File not found", m_Error.ToString());
+        AssertNoException();
+    }
+
+    [Fact]
     public void RulesAndTutorialsOpenTheRulesAndLoadTheTutorial()
     {
         Boot(300);
         Options().OnRulesNTutorialsClick();
-        BaseScreen tList = Shown<BaseScreen>(EScreen.RulesAndTutorialScreen);
-        // Rows as the list screen (a screen the code only names) would make them.
-        RulesNTutorialsElement tRiver = new GameObject("River").AddComponent<RulesNTutorialsElement>();
-        tRiver.transform.SetParent(tList.transform);
-        tRiver.SetElement(CarcaStoreDataManager.Instance.GetStoreItem(EGameVersion.River), EGameVersion.River);
-        RulesNTutorialsElement tBase = new GameObject("Base").AddComponent<RulesNTutorialsElement>();
-        tBase.transform.SetParent(tList.transform);
-        tBase.SetElement(new StoreItem() { TitleKey = "CARC_UI_RULES_TAB_MAINRULES" }, EGameVersion.Base);
-        Assert.False(tRiver.m_TutorialButton.gameObject.activeSelf);
-        Assert.True(tBase.m_TutorialButton.gameObject.activeSelf);
-        Assert.Equal("Rules of the game", tBase.m_ExpNameText.text);
+        // The base game's row, then one per store item.
+        RulesNTutorialsElement[] tRows = Rows();
+        Assert.Equal(new[] { "Rules of the game", "Abbot", "River", "Inns and Cathedrals", "Traders and Builders", "Princess and Dragon", "Winter", "Gingerbread", "Closed Garden" }, tRows.Select(r => r.m_ExpNameText.text));
+        Assert.Equal(new[] { true, false, false, true, true, false, false, false, false }, tRows.Select(r => r.m_TutorialButton.gameObject.activeSelf));
 
-        tBase.OnTutorialClick();
+        tRows[0].OnTutorialClick();
         GenericPopup tAsk = Shown<GenericPopup>(EScreen.GenericPopup);
         Assert.Equal("Play the tutorial for this expansion?", tAsk.m_Message.text);
         tAsk.OnNoClick();
         Assert.Equal(EScene.MenuScene.ToString(), SceneManager.GetActiveScene().name);
+        Shown<RulesAndTutorialScreen>(EScreen.RulesAndTutorialScreen).OnBackClick();
 
-        tRiver.OnRulesClick();
+        Shown<OptionScreen>(EScreen.OptionScreen).OnRulesNTutorialsClick();
+        Rows()[2].OnRulesClick();
         RulesScreen tRules = Shown<RulesScreen>(EScreen.RulesScreen);
         Assert.Equal("The River", tRules.m_TabTitle.text);
         Assert.False(ScreenManager.Instance.ScreenExist(EScreen.RulesAndTutorialScreen));
@@ -172,11 +201,20 @@ public class MenuTests : ProgramTest
         Assert.Null(Shown<RulesScreen>(EScreen.RulesScreen));
         AssertNoException();
 
-        tBase.OnTutorialClick();
+        // The rules close to no screen: from a new start, the base row's tutorial.
+        Boot(300);
+        Options().OnRulesNTutorialsClick();
+        Rows()[0].OnTutorialClick();
         Shown<GenericPopup>(EScreen.GenericPopup).OnYesClick();
         Assert.Equal(EGameVersion.Base, GameManager.Instance.CurrentTutorialGameVersion);
         Assert.Equal(EScene.TutoScene.ToString(), SceneManager.GetActiveScene().name);
         Assert.True(ScreenManager.Instance.ScreenExist(EScreen.LoadingScreen));
+    }
+
+    /// <summary>The rows the rules-and-tutorials screen built.</summary>
+    private static RulesNTutorialsElement[] Rows()
+    {
+        return Shown<RulesAndTutorialScreen>(EScreen.RulesAndTutorialScreen).m_ElementParent.GetComponentsInChildren<RulesNTutorialsElement>();
     }
 
     [Fact]

@@ -4,6 +4,7 @@ using System.Linq;
 using allalor.screenmanager;
 using Billing;
 using RentaBex.CrossPromo.Plugin.View;
+using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -57,7 +58,8 @@ public class StoreTests : ProgramTest
         Assert.IsType<StoreScreen>(ScreenManager.Instance.GetScreen(EScreen.StoreScreen));
         Assert.Equal("CARC_UI_STORE_ABBOT_TITLE could not be downloaded.", Popup().m_Message.text);
         Popup().OnOkClick();
-        Host.Run(2);
+        Assert.NotNull(Shown<MainMenuScreen>(EScreen.MainMenuScreen));
+        Assert.False(ScreenManager.Instance.ScreenExist(EScreen.StoreScreen));
         Assert.False(IglooSaveGameManager.Instance.DataIAPStore.IsBuy(EGameVersion.Abbot));
         Assert.False(File.Exists(Path.Combine(m_SaveFolder, "IAPStore.bin")));
     }
@@ -106,8 +108,9 @@ public class StoreTests : ProgramTest
         Boot(300);
         Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnOptionClick();
         Shown<OptionScreen>(EScreen.OptionScreen).OnLegalClick();
-        CreditsDataHandler tCredits = ScreenManager.Instance.GetScreen(EScreen.LegalScreen).GetComponent<CreditsDataHandler>();
-        Assert.Equal(4, tCredits.m_CreditsData.Count);
-        Assert.Equal("Development", LocalizationUtil.LocalizeString(ELocalizationSection.UI_HUD, tCredits.m_CreditsData[0].m_TextLoc));
+        LegalScreen tLegal = Shown<LegalScreen>(EScreen.LegalScreen);
+        Assert.Equal(new[] { "Development", "The development team", "Thanks", "Our players" }, tLegal.m_CreditsParent.GetComponentsInChildren<TextMeshProUGUI>().Select(t => t.text));
+        tLegal.OnBackClick();
+        Assert.NotNull(Shown<OptionScreen>(EScreen.OptionScreen));
     }
 }

@@ -2,10 +2,31 @@ using allalor.screenmanager;
 
 /// <summary>
 /// The store, opened on one expansion: it asks the store for that expansion's purchase. The answer
-/// goes to GameManager.BuyNewContentSucess or BuyNewContentFail.
+/// goes to GameManager.BuyNewContentSucess or BuyNewContentFail; once its popup is closed, the
+/// store goes back to the screen it was opened from.
 /// </summary>
 public class StoreScreen : BaseScreen
 {
+    /// <summary>
+    /// Listens before SetInfos asks, as the answer may come at once.
+    /// </summary>
+    protected override void Awake()
+    {
+        base.Awake();
+        MonoSingleton<GenericEventManager>.Instance.AddListener(EGlobalEvent.OnBuyNewContentSucess, ShowLastScreenAndCloseCurrent);
+        MonoSingleton<GenericEventManager>.Instance.AddListener(EGlobalEvent.OnBuyNewContentFail, ShowLastScreenAndCloseCurrent);
+    }
+
+    protected override void OnDestroy()
+    {
+        if (MonoSingleton<GenericEventManager>.IsInstantiated)
+        {
+            MonoSingleton<GenericEventManager>.Instance.RemoveListener(EGlobalEvent.OnBuyNewContentSucess, ShowLastScreenAndCloseCurrent);
+            MonoSingleton<GenericEventManager>.Instance.RemoveListener(EGlobalEvent.OnBuyNewContentFail, ShowLastScreenAndCloseCurrent);
+        }
+        base.OnDestroy();
+    }
+
     /// <summary>
     /// aInfos holds the expansion, then a flag (see NewDLCScreen.OnBuyClick).
     /// </summary>

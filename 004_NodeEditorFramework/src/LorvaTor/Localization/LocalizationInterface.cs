@@ -1,5 +1,6 @@
 using allalor.localization.driver;
 using allalor.localization.driver.loaders;
+using UnityEngine;
 
 namespace LorvaTor.Localization
 {
@@ -16,10 +17,15 @@ namespace LorvaTor.Localization
         /// <summary>
         /// Loads the text of the language chosen in the settings (DataSettings.m_Language): 1 is
         /// "fr", 3 is "de", every other index "en", as the settings' other per-language choices do.
+        /// A language whose text file does not ship shows the English text.
         /// </summary>
         public static void Initialize(int aLanguageIndex)
         {
             string tLanguage = aLanguageIndex == 1 ? "fr" : aLanguageIndex == 3 ? "de" : "en";
+            if (Resources.Load<TextAsset>(RESOURCE_FOLDER + "/" + tLanguage) == null)
+            {
+                tLanguage = "en";
+            }
             m_Driver = new LocalizationDriver(new UnityResourcesJsonLocalizationLoader(), RESOURCE_FOLDER, tLanguage);
             m_Driver.LoadSection(tLanguage, delegate(bool aLoaded) { });
         }
