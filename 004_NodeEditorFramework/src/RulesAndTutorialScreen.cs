@@ -14,6 +14,7 @@ public class RulesAndTutorialScreen : BaseScreen
     protected override void Awake()
     {
         base.Awake();
+        // The base game is no store item: its row bears the main rules' title.
         AddElement(new StoreItem() { TitleKey = "CARC_UI_RULES_TAB_MAINRULES" }, EGameVersion.Base);
         foreach (StoreItem tItem in MonoSingleton<CarcaStoreDataManager>.Instance.m_StoreItems)
         {
