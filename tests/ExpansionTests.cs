@@ -63,9 +63,14 @@ public class ExpansionTests : ProgramTest
         return tTile;
     }
 
+    /// <summary>
+    /// The result screen comes and counts each player's points up to ScoreSystem's totals.
+    /// </summary>
     static void AssertResultScreen()
     {
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.GetScreen(EScreen.ResultScreen) != null, 900));
+        Transform tRows = ((ResultScreen)ScreenManager.Instance.GetScreen(EScreen.ResultScreen)).ResultScreenPlayerContainer;
+        Assert.True(Host.RunUntil(() => tRows.childCount == 2 && Array.TrueForAll(tRows.GetComponentsInChildren<ResultScreenPlayer>(), r => r.m_PointsText.text == Game.ScoreSystem.GetPlayerTotalScore(r.Player).ToString()), 3000));
     }
 
     /// <summary>
@@ -99,7 +104,17 @@ public class ExpansionTests : ProgramTest
     static void PutMeeple(TileData aTile, CarcPlayer aOwner, EMeepleType aMeepleType, EMeepleSlotType aSlotType, int aRow = -1)
     {
         MeepleSlot tSlot = aTile.m_MeepleSlot.Find(s => s.MeepleSlotType == aSlotType && (aRow < 0 || s.m_AssociatedRegion.y == aRow));
-        Tile.PlaceMeeple(tSlot, new MeepleData(aOwner, aMeepleType, null), Game.Board);
+        Tile.PlaceMeeple(tSlot, NewMeeple(aOwner, aMeepleType), Game.Board);
+    }
+
+    /// <summary>
+    /// A meeple of aOwner with its piece (a pooled follower object).
+    /// </summary>
+    static MeepleData NewMeeple(CarcPlayer aOwner, EMeepleType aMeepleType)
+    {
+        MeepleData tMeeple = new MeepleData(aOwner, aMeepleType, GameManager.Instance.PoolCreatorGame.GetObject(EPooledObject.EMeepleFollower).GetComponent<Meeple>());
+        tMeeple.MeepleObject.Initialize(aOwner, true);
+        return tMeeple;
     }
 
     static TileData StartTile
@@ -173,7 +188,7 @@ public class ExpansionTests : ProgramTest
     /// <summary>
     /// The human closes the AI's castle with a wine tile and takes the wine (10 at the end for the
     /// most); puts a builder on its road and gets a second turn when it extends the road again; and
-    /// its pig in its field adds one a closed castle.
+    /// its pig in its field adds one a closed castle. The result screen counts the wine's 10 too.
     /// </summary>
     [Fact]
     public void GoodsBuilderAndPigOfTradersAndBuilders()
@@ -194,7 +209,7 @@ public class ExpansionTests : ProgramTest
         {
             TileData tRoad = Place("U", S - 2 + (int)tType % 2, S);
             MeepleSlot tSlot = tRoad.m_MeepleSlot.Find(s => s.MeepleSlotType == EMeepleSlotType.Field && Game.Board.BoardState.GetRootRegionByMeepleSlot(s) == tField.GetRootRegion());
-            Tile.PlaceMeeple(tSlot, new MeepleData(Human, tType, null), Game.Board);
+            Tile.PlaceMeeple(tSlot, NewMeeple(Human, tType), Game.Board);
         }
 
         HumanTurn(new BoardPosition(S + 1, S), EMeepleType.Builder, EMeepleSlotType.Road);
@@ -249,7 +264,7 @@ public class ExpansionTests : ProgramTest
 
     /// <summary>
     /// A garden takes only the abbot; the human's abbot in a garden scores it at the end like a
-    /// monastery.
+    /// monastery, on the result screen too.
     /// </summary>
     [Fact]
     public void AGardenTakesTheAbbotAndScoresLikeAMonastery()

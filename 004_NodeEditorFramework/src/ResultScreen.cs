@@ -43,11 +43,13 @@ public class ResultScreen : BaseScreen
 	//---------------------------------------------
 	public IEnumerator Initialize(Action aCallback)
 	{
-		// The screen's prefab parts: the player row, the header's text and a step per kind of feature.
+		// The screen's prefab parts: the player row, the header's text and a step per kind of feature
+		// and one for the trade goods.
 		ResultScreenPlayerPrefab.AddComponent<ResultScreenPlayer>();
 		HeaderTextLocalization.gameObject.AddComponent<TMPro.TextMeshProUGUI>();
 		ResultScreenHeaders = new ResultScreenHeaderInfo[] { new ResultScreenHeaderInfo() { RegionType = ERegion.Road, HeaderTextKey = "CARC_HUD_RESULT_ROADS" }, new ResultScreenHeaderInfo() { RegionType = ERegion.Castle, HeaderTextKey = "CARC_HUD_RESULT_CASTLES" },
-			new ResultScreenHeaderInfo() { RegionType = ERegion.Abbey, HeaderTextKey = "CARC_HUD_RESULT_MONASTERIES" }, new ResultScreenHeaderInfo() { RegionType = ERegion.Field, HeaderTextKey = "CARC_HUD_RESULT_FIELDS" } };
+			new ResultScreenHeaderInfo() { RegionType = ERegion.Abbey, HeaderTextKey = "CARC_HUD_RESULT_MONASTERIES" }, new ResultScreenHeaderInfo() { RegionType = ERegion.Garden, HeaderTextKey = "CARC_HUD_RESULT_GARDENS" },
+			new ResultScreenHeaderInfo() { RegionType = ERegion.Field, HeaderTextKey = "CARC_HUD_RESULT_FIELDS" }, new ResultScreenHeaderInfo() { IsResources = true, HeaderTextKey = "CARC_HUD_RESULT_TRADE_GOODS" } };
 		foreach (Transform child in ResultScreenPlayerContainer)
 		{
 			Destroy(child.gameObject);
