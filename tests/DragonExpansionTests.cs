@@ -219,13 +219,14 @@ public class DragonExpansionTests : ProgramTest
     }
 
     /// <summary>
-    /// Two humans: a ginger tile puts the ginger man in a castle; the next one scores the castle he
-    /// leaves (a point per tile for each follower) and moves him; his castle closing scores too.
+    /// Two humans: a ginger tile puts the ginger man in a castle, where a follower may still go; the
+    /// next ginger tile scores the castle he leaves (a point per tile for each follower) and moves
+    /// him; his castle closing scores too.
     /// </summary>
     [Fact]
     public void GingerManScoresTheCastleHeLeavesAndTheCastleThatCloses()
     {
-        StartGame(EGameVersion.Gingerbread, ECreatePlayerType.None, "GA", "GB", "U");
+        StartGame(EGameVersion.Gingerbread, ECreatePlayerType.None, "GA", "F", "GB", "U");
         int S = Board.TotalGameTiles;
         CarcPlayer tP0 = Player(0);
         CarcPlayer tP1 = Player(1);
@@ -239,25 +240,32 @@ public class DragonExpansionTests : ProgramTest
         Touch(Board.GetSlotObj(tLeft));
         EndTurn(tGinger);
         Assert.Same(tLeft, Board.m_Ginger.MeepleSlot);
-        Place("F", S - 1, S - 1, tP0, EMeepleSlotType.Castle);
 
-        // The next ginger tile: the castle of 2 tiles he leaves gives 2 for player 0's follower.
+        // Player 1 extends his castle and puts a follower in it.
+        TileData tTile = Board.CurrentTileData;
+        PutTile(S - 1, S - 1);
+        Game.HUD.OnPressMeepleBtn((int)EMeepleType.Follower);
+        Touch(Board.GetSlotObj(Slot(tTile, EMeepleSlotType.Castle)));
+        EndTurn(tTile);
+        Assert.Same(tP1, Slot(tTile, EMeepleSlotType.Castle).MeepleData.Owner);
+
+        // The next ginger tile: the castle of 2 tiles he leaves gives 2 for player 1's follower.
         tGinger = Board.CurrentTileData;
         PutTile(S, S - 2);
         Game.HUD.OnPressCheckBtn();
         Assert.True(Host.RunUntil(() => Board.GetSlotObj(tRight).activeSelf, 300));
-        Assert.Equal(2, Game.ScoreSystem.GetPlayerScoreType(tP0, EScoreType.Ginger));
+        Assert.Equal(2, Game.ScoreSystem.GetPlayerScoreType(tP1, EScoreType.Ginger));
         Touch(Board.GetSlotObj(tRight));
         EndTurn(tGinger);
         Assert.Same(tRight, Board.m_Ginger.MeepleSlot);
         Assert.Null(tLeft.MeepleData);
 
-        // His castle closes with player 1's follower in it: 4 for the castle, 2 for the ginger man.
-        Place("E", S + 1, S - 1, tP1, EMeepleSlotType.Castle);
-        Assert.Equal(4, Game.ScoreSystem.GetPlayerScoreType(tP1, EScoreType.Castle));
-        Assert.Equal(2, Game.ScoreSystem.GetPlayerScoreType(tP1, EScoreType.Ginger));
+        // His castle closes with player 0's follower in it: 4 for the castle, 2 for the ginger man.
+        Place("E", S + 1, S - 1, tP0, EMeepleSlotType.Castle);
+        Assert.Equal(4, Game.ScoreSystem.GetPlayerScoreType(tP0, EScoreType.Castle));
+        Assert.Equal(2, Game.ScoreSystem.GetPlayerScoreType(tP0, EScoreType.Ginger));
 
-        TileData tTile = Board.CurrentTileData;
+        tTile = Board.CurrentTileData;
         TileConnection tConnection = Board.GetNextTileAvailableConnections()[0];
         PutTile(tConnection.m_Pos.x, tConnection.m_Pos.y);
         EndTurn(tTile);

@@ -494,7 +494,8 @@ public class Tile : MonoBehaviour
     /// gets the field slots whose feature holds a follower of the current player (a pig's place),
     /// aNotSharedSlots the other slots whose feature holds one (a builder's place). With
     /// aIncludeOtherTiles (a portal's reach) a slot of a tile placed before is free when its feature
-    /// holds no meeple at all and is not complete.
+    /// holds no meeple at all and is not complete. The ginger man, a neutral figure, takes only the
+    /// slot he stands on.
     /// </summary>
     public static List<MeepleSlot> GetFreeMeepleSlot(TileData aTileData, Board aBoard, ref List<MeepleSlot> aSharedFieldSlots, ref List<MeepleSlot> aNotSharedSlots, bool aIncludeOtherTiles = false)
     {
@@ -514,7 +515,8 @@ public class Tile : MonoBehaviour
             {
                 continue;
             }
-            if (aIncludeOtherTiles ? tRegion._Meeples.Count == 0 && !tRegion.IsRegionClosed() : !tRegion._Meeples.Exists(m => m.MeepleSlot == null || m.MeepleSlot.TileDataRef != aTileData))
+            Predicate<MeepleData> tOccupant = m => m.MeepleType != EMeepleType.Ginger || m.MeepleSlot == tSlot;
+            if (aIncludeOtherTiles ? !tRegion._Meeples.Exists(tOccupant) && !tRegion.IsRegionClosed() : !tRegion._Meeples.Exists(m => tOccupant(m) && (m.MeepleSlot == null || m.MeepleSlot.TileDataRef != aTileData)))
             {
                 tFree.Add(tSlot);
             }
