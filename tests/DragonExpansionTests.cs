@@ -226,7 +226,7 @@ public class DragonExpansionTests : ProgramTest
     [Fact]
     public void GingerManScoresTheCastleHeLeavesAndTheCastleThatCloses()
     {
-        StartGame(EGameVersion.Gingerbread, ECreatePlayerType.None, "GA", "F", "GB", "U");
+        StartGame(EGameVersion.Gingerbread, ECreatePlayerType.None, "HA", "F", "HB", "U");
         int S = Board.TotalGameTiles;
         CarcPlayer tP0 = Player(0);
         CarcPlayer tP1 = Player(1);

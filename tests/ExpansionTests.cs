@@ -21,9 +21,10 @@ public class ExpansionTests : ProgramTest
 
     /// <summary>
     /// Boots, buys and adds the versions, seats a human (local id 1, first) and an easy AI (id 2), and
-    /// loads the game: with the named deck, or with the deck the game deals itself when none is named.
+    /// loads the game with the options: with the named deck, or with the deck the game deals itself
+    /// when none is named.
     /// </summary>
-    static void StartGame(EGameVersion[] aVersions, bool aFields, params string[] aDeck)
+    static void StartGame(EGameVersion[] aVersions, EGameOption[] aOptions, params string[] aDeck)
     {
         Boot();
         foreach (EGameVersion tVersion in aVersions)
@@ -35,7 +36,7 @@ public class ExpansionTests : ProgramTest
         {
             GameManager.Instance.Cheat_NbMaxTileInGame = 9;
         }
-        StartGame(new[] { ECreatePlayerType.None, ECreatePlayerType.AIEasy }, new[] { "Human", "AI" }, new[] { 1, 2 }, aDeck, aFields ? new[] { EGameOption.Fields } : new EGameOption[0]);
+        StartGame(new[] { ECreatePlayerType.None, ECreatePlayerType.AIEasy }, new[] { "Human", "AI" }, new[] { 1, 2 }, aDeck, aOptions);
     }
 
     /// <summary>
@@ -129,7 +130,7 @@ public class ExpansionTests : ProgramTest
     [Fact]
     public void TheAbbotIsTakenBackWithItsPoints()
     {
-        StartGame(new[] { EGameVersion.Abbot }, false, "B", "U", "E", "U");
+        StartGame(new[] { EGameVersion.Abbot }, new EGameOption[0], "B", "U", "E", "U");
         int S = Game.Board.TotalGameTiles;
         Assert.True(Human.HasMeepleTypeAvailable(EMeepleType.Abbot));
         TileData tMonastery = HumanTurn(new BoardPosition(S, S - 1), EMeepleType.Abbot, EMeepleSlotType.Abbey);
@@ -160,7 +161,7 @@ public class ExpansionTests : ProgramTest
     [Fact]
     public void InnsAndCathedralsDoubleWhenClosedAndScoreNothingOpen()
     {
-        StartGame(new[] { EGameVersion.InnsAndCathedrals }, false, "U", "B");
+        StartGame(new[] { EGameVersion.InnsAndCathedrals }, new EGameOption[0], "U", "B");
         Assert.True(Human.HasMeepleTypeAvailable(EMeepleType.BigFollower));
         int S = Game.Board.TotalGameTiles;
         PutMeeple(StartTile, Human, EMeepleType.Follower, EMeepleSlotType.Road);
@@ -193,7 +194,7 @@ public class ExpansionTests : ProgramTest
     [Fact]
     public void GoodsBuilderAndPigOfTradersAndBuilders()
     {
-        StartGame(new[] { EGameVersion.TradersAndBuilders }, true, "U", "B", "U", "E", "B");
+        StartGame(new[] { EGameVersion.TradersAndBuilders }, new[] { EGameOption.Fields }, "U", "B", "U", "E", "B");
         int S = Game.Board.TotalGameTiles;
         PutMeeple(StartTile, AI, EMeepleType.Follower, EMeepleSlotType.Castle);
         Place("TA", S, S + 1);
@@ -235,7 +236,7 @@ public class ExpansionTests : ProgramTest
     [Fact]
     public void TheRiverIsLaidFirstFromTheSpringToTheLake()
     {
-        StartGame(new[] { EGameVersion.River }, false);
+        StartGame(new[] { EGameVersion.River }, new EGameOption[0]);
         Assert.Equal("RA", StartTile.m_Name);
         List<int> tDeck = GameManager.Instance.GameInfo.CarcGameState.GetStartGameEvent().TileList;
         List<TileData> tTiles = TileManager.Instance.GameTiles;
@@ -269,7 +270,7 @@ public class ExpansionTests : ProgramTest
     [Fact]
     public void AGardenTakesTheAbbotAndScoresLikeAMonastery()
     {
-        StartGame(new[] { EGameVersion.ClosedGarden, EGameVersion.Abbot }, false, "GA", "U", "B");
+        StartGame(new[] { EGameVersion.ClosedGarden, EGameVersion.Abbot }, new EGameOption[0], "GA", "U", "B");
         int S = Game.Board.TotalGameTiles;
         Assert.True(Host.RunUntil(() => Game.Board.GetSelectionObj(new BoardPosition(S, S - 1)) != null, 60));
         Touch(Game.Board.GetSelectionObj(new BoardPosition(S, S - 1)));
@@ -288,5 +289,19 @@ public class ExpansionTests : ProgramTest
         AssertResultScreen();
         Assert.Equal(9 - tRegion.GetFreePositions().Count, Game.ScoreSystem.GetPlayerScoreType(Human, EScoreType.Abbey));
         Assert.Equal(EMeepleType.Abbot, tGarden.MeepleData.MeepleType);
+    }
+
+    /// <summary>
+    /// With the gardens and the gingerbread man both on, the tiles-left list counts each kind of tile
+    /// apart.
+    /// </summary>
+    [Fact]
+    public void TheTilesLeftListCountsTheGardenAndGingerTilesApart()
+    {
+        StartGame(new[] { EGameVersion.ClosedGarden, EGameVersion.Gingerbread }, new[] { EGameOption.TileRemainingList }, "U", "GA", "HA", "HB");
+        Game.HUD.OnPressShowPopupTilesLeft();
+        Host.Run(10);
+        TileRemaining[] tRows = Game.HUD.m_PopupTilesLeft.GetComponentsInChildren<TileRemaining>();
+        Assert.Equal(new[] { "GA 1/2", "HA 1/3", "HB 1/3" }, Array.ConvertAll(tRows, r => r.m_NameText.text + " " + r.m_CountText.text));
     }
 }
