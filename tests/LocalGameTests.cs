@@ -24,10 +24,15 @@ public class LocalGameTests : ProgramTest
         return TileManager.Instance.GameTiles.Find(t => t.m_Name == aName && !t.IsStartingTile && !Game.Board.PlayedTiles.Contains(t.m_Key) && t != Game.Board.CurrentTileData);
     }
 
+    /// <summary>
+    /// The deck is played out; in a unit test run that shows the fields from a bird's view, the first
+    /// confirmed tile turns both on, once.
+    /// </summary>
     [Fact]
     public void TwoHumansPlayTheDeckToTheResultScreen()
     {
         StartGame("E", "U", "V", "J", "B", "K", "E", "D");
+        UnitTestManager.Instance.UnitTestStarted = UnitTestManager.Instance.DisplayField = UnitTestManager.Instance.UseBirdView = true;
         int tTurns = 0;
         while (!Game.GameFlow.IsGameOver())
         {
@@ -42,6 +47,7 @@ public class LocalGameTests : ProgramTest
             }
             Game.HUD.OnPressCheckBtn();
             Host.Run(20);
+            Assert.True(Game.RegionViewerActive && GameManager.Instance.CamTarget.IsBirdView);
 
             Game.HUD.OnPressMeepleBtn((int)EMeepleType.Follower);
             MeepleSlot tSlot = tTile.m_MeepleSlot.Find(s => s.MeepleSlotType != EMeepleSlotType.Field && Board.GetSlotObj(s).activeSelf);

@@ -194,8 +194,8 @@ public class GameFlow
     }
 
     /// <summary>
-    /// The tile is put down where it is shown: it joins the board and its regions, then the agent
-    /// may place a meeple.
+    /// The tile is put down where it is shown: it joins the board and its regions (the game's first
+    /// tile after the start tile tells the HUD), then the agent may place a meeple.
     /// </summary>
     void EnterPlaceMeeple()
     {
@@ -204,6 +204,10 @@ public class GameFlow
         Tile.PlaceTile(tBoard.CurrentTileData, tBoard);
         tBoard.m_LastMeepleSlotPlaced = null;
         Game.HUD.OnPlaceTile();
+        if (tBoard.PlayedTiles.Count == 1)
+        {
+            Game.HUD.FirstTilePlaced();
+        }
         OnConfirmTilePlacement.SafeInvoke();
         if (!GameInfo.CarcGameState.ReplayStep(GAMEFLOW_STATE.PLACEMEEPLE))
             CurrentAgent.EnterPlaceMeeple();
