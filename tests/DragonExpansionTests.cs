@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using allalor.carcassonne.input;
 using allalor.screenmanager;
 using Billing;
+using NodeEditorFramework;
+using NodeEditorFramework.IO;
+using NodeEditorFramework.Standard;
 using UnityEngine;
 using Xunit;
 
@@ -288,13 +291,25 @@ public class DragonExpansionTests : ProgramTest
     }
 
     /// <summary>
-    /// Two AI players play a short princess and dragon game to the result screen.
+    /// Two AI players, whose graph (the medium one, read as the game reads its graphs, with an
+    /// EvaluateDistanceFromDragon node first) weighs their pieces against the dragon, play a short
+    /// princess and dragon game past the volcano to the result screen.
     /// </summary>
     [Fact]
     public void AIPlayersPlayAPrincessAndDragonGame()
     {
-        StartGame(EGameVersion.PrincessAndDragon, ECreatePlayerType.AIMedium, "VA", "B", "DA", "QB", "PA", "DB");
+        Boot();
+        BillingService.RecordPurchase(EGameVersion.PrincessAndDragon.ToString());
+        GameManager.Instance.GameInfo.AddExpansion(EGameVersion.PrincessAndDragon);
+        LoadGame(new[] { ECreatePlayerType.AIMedium, ECreatePlayerType.AIMedium }, new[] { "Player 0", "Player 1" }, new[] { 0, 1 }, new[] { "VA", "B", "DA", "QB", "PA", "DB" });
+        Assert.True(Host.RunUntil(() => Game != null && Game.AICanvasByType.Length > 0, 300));
+        Assert.False(Game.GameStarted);
+        string tDragonNode = "{\"type\":\"NodeEditorFramework.Standard.AIFuzzyNode\",\"name\":\"Dragon\",\"inputs\":[{\"name\":\"In\",\"type\":\"AIFlow\",\"side\":4}],\"outputs\":[{\"name\":\"Out\",\"type\":\"AIFlow\",\"side\":2}],"
+            + "\"fields\":{\"AIFuzzyNodeType\":\"EvaluateDistanceFromDragon\",\"LowPeak\":0,\"MidPeak\":1,\"HighPeak\":2,\"LowRule\":\"Desirable\",\"MidRule\":\"None\",\"HighRule\":\"Undesirable\",\"weight\":1},\"rect\":[0,0,250,150]}";
+        string tGraph = Resources.Load<TextAsset>("AICanvas/Level1_0").text.Replace("],\"connections\":[[0,0,1,0]", "," + tDragonNode + "],\"connections\":[[0,0,5,0],[5,0,1,0]");
+        Game.AICanvasByType[(int)EAILevel.Medium].AiCanvas[0] = (AICanvas)JSONImportExport.ImportData(tGraph);
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.GetScreen(EScreen.ResultScreen) != null, 6000));
         Assert.NotNull(Board.m_Dragon);
+        Assert.Contains(Game.AICanvas.nodes, n => n is AIFuzzyNode && ((AIFuzzyNode)n).AIFuzzyNodeType == EAIFuzzyNodeType.EvaluateDistanceFromDragon);
     }
 }

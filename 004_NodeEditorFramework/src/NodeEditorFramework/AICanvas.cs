@@ -81,7 +81,7 @@ namespace NodeEditorFramework
                     m_OwnedBefore.Add(tRegion.GUID);
                 }
             }
-            FillBoardData(BoardDataBefore, tRoots, new List<Region>(), new List<Region>());
+            FillBoardData(BoardDataBefore, tRoots, new List<Region>(), new List<Region>(), null);
             yield break;
         }
 
@@ -103,10 +103,10 @@ namespace NodeEditorFramework
             NewlyExpendedRoadRegion = tTileRegions.FindAll(r => r is RoadRegion && r.GetNbTiles() > 1 && !r.IsRegionClosed());
             NewlyClosedRoadRegion = ClosedRegionsByAction.FindAll(r => r is RoadRegion);
             NewlyClosedCastleRegion = ClosedRegionsByAction.FindAll(r => r is CastleRegion).ConvertAll(r => (CastleRegion)r);
-            InfoAttack.Clear();
 
             BoardDataByAction = new AiBoardData();
-            FillBoardData(BoardDataByAction, AllRootRegions, ClosedRegionsByAction, tTileRegions);
+            FillBoardData(BoardDataByAction, AllRootRegions, ClosedRegionsByAction, tTileRegions, aAction);
+            FillInfoAttack();
 
             AIGraphNode tNode = m_StartNode;
             while (tNode != null && !tNode.IsEndNode)
@@ -159,9 +159,11 @@ namespace NodeEditorFramework
         /// Points (scores so far plus what aClosed gives its owners), potential points (plus the
         /// expected worth of the open regions each player owns), chances to close, tiles needed to
         /// close, meeples in regions that cannot close, the worth of the unclaimed regions of the
-        /// tile's aTileRegions, and each opponent's weight by the AI's score.
+        /// tile's aTileRegions, each opponent's weight by the AI's score, the attack anchors of the fields
+        /// that hold meeples (each adds to its owners' chance the share of the tiles left that fit its
+        /// cell) and each player's pieces against the dragon after aAction (none: before the turn).
         /// </summary>
-        void FillBoardData(AiBoardData aData, List<Region> aRoots, List<Region> aClosed, List<Region> aTileRegions)
+        void FillBoardData(AiBoardData aData, List<Region> aRoots, List<Region> aClosed, List<Region> aTileRegions, AIPossibleAction aAction)
         {
             ScoreSystem tScores = MonoSingleton<GameManager>.Instance.Game.ScoreSystem;
             bool tFields = MonoSingleton<GameManager>.Instance.GameInfo.IsOptionEnabled(EGameOption.Fields);
@@ -203,10 +205,18 @@ namespace NodeEditorFramework
                         aData.UnOccupidePotentiel += tRegion.PotentielScore * tChance;
                     }
                 }
+                float tAnchorChance = 0f;
+                if (tRegion is FieldRegion && tRegion._Meeples.Count > 0)
+                {
+                    tRegion.UpdateAllAttackAnchor();
+                    aData._AttackAncoreChancebyRegion[tRegion] = new List<AttackAnchor>(tRegion.AllCurrentAttackAnchor);
+                    tRegion.AllCurrentAttackAnchor.ForEach(a => tAnchorChance += (float)a.fittingTileToAttackCount / Mathf.Max(1, Board.TileLeftCount));
+                }
                 foreach (CarcPlayer tOwner in new List<CarcPlayer>(tRegion.GetRegionOwners()))
                 {
                     tPotential[tOwner] += tWorth;
                     tOpenEdges[tOwner] += tTilesToClose;
+                    aData.AddAttackAncoreChance(tOwner, tAnchorChance);
                 }
                 if (!(tRegion is FieldRegion) && tChance <= VariableGlobal.MinChanceToCloseValide)
                 {
@@ -243,6 +253,82 @@ namespace NodeEditorFramework
                 else
                 {
                     aData._WeightLoosersScoreByPlayer[tPlayer] = 0.75f;
+                }
+            }
+            FillMeeplesValueVsDragonPos(aData, aRoots, aAction);
+        }
+
+        /// <summary>
+        /// Each player's pieces in the open features weighed by their nearness to the dragon (on
+        /// aAction's volcano, else where it stands), each counting 1 / (1 + its distance in tiles) as
+        /// the dragon takes pieces one by one; 0 with no dragon.
+        /// </summary>
+        void FillMeeplesValueVsDragonPos(AiBoardData aData, List<Region> aRoots, AIPossibleAction aAction)
+        {
+            BoardPosition tDragon = Board.m_Dragon != null && Board.m_Dragon.MeepleSlot != null ? Board.m_Dragon.MeepleSlot.TileDataRef.Position : null;
+            if (aAction != null && m_PlacedTile.SpecialTileType == ETileSpecialType.Volcano)
+            {
+                tDragon = aAction.Position;
+            }
+            foreach (CarcPlayer tPlayer in m_Players)
+            {
+                aData.MeeplesValueVsDragonPos[tPlayer] = 0f;
+            }
+            if (tDragon == null)
+            {
+                return;
+            }
+            foreach (Region tRegion in aRoots)
+            {
+                foreach (MeepleData tMeeple in tRegion._Meeples)
+                {
+                    if (tRegion.IsRegionClosed() || tMeeple.Owner == null || tMeeple.MeepleSlot == null)
+                    {
+                        continue;
+                    }
+                    // The action's tile is a copy: its slots are the drawn tile's, which is not on the board.
+                    TileData tTile = tMeeple.MeepleSlot.TileDataRef;
+                    BoardPosition tAt = aAction != null && tTile.m_Key == aAction.TileKey ? aAction.Position : tTile.Position;
+                    aData.MeeplesValueVsDragonPos[tMeeple.Owner] += 1f / (1 + TileData.Distance(tAt, tDragon));
+                }
+            }
+        }
+
+        /// <summary>
+        /// The attacks the board after the action offers: each free position that open features of one
+        /// kind holding meeples reach from two sides or more (a tile there could join them), with what
+        /// joining them gives each player and how many tiles left fit there.
+        /// </summary>
+        void FillInfoAttack()
+        {
+            InfoAttack.Clear();
+            bool tFields = MonoSingleton<GameManager>.Instance.GameInfo.IsOptionEnabled(EGameOption.Fields);
+            Dictionary<BoardPosition, List<Region>> tReaching = new Dictionary<BoardPosition, List<Region>>();
+            foreach (Region tRegion in AllRootRegions)
+            {
+                if (!(tRegion is MergeableRegion) || tRegion._Meeples.Count == 0 || tRegion.IsRegionClosed() || (tRegion is FieldRegion && !tFields))
+                {
+                    continue;
+                }
+                foreach (BoardPosition tPosition in tRegion.GetFreePositions())
+                {
+                    if (!tReaching.ContainsKey(tPosition))
+                    {
+                        tReaching[tPosition] = new List<Region>();
+                    }
+                    tReaching[tPosition].Add(tRegion);
+                }
+            }
+            foreach (KeyValuePair<BoardPosition, List<Region>> tPair in tReaching)
+            {
+                foreach (Region tRegion in tPair.Value)
+                {
+                    WarZone tZone = new WarZone() { ChanceToMerge = 1f, ImpliquadeRootRegion = tPair.Value.FindAll(r => r.RegionType == tRegion.RegionType) };
+                    if (tZone.ImpliquadeRootRegion.Count > 1 && tZone.ImpliquadeRootRegion[0] == tRegion)
+                    {
+                        tZone.CompilePotentielGain();
+                        InfoAttack.Add(new AttackInfo() { ScoreGainByPlayer = tZone.PointGainByPlayer, NumberOfTilesMatchingToAttack = Board.GetPossibleTilesCount(tPair.Key) });
+                    }
                 }
             }
         }
