@@ -21,9 +21,10 @@ public class ExpansionTests : ProgramTest
 
     /// <summary>
     /// Boots, buys and adds the versions, seats a human (local id 1, first) and an easy AI (id 2), and
-    /// loads the game: with the named deck, or with the deck the game deals itself when none is named.
+    /// loads the game with the options: with the named deck, or with the deck the game deals itself
+    /// when none is named.
     /// </summary>
-    static void StartGame(EGameVersion[] aVersions, bool aFields, params string[] aDeck)
+    static void StartGame(EGameVersion[] aVersions, EGameOption[] aOptions, params string[] aDeck)
     {
         Boot();
         foreach (EGameVersion tVersion in aVersions)
@@ -35,7 +36,7 @@ public class ExpansionTests : ProgramTest
         {
             GameManager.Instance.Cheat_NbMaxTileInGame = 9;
         }
-        StartGame(new[] { ECreatePlayerType.None, ECreatePlayerType.AIEasy }, new[] { "Human", "AI" }, new[] { 1, 2 }, aDeck, aFields ? new[] { EGameOption.Fields } : new EGameOption[0]);
+        StartGame(new[] { ECreatePlayerType.None, ECreatePlayerType.AIEasy }, new[] { "Human", "AI" }, new[] { 1, 2 }, aDeck, aOptions);
     }
 
     /// <summary>
@@ -63,9 +64,14 @@ public class ExpansionTests : ProgramTest
         return tTile;
     }
 
+    /// <summary>
+    /// The result screen comes and counts each player's points up to ScoreSystem's totals.
+    /// </summary>
     static void AssertResultScreen()
     {
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.GetScreen(EScreen.ResultScreen) != null, 900));
+        Transform tRows = ((ResultScreen)ScreenManager.Instance.GetScreen(EScreen.ResultScreen)).ResultScreenPlayerContainer;
+        Assert.True(Host.RunUntil(() => tRows.childCount == 2 && Array.TrueForAll(tRows.GetComponentsInChildren<ResultScreenPlayer>(), r => r.m_PointsText.text == Game.ScoreSystem.GetPlayerTotalScore(r.Player).ToString()), 3000));
     }
 
     /// <summary>
@@ -99,7 +105,17 @@ public class ExpansionTests : ProgramTest
     static void PutMeeple(TileData aTile, CarcPlayer aOwner, EMeepleType aMeepleType, EMeepleSlotType aSlotType, int aRow = -1)
     {
         MeepleSlot tSlot = aTile.m_MeepleSlot.Find(s => s.MeepleSlotType == aSlotType && (aRow < 0 || s.m_AssociatedRegion.y == aRow));
-        Tile.PlaceMeeple(tSlot, new MeepleData(aOwner, aMeepleType, null), Game.Board);
+        Tile.PlaceMeeple(tSlot, NewMeeple(aOwner, aMeepleType), Game.Board);
+    }
+
+    /// <summary>
+    /// A meeple of aOwner with its piece (a pooled follower object).
+    /// </summary>
+    static MeepleData NewMeeple(CarcPlayer aOwner, EMeepleType aMeepleType)
+    {
+        MeepleData tMeeple = new MeepleData(aOwner, aMeepleType, GameManager.Instance.PoolCreatorGame.GetObject(EPooledObject.EMeepleFollower).GetComponent<Meeple>());
+        tMeeple.MeepleObject.Initialize(aOwner, true);
+        return tMeeple;
     }
 
     static TileData StartTile
@@ -114,7 +130,7 @@ public class ExpansionTests : ProgramTest
     [Fact]
     public void TheAbbotIsTakenBackWithItsPoints()
     {
-        StartGame(new[] { EGameVersion.Abbot }, false, "B", "U", "E", "U");
+        StartGame(new[] { EGameVersion.Abbot }, new EGameOption[0], "B", "U", "E", "U");
         int S = Game.Board.TotalGameTiles;
         Assert.True(Human.HasMeepleTypeAvailable(EMeepleType.Abbot));
         TileData tMonastery = HumanTurn(new BoardPosition(S, S - 1), EMeepleType.Abbot, EMeepleSlotType.Abbey);
@@ -145,7 +161,7 @@ public class ExpansionTests : ProgramTest
     [Fact]
     public void InnsAndCathedralsDoubleWhenClosedAndScoreNothingOpen()
     {
-        StartGame(new[] { EGameVersion.InnsAndCathedrals }, false, "U", "B");
+        StartGame(new[] { EGameVersion.InnsAndCathedrals }, new EGameOption[0], "U", "B");
         Assert.True(Human.HasMeepleTypeAvailable(EMeepleType.BigFollower));
         int S = Game.Board.TotalGameTiles;
         PutMeeple(StartTile, Human, EMeepleType.Follower, EMeepleSlotType.Road);
@@ -173,12 +189,12 @@ public class ExpansionTests : ProgramTest
     /// <summary>
     /// The human closes the AI's castle with a wine tile and takes the wine (10 at the end for the
     /// most); puts a builder on its road and gets a second turn when it extends the road again; and
-    /// its pig in its field adds one a closed castle.
+    /// its pig in its field adds one a closed castle. The result screen counts the wine's 10 too.
     /// </summary>
     [Fact]
     public void GoodsBuilderAndPigOfTradersAndBuilders()
     {
-        StartGame(new[] { EGameVersion.TradersAndBuilders }, true, "U", "B", "U", "E", "B");
+        StartGame(new[] { EGameVersion.TradersAndBuilders }, new[] { EGameOption.Fields }, "U", "B", "U", "E", "B");
         int S = Game.Board.TotalGameTiles;
         PutMeeple(StartTile, AI, EMeepleType.Follower, EMeepleSlotType.Castle);
         Place("TA", S, S + 1);
@@ -194,7 +210,7 @@ public class ExpansionTests : ProgramTest
         {
             TileData tRoad = Place("U", S - 2 + (int)tType % 2, S);
             MeepleSlot tSlot = tRoad.m_MeepleSlot.Find(s => s.MeepleSlotType == EMeepleSlotType.Field && Game.Board.BoardState.GetRootRegionByMeepleSlot(s) == tField.GetRootRegion());
-            Tile.PlaceMeeple(tSlot, new MeepleData(Human, tType, null), Game.Board);
+            Tile.PlaceMeeple(tSlot, NewMeeple(Human, tType), Game.Board);
         }
 
         HumanTurn(new BoardPosition(S + 1, S), EMeepleType.Builder, EMeepleSlotType.Road);
@@ -220,7 +236,7 @@ public class ExpansionTests : ProgramTest
     [Fact]
     public void TheRiverIsLaidFirstFromTheSpringToTheLake()
     {
-        StartGame(new[] { EGameVersion.River }, false);
+        StartGame(new[] { EGameVersion.River }, new EGameOption[0]);
         Assert.Equal("RA", StartTile.m_Name);
         List<int> tDeck = GameManager.Instance.GameInfo.CarcGameState.GetStartGameEvent().TileList;
         List<TileData> tTiles = TileManager.Instance.GameTiles;
@@ -249,12 +265,12 @@ public class ExpansionTests : ProgramTest
 
     /// <summary>
     /// A garden takes only the abbot; the human's abbot in a garden scores it at the end like a
-    /// monastery.
+    /// monastery, on the result screen too.
     /// </summary>
     [Fact]
     public void AGardenTakesTheAbbotAndScoresLikeAMonastery()
     {
-        StartGame(new[] { EGameVersion.ClosedGarden, EGameVersion.Abbot }, false, "GA", "U", "B");
+        StartGame(new[] { EGameVersion.ClosedGarden, EGameVersion.Abbot }, new EGameOption[0], "GA", "U", "B");
         int S = Game.Board.TotalGameTiles;
         Assert.True(Host.RunUntil(() => Game.Board.GetSelectionObj(new BoardPosition(S, S - 1)) != null, 60));
         Touch(Game.Board.GetSelectionObj(new BoardPosition(S, S - 1)));
@@ -273,5 +289,19 @@ public class ExpansionTests : ProgramTest
         AssertResultScreen();
         Assert.Equal(9 - tRegion.GetFreePositions().Count, Game.ScoreSystem.GetPlayerScoreType(Human, EScoreType.Abbey));
         Assert.Equal(EMeepleType.Abbot, tGarden.MeepleData.MeepleType);
+    }
+
+    /// <summary>
+    /// With the gardens and the gingerbread man both on, the tiles-left list counts each kind of tile
+    /// apart.
+    /// </summary>
+    [Fact]
+    public void TheTilesLeftListCountsTheGardenAndGingerTilesApart()
+    {
+        StartGame(new[] { EGameVersion.ClosedGarden, EGameVersion.Gingerbread }, new[] { EGameOption.TileRemainingList }, "U", "GA", "HA", "HB");
+        Game.HUD.OnPressShowPopupTilesLeft();
+        Host.Run(10);
+        TileRemaining[] tRows = Game.HUD.m_PopupTilesLeft.GetComponentsInChildren<TileRemaining>();
+        Assert.Equal(new[] { "GA 1/2", "HA 1/3", "HB 1/3" }, Array.ConvertAll(tRows, r => r.m_NameText.text + " " + r.m_CountText.text));
     }
 }
