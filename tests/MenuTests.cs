@@ -86,7 +86,7 @@ public class MenuTests : ProgramTest
         Shown<ExpansionSelectionScreen>(EScreen.ExpansionSelectionScreen).OnNextClick();
         Assert.True(GameInfo.GameVersions.HasFlag(EGameVersion.River));
         GameplayOptionsScreen tOptions = Shown<GameplayOptionsScreen>(EScreen.GameplayOptionsScreen);
-        tOptions.OnDeadTileOptionValueChanged(1f);
+        Field<Slider>(tOptions, "m_DeadTileOptionSlider").value = 1f;
         tOptions.OnNextClick();
         Shown<GameOverviewScreen>(EScreen.GameOverviewScreen).OnNextClick();
 
@@ -109,8 +109,17 @@ public class MenuTests : ProgramTest
         Assert.True(IglooSaveGameManager.Instance.DataGamePrefs.m_DeadTileActivated);
         NewLocalGame().OnNextClick();
         Assert.Equal(new[] { ECreatePlayerType.None, ECreatePlayerType.AIHard }, GameInfo.PlayersBySlotIndex.OrderBy(p => p.Key).Select(p => p.Value.CreatedPlayerType));
-        Shown<ExpansionSelectionScreen>(EScreen.ExpansionSelectionScreen);
+        Shown<ExpansionSelectionScreen>(EScreen.ExpansionSelectionScreen).OnNextClick();
         Assert.Equal((1 << (int)EGameVersion.Base) | (1 << (int)EGameVersion.River), GameInfo.GameVersions.FlagValue);
+        // The saved options come back, and the switches (dead tiles, fields, tiles left) follow the
+        // game info after Previous and Next.
+        Func<string> tSwitches = () => string.Concat(new[] { "m_DeadTileOptionSlider", "m_WithFieldOptionSlider", "m_RemainingTilesOptionSlider" }.Select(n => Field<Slider>(Shown<GameplayOptionsScreen>(EScreen.GameplayOptionsScreen), n).value))
+            + "/" + string.Concat(new[] { EGameOption.DeadTile, EGameOption.Fields, EGameOption.TileRemainingList }.Select(o => GameInfo.IsOptionEnabled(o) ? 1 : 0));
+        Assert.Equal("100/100", tSwitches());
+        Field<Slider>(Shown<GameplayOptionsScreen>(EScreen.GameplayOptionsScreen), "m_RemainingTilesOptionSlider").value = 1f;
+        Shown<GameplayOptionsScreen>(EScreen.GameplayOptionsScreen).OnPreviousClick();
+        Shown<ExpansionSelectionScreen>(EScreen.ExpansionSelectionScreen).OnNextClick();
+        Assert.Equal("101/101", tSwitches());
         AssertNoException();
     }
 

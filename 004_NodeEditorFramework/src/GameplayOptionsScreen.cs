@@ -16,6 +16,14 @@ public class GameplayOptionsScreen : GameCreationBaseScreen
 	private Slider m_RemainingTilesOptionSlider;
 	[SerializeField]
 	private Vector3 m_ToolTipOffset;
+	protected override void Awake()
+	{
+		base.Awake();
+		// The prefab wires each switch to its handler, as the expansion rows wire theirs.
+		m_WithFieldOptionSlider.onValueChanged.AddListener(OnWithFieldOptionValueChanged);
+		m_DeadTileOptionSlider.onValueChanged.AddListener(OnDeadTileOptionValueChanged);
+		m_RemainingTilesOptionSlider.onValueChanged.AddListener(OnRemaningTileOptionValueChanged);
+	}
 	protected override void Start()
 	{
 		base.Start();
@@ -90,11 +98,11 @@ public class GameplayOptionsScreen : GameCreationBaseScreen
 	protected override void LoadGamePrefs()
 	{
 		base.LoadGamePrefs();
-		// A slider is set on only when the option is enabled in the game info and the saved
-		// preference is also on; either one off leaves it at 0.
-		m_WithFieldOptionSlider.value = ((MonoSingleton<GameManager>.Instance.GameInfo.IsOptionEnabled(EGameOption.Fields) && MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs.m_FieldsActivated) ? 1f : 0f);
-		m_DeadTileOptionSlider.value = ((MonoSingleton<GameManager>.Instance.GameInfo.IsOptionEnabled(EGameOption.DeadTile) && MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs.m_DeadTileActivated) ? 1f : 0f);
-		m_RemainingTilesOptionSlider.value = ((MonoSingleton<GameManager>.Instance.GameInfo.IsOptionEnabled(EGameOption.TileRemainingList) && MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs.m_RemainingTileListActivated) ? 1f : 0f);
+		// A slider shows what the game info holds: the saved options, put there when the setup
+		// starts, or the user's choice since.
+		m_WithFieldOptionSlider.value = (MonoSingleton<GameManager>.Instance.GameInfo.IsOptionEnabled(EGameOption.Fields) ? 1f : 0f);
+		m_DeadTileOptionSlider.value = (MonoSingleton<GameManager>.Instance.GameInfo.IsOptionEnabled(EGameOption.DeadTile) ? 1f : 0f);
+		m_RemainingTilesOptionSlider.value = (MonoSingleton<GameManager>.Instance.GameInfo.IsOptionEnabled(EGameOption.TileRemainingList) ? 1f : 0f);
 	}
 	protected override void SaveGamePrefs()
 	{

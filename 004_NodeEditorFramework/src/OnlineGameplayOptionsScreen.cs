@@ -92,8 +92,8 @@ public class OnlineGameplayOptionsScreen : GameCreationBaseScreen
 
         m_SliderValueChangedWithBtn = false;
         // The saved duration is in seconds, matching the (int)TotalSeconds written in
-        // SaveGamePrefs.
-        m_CurrentTimeSpan = TimeSpan.FromSeconds(MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs.m_OnlineGameDuration);
+        // SaveGamePrefs; with none saved the game length starts at the first step.
+        m_CurrentTimeSpan = MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs.m_OnlineGameDuration > 0 ? TimeSpan.FromSeconds(MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs.m_OnlineGameDuration) : TimeSpan.FromMilliseconds(m_GameClockInterval[0]);
         UpdateSlider();
 
         // Private games always start with auto-play off and locked, whatever the saved preference

@@ -32,6 +32,17 @@ public class PlayerSelectionScreen : GameCreationBaseScreen
         m_PlayerSelection.Initialize(m_InitInfo.IsOnlineGame, m_InitInfo.IsPrivateGame, true);
     }
 
+    // ------------------------------------
+    protected override void LoadGamePrefs()
+    {
+        base.LoadGamePrefs();
+
+        // The setup starts with the saved game options in the game info, where the options screen
+        // shows them from.
+        GamePrefsData tPrefs = MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs;
+        GameManager.Instance.GameInfo.SetOption((tPrefs.m_DeadTileActivated ? 1 << (int)EGameOption.DeadTile : 0) | (tPrefs.m_FieldsActivated ? 1 << (int)EGameOption.Fields : 0) | (tPrefs.m_RemainingTileListActivated ? 1 << (int)EGameOption.TileRemainingList : 0));
+    }
+
     // ----------------------------------------------------------
     protected override void OnDestroy()
     {
