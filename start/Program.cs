@@ -100,5 +100,10 @@ public static class Program
         tSlotObj.m_Mesh = new MeshRenderer[] { tMesh };
         typeof(MeepleSlotObj).GetField("m_Materials", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tSlotObj, Array.ConvertAll(Enum.GetNames(typeof(EMeepleType)), n => new Material(tMesh.material)));
         tGameManager.PoolCreatorGame.m_Pools.Add(new PoolCreator.PoolEntry { m_Type = EPooledObject.EMeepleSlot, m_Prefab = tMark });
+        // The chat row the menu pool copies.
+        GameObject tChatRow = new GameObject("ChatEntry", typeof(ChatMessage));
+        tChatRow.SetActive(false);
+        tChatRow.transform.SetParent(tGameManager.PoolCreatorMenu.transform);
+        tGameManager.PoolCreatorMenu.m_Pools.Add(new PoolCreator.PoolEntry { m_Type = EPooledObject.EChatEntry, m_Prefab = tChatRow });
     }
 }

@@ -115,6 +115,12 @@ public class AchievementTests : ProgramTest
         Assert.Equal(AchievementManager.Instance.GetData(AchievementList.UNDER_CONSTRUCTION).m_Goal, Counters.GetAchievementGoal(AchievementList.UNDER_CONSTRUCTION));
         List<string> tAwards = DowServer.Instance.GetAwards(AsmodeeManager.Instance.DowManager.GetMyPlayer().w_w_w_id);
         Assert.Equal(1, tAwards.FindAll(t => t == AchievementList.UNDER_CONSTRUCTION.ToString()).Count);
+
+        // After a restart the server still holds the award: it is not notified again.
+        Boot(900, () => AchievementManager.Instance.mIsAchievementReady);
+        Host.Run(10);
+        Assert.True(AchievementManager.Instance.GetData(AchievementList.UNDER_CONSTRUCTION).IsDone);
+        Assert.Null(ScreenManager.Instance.GetScreen(EScreen.AchievementUnlockedNotification));
     }
 
     [Fact]

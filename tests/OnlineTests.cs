@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using allalor.screenmanager;
 using com.zenmerix.async;
 using RentaBex.WelviNor.Allalor.Domain.GameState.Events;
@@ -24,14 +25,17 @@ public class OnlineTests : ProgramTest
 
     /// <summary>
     /// From the main menu, after a game with friends left at its first screen, the program sets up
-    /// a public game (players, expansions, options, online options with a karma level, overview)
-    /// and waits in the lobby; Bob takes the second seat, the lobby fills, the host (the program,
-    /// seat 1) sends the start and the countdown loads the game.
+    /// a public game (players, expansions, options, online options with a karma level and the
+    /// first game length, overview) and waits in the lobby, which lists its friend Bob; Bob takes
+    /// the second seat, the lobby fills, the host (the program, seat 1) sends the start and the
+    /// countdown loads the game.
     /// </summary>
     static DowManager MeetAndStart()
     {
         Boot();
         GameManager.Instance.Cheat_NbMaxTileInGame = 3;
+        DowManager tBob = new DowManager("Bob");
+        DowServer.Instance.AddBuddies(Me.GetMyPlayer().name, "Bob");
         Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnOnlineGameClick();
         Shown<MultiplayerMenuScreen>(EScreen.MultiplayerMenuScreen).OnPrivateGameClick();
         Shown<PlayerSelectionScreen>(EScreen.PlayerSelectionScreen).OnPreviousClick();
@@ -41,18 +45,20 @@ public class OnlineTests : ProgramTest
         Shown<ExpansionSelectionScreen>(EScreen.ExpansionSelectionScreen).OnNextClick();
         Shown<GameplayOptionsScreen>(EScreen.GameplayOptionsScreen).OnNextClick();
         OnlineGameplayOptionsScreen tOptions = Shown<OnlineGameplayOptionsScreen>(EScreen.OnlineGameplayOptionsScreen);
+        Assert.Equal("5m", Field<TMPro.TextMeshProUGUI>(tOptions, "m_DurationText").text);
         tOptions.OnKarmaClick();
         tOptions.OnNextClick();
         Assert.Equal(1, IglooSaveGameManager.Instance.DataGamePrefs.m_OnlineKarmaLevel);
         Shown<GameOverviewScreen>(EScreen.GameOverviewScreen).OnNextClick();
-        Assert.NotNull(Shown<MatchmakingLobbyScreen>(EScreen.MatchmakingLobbyScreen));
-        DowManager tBob = new DowManager("Bob");
+        MatchmakingLobbyScreen tLobby = Shown<MatchmakingLobbyScreen>(EScreen.MatchmakingLobbyScreen);
+        Assert.Contains(tLobby.GetComponentsInChildren<PlayerInfoElement>(true), r => r.m_NameText.text == "Bob");
         tBob.EngageGame(IglooSaveGameManager.Instance.DataGamePrefs.m_OnlineGameDuration);
         Assert.Equal(1, Me.GetMyPlayer().id);
         Assert.True(ScreenManager.Instance.ScreenExist(EScreen.CountdownPopup));
         Assert.Null(Game);
         Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 600));
         Assert.False(ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen));
+        Assert.Equal(TimeSpan.FromMinutes(5), GameManager.Instance.GameInfo.GetCarcPlayer(2).TotalTime);
         return tBob;
     }
 
@@ -141,14 +147,24 @@ public class OnlineTests : ProgramTest
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.ResultScreen), 300));
     }
 
+    /// <summary>
+    /// The main lobby's chat (the multiplayer menu's chat) and the game's chat panel show the lines
+    /// the other side sends; the panel starts closed, shows a badge, lists the lines once opened and
+    /// closes again.
+    /// </summary>
     [Fact]
     public void ChatInTheLobbyAndInTheGameReachesTheOtherSide()
     {
         Boot();
         DowManager tBob = new DowManager("Bob");
+        Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnOnlineGameClick();
+        Shown<MultiplayerMenuScreen>(EScreen.MultiplayerMenuScreen).OnChatClick();
+        ChatController tChat = Shown<MatchmakingLobbyScreen>(EScreen.MatchmakingLobbyScreen).GetComponentInChildren<ChatController>();
         tBob.SendChatMessage("hello lobby", false);
-        Assert.Equal("hello lobby", Me.MainLobbyChatMessages[0].text);
-        AsmodeeManager.Instance.OnSendCommandToDOW(EDowCommand.SendChatMessage, new object[] { "hi Bob", false });
+        Host.Run(3);
+        Assert.Equal(new[] { "hello lobby" }, tChat.GetComponentsInChildren<ChatMessage>().Select(m => m.m_Text.text));
+        tChat.m_ChatInput.text = tChat.m_ChatTex.text = "hi Bob";
+        tChat.OnSendChatClick();
         Assert.Equal("hi Bob", tBob.MainLobbyChatMessages[1].text);
 
         Host.Reset();
@@ -157,9 +173,61 @@ public class OnlineTests : ProgramTest
         Game.HUD.OnSendChatClick();
         Assert.Equal("good luck", tBob.InGameChatMessages[0].text);
         tBob.SendChatMessage("thanks", true);
-        Assert.Equal("thanks", Me.InGameChatMessages[1].text);
+        Assert.True(Game.HUD.ChatNotif.activeSelf);
+        Game.HUD.OnPressChatButton();
+        Host.Run(3);
+        Assert.Equal(new[] { "good luck", "thanks" }, Game.HUD.m_ChatPanel.GetComponentsInChildren<ChatMessage>().Select(m => m.m_Text.text));
+        Game.HUD.OnPressChatButton();
+        Assert.False(Game.HUD.m_ChatPanel.IsOpen());
     }
 
+    /// <summary>
+    /// The program sets up a game with its friends Bob and Cat (the friends' achievement counts
+    /// them): the player selection opens the invitation screen, where both are seated; they receive
+    /// the invitation from the overview, accept, the lobby fills and the game starts for all three.
+    /// </summary>
+    [Fact]
+    public void AGameWithTwoFriendsIsSetUpOnTheInvitationScreenAndStartsForAllThree()
+    {
+        Boot();
+        DowManager[] tFriends = { new DowManager("Bob"), new DowManager("Cat") };
+        DowServer.Instance.AddBuddies(Me.GetMyPlayer().name, "Bob");
+        DowServer.Instance.AddBuddies(Me.GetMyPlayer().name, "Cat");
+        Assert.Equal(2, IglooSaveGameManager.Instance.DataAchievements.GetAchievementGoal(AchievementList.WELL_MET));
+        Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnOnlineGameClick();
+        Shown<MultiplayerMenuScreen>(EScreen.MultiplayerMenuScreen).OnPrivateGameClick();
+        PlayerSelectionScreen tPlayers = Shown<PlayerSelectionScreen>(EScreen.PlayerSelectionScreen);
+        Field<PlayerSelection>(tPlayers, "m_PlayerSelection").OnInviteFriendClick();
+        InviteFriendScreen tInvite = Shown<InviteFriendScreen>(EScreen.InviteFriendScreen);
+        foreach (InviteFriendElement tRow in tInvite.m_FriendListParent.GetComponentsInChildren<InviteFriendElement>())
+        {
+            tRow.OnSelectClick();
+        }
+        tInvite.OnBackClick();
+        tPlayers.OnNextClick();
+        Shown<ExpansionSelectionScreen>(EScreen.ExpansionSelectionScreen).OnNextClick();
+        Shown<GameplayOptionsScreen>(EScreen.GameplayOptionsScreen).OnNextClick();
+        Shown<OnlineGameplayOptionsScreen>(EScreen.OnlineGameplayOptionsScreen).OnNextClick();
+        Shown<GameOverviewScreen>(EScreen.GameOverviewScreen).OnNextClick();
+        Assert.NotNull(Shown<MatchmakingLobbyScreen>(EScreen.MatchmakingLobbyScreen));
+        foreach (DowManager tFriend in tFriends)
+        {
+            GameCreatedRequest tInvitation = tFriend.Received.Find(m => m.game_created_request != null).game_created_request;
+            Assert.Equal(Me.GetMyPlayer().w_w_w_id, tInvitation.invited_by);
+            tFriend.ServerConnection.AcceptInvitation(tInvitation.game_id);
+        }
+        Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 600));
+        Assert.Equal(new List<int>() { 1, 2, 3 }, GameManager.Instance.GameInfo.CarcGameState.NextPlayers);
+        foreach (DowManager tFriend in tFriends)
+        {
+            Assert.Equal(new List<string>() { Me.GetMyPlayer().name, "Bob", "Cat" }, ((StartGameEvent)LastEvents(tFriend).Find(e => e is StartGameEvent)).PlayerName);
+        }
+    }
+
+    /// <summary>
+    /// Invited by Bob with Cat, the program accepts from the invitation popup and waits in the
+    /// private lobby; Cat's decline reaches it and the lobby gives way to the main menu.
+    /// </summary>
     [Fact]
     public void AnInvitationIsAcceptedAndAnotherDeclinedAndTheInviterSeesIt()
     {

@@ -23,6 +23,8 @@ public class AchievementManager : MonoSingleton<AchievementManager> {
 	protected override void Init ()
 	{
 		m_Data = Snowstorm.Serialization.Json.Json.FromJson<AchievementData[]>(UnityEngine.Resources.Load<UnityEngine.TextAsset>("Achievements").text);
+		// The friends' achievement follows the friend list as it arrives.
+		MonoSingleton<GenericEventManager>.Instance.AddListener(EGlobalEvent.OnFriendChanged, () => UpdateFriendCount(MonoSingleton<GameManager>.Instance.GameInfo.Friends.Count));
 	}
 	void Start()
 	{

@@ -50,6 +50,7 @@ public enum EScreen
     UnitTest,
     WaitingScreen,
     CrossPromoScreen,
+    InviteFriendScreen,
     Rules = RulesScreen,
     RulesNTutorials = RulesAndTutorialScreen,
     Store = StoreScreen

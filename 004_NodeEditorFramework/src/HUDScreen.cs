@@ -221,8 +221,9 @@ public class HUDScreen : BaseScreen
 
     /// <summary>
     /// The parts the screen's prefab holds: the buttons, the connection animation, the resume panel's
-    /// canvas group, the closed tiles-left popup, the compass with no target, and a player panel whose
-    /// counters read 0 and whose inventory has the meeples of every version.
+    /// canvas group, the closed tiles-left popup, the closed chat panel with the in-game chat, the
+    /// compass with no target, and a player panel whose counters read 0 and whose inventory has the
+    /// meeples of every version.
     /// </summary>
     private void WirePrefabParts()
     {
@@ -238,6 +239,8 @@ public class HUDScreen : BaseScreen
         m_WaitConnectionLoading.AddComponent<Animator>();
         HudResumeGame.gameObject.AddComponent<CanvasGroup>();
         m_PopupTilesLeft.gameObject.SetActive(false);
+        m_ChatPanel.gameObject.AddComponent<ChatController>().m_IsInGameChat = true;
+        m_ChatPanel.gameObject.SetActive(false);
         m_Compass.RemoveCompass();
         HUDPlayer tPanel = HUDPlayerPrefab.AddComponent<HUDPlayer>();
         tPanel.MeepleNumberTxt.text = tPanel.PointsNumberTxt.text = "0";
@@ -646,6 +649,8 @@ public class HUDScreen : BaseScreen
 
                 m_ChatPanel.ClosePanel();
             }
+            // The chat panel is no screen: no screen change unlocks the HUD after its toggle.
+            UnlockInputs();
         });
     }
 

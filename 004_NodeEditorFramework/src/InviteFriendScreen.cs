@@ -18,6 +18,15 @@ public class InviteFriendScreen : allalor.screenmanager.BaseScreen {
     private List<InviteFriendSlot> m_FriendSlot;
     private List<InviteFriendElement> m_FriendObj;
 
+    protected override void Awake()
+    {
+        base.Awake();
+        // The parts the seat and friend row prefabs hold.
+        m_FriendSlotPrefab.AddComponent<Animator>();
+        m_FriendSlotPrefab.AddComponent<InviteFriendSlot>();
+        m_FriendListPrefab.AddComponent<InviteFriendElement>();
+    }
+
     /// <summary>
     /// Seats mirror GameInfo.PlayersBySlotIndex, and index i is the seat index used by GameInfo.
     /// </summary>

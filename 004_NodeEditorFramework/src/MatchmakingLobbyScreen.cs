@@ -112,6 +112,14 @@ public class MatchmakingLobbyScreen : BaseScreen
     }
 
     #region mono
+    protected override void Awake()
+    {
+        base.Awake();
+        // The parts its prefab holds: the player row's component and the main lobby's chat.
+        m_PlayerObj.AddComponent<PlayerInfoElement>();
+        new GameObject("Chat", typeof(ChatController)).transform.SetParent(transform);
+    }
+
     void Start()
     {
         if (ApplicationManager.useDebugLog)

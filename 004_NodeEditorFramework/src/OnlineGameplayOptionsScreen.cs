@@ -175,6 +175,13 @@ public class OnlineGameplayOptionsScreen : GameCreationBaseScreen
     }
     #endregion
 
+    protected override void OnNavigateNextScreen()
+    {
+        // The configuration of the online game: clock, ranking, minimum karma and rank.
+        m_InitInfo.Configuration = new com.zenmerix.async.GameConfiguration { timeout = (int)m_CurrentTimeSpan.TotalSeconds, @private = m_InitInfo.IsPrivateGame, rated = MonoSingleton<GameManager>.Instance.GameInfo.IsRanked, min_karma = MonoSingleton<GameManager>.Instance.m_KarmaLevel[m_CurrentKarmaLevel], min_rankscore = MonoSingleton<GameManager>.Instance.m_RankLevel[m_CurrentRankLevel] };
+        base.OnNavigateNextScreen();
+    }
+
     protected override void SaveGamePrefs()
     {
         base.SaveGamePrefs();

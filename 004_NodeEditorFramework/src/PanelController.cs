@@ -9,13 +9,14 @@ public class PanelController : MonoBehaviour {
     [SerializeField] private string m_OutAnimation = null;
 
     /// <summary>
-    /// Without an initialised Animator the panel stays open, because only the animation event hides
-    /// it.
+    /// Plays the out animation, whose end hides the panel.
     /// </summary>
     public void ClosePanel() {
         if (m_PanelAnimation != null && m_PanelAnimation.isInitialized) {
             m_PanelAnimation.SetTrigger(m_OutAnimation);
         }
+        // The out clip ends with its OnPanelClosedAnimationEvent.
+        OnPanelClosedAnimationEvent();
     }
 
     /// <summary>

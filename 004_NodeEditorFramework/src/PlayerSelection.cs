@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using allalor.screenmanager;
 using UnityEngine;
 
 /// <summary>
-/// The seats of a new game: how many local humans and which AI levels. The choice is kept in the
-/// game prefs and turned into the game's players when the set-up moves on.
+/// The seats of a new game: how many local humans and which AI levels, or in a game with friends
+/// the seats the invitation screen left. The choice is kept in the game prefs and turned into the
+/// game's players when the set-up moves on.
 /// </summary>
 public class PlayerSelection : MonoBehaviour
 {
@@ -13,10 +15,12 @@ public class PlayerSelection : MonoBehaviour
     int m_NbHumanPlayers = 1;
     List<int> m_AILevels = new List<int>() { (int)ECreatePlayerType.AIMedium };
     bool m_IsOnlineGame;
+    // The seats with the friends invited, once the invitation screen has closed.
+    Dictionary<int, AsmodeePlayer> m_InvitedSeats;
 
     int PlayerCount
     {
-        get { return m_NbHumanPlayers + m_AILevels.Count; }
+        get { return m_InvitedSeats != null ? m_InvitedSeats.Count : m_NbHumanPlayers + m_AILevels.Count; }
     }
 
     public void Initialize(bool aIsOnlineGame, bool aIsPrivateGame, bool aLoadPrefs)
@@ -69,6 +73,22 @@ public class PlayerSelection : MonoBehaviour
         RaisePlayerCountChange();
     }
 
+    /// <summary>
+    /// A game with friends: the invitation screen opens on the seats, where friends are seated; the
+    /// seats it leaves are the game's.
+    /// </summary>
+    public void OnInviteFriendClick()
+    {
+        CarcGameInfo aInfo = MonoSingleton<GameManager>.Instance.GameInfo;
+        aInfo.RemoveAllPlayer();
+        AddPlayersToGameInfo();
+        MonoSingleton<ScreenManager>.Instance.AttachScreen(EScreen.InviteFriendScreen).Closed += aResponse =>
+        {
+            m_InvitedSeats = new Dictionary<int, AsmodeePlayer>(aInfo.PlayersBySlotIndex);
+            RaisePlayerCountChange();
+        };
+    }
+
     /// <summary>The next level of that AI seat, from expert back to easy.</summary>
     public void OnAILevelClick(int aIndex)
     {
@@ -86,6 +106,14 @@ public class PlayerSelection : MonoBehaviour
 
     public void AddPlayersToGameInfo()
     {
+        if (m_InvitedSeats != null)
+        {
+            foreach (KeyValuePair<int, AsmodeePlayer> aSeat in m_InvitedSeats)
+            {
+                MonoSingleton<GameManager>.Instance.GameInfo.AddPlayer(aSeat.Value, aSeat.Key);
+            }
+            return;
+        }
         int aId = 0;
         for (int i = 0; i < m_NbHumanPlayers; i++, aId++)
         {

@@ -164,12 +164,14 @@ public class DowManager
         {
             tAwards.Add(aAward);
         }
+        DowServer.Instance.SaveAwards(GetMyPlayer().w_w_w_id);
         MonoSingleton<GenericEventManager>.Instance.Dispatch(EGlobalEvent.OnAchievementUnlockSuccess);
     }
 
     public void RestAPI_RemovecAward(string aAward)
     {
         DowServer.Instance.GetAwards(GetMyPlayer().w_w_w_id).Remove(aAward);
+        DowServer.Instance.SaveAwards(GetMyPlayer().w_w_w_id);
         MonoSingleton<GenericEventManager>.Instance.Dispatch(EGlobalEvent.OnAchievementRemovedSuccess, aAward);
     }
 

@@ -3,7 +3,8 @@
 // Message carries one sub-request, written and read with the SoldeLix model. It signs players in
 // by name, seats them in two-seat public games (matched by clock) or in private games with the
 // friends they invite, delivers invitations and their answers, relays game data and chat (keeping
-// the histories), keeps each user's game list, buddy lists and each player's awards.
+// the histories), keeps each user's game list, buddy lists and each player's awards (these in a
+// file per account in the save folder, across program starts).
 using System.Collections.Generic;
 using System.IO;
 using com.zenmerix;
@@ -80,9 +81,20 @@ public class DowServer
         List<string> tAwards;
         if (!m_Awards.TryGetValue(aWWWId, out tAwards))
         {
-            m_Awards[aWWWId] = tAwards = new List<string>();
+            m_Awards[aWWWId] = tAwards = File.Exists(AwardsFile(aWWWId)) ? new List<string>(File.ReadAllLines(AwardsFile(aWWWId))) : new List<string>();
         }
         return tAwards;
+    }
+
+    /// <summary>Keeps the account's awards for the next program start.</summary>
+    public void SaveAwards(int aWWWId)
+    {
+        File.WriteAllLines(AwardsFile(aWWWId), GetAwards(aWWWId));
+    }
+
+    string AwardsFile(int aWWWId)
+    {
+        return Path.Combine(MonoSingleton<IglooSaveGameManager>.Instance.SaveFolder, "ServerAwards-" + AccountById(aWWWId).name + ".txt");
     }
     #endregion
 

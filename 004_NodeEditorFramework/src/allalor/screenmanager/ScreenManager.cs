@@ -24,6 +24,7 @@ namespace allalor.screenmanager
             { EScreen.GameplayOptionsScreen, g => g.AddComponent<GameplayOptionsScreen>() },
             { EScreen.GenericPopup, g => g.AddComponent<GenericPopup>() },
             { EScreen.InvitePopup, g => g.AddComponent<InvitationPopup>() },
+            { EScreen.InviteFriendScreen, g => g.AddComponent<InviteFriendScreen>() },
             { EScreen.LegalScreen, g => { g.AddComponent<CreditsDataHandler>(); return g.AddComponent<BaseScreen>(); } },
             { EScreen.LoadingScreen, g => g.AddComponent<LoadingScreen>() },
             { EScreen.MainMenuScreen, g => g.AddComponent<MainMenuScreen>() },
