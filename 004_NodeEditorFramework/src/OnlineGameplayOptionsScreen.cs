@@ -92,8 +92,8 @@ public class OnlineGameplayOptionsScreen : GameCreationBaseScreen
 
         m_SliderValueChangedWithBtn = false;
         // The saved duration is in seconds, matching the (int)TotalSeconds written in
-        // SaveGamePrefs.
-        m_CurrentTimeSpan = TimeSpan.FromSeconds(MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs.m_OnlineGameDuration);
+        // SaveGamePrefs; with none saved the game length starts at the first step.
+        m_CurrentTimeSpan = MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs.m_OnlineGameDuration > 0 ? TimeSpan.FromSeconds(MonoSingleton<IglooSaveGameManager>.Instance.DataGamePrefs.m_OnlineGameDuration) : TimeSpan.FromMilliseconds(m_GameClockInterval[0]);
         UpdateSlider();
 
         // Private games always start with auto-play off and locked, whatever the saved preference
@@ -174,6 +174,13 @@ public class OnlineGameplayOptionsScreen : GameCreationBaseScreen
         MonoSingleton<GameManager>.Instance.GameInfo.IsRanked = SetRankLevel((m_CurrentRankLevel + 1) % MonoSingleton<GameManager>.Instance.m_RankLevel.Count);
     }
     #endregion
+
+    protected override void OnNavigateNextScreen()
+    {
+        // The configuration of the online game: clock, ranking, minimum karma and rank.
+        m_InitInfo.Configuration = new com.zenmerix.async.GameConfiguration { timeout = (int)m_CurrentTimeSpan.TotalSeconds, @private = m_InitInfo.IsPrivateGame, rated = MonoSingleton<GameManager>.Instance.GameInfo.IsRanked, min_karma = MonoSingleton<GameManager>.Instance.m_KarmaLevel[m_CurrentKarmaLevel], min_rankscore = MonoSingleton<GameManager>.Instance.m_RankLevel[m_CurrentRankLevel] };
+        base.OnNavigateNextScreen();
+    }
 
     protected override void SaveGamePrefs()
     {

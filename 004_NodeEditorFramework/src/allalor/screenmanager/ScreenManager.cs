@@ -25,6 +25,7 @@ namespace allalor.screenmanager
             { EScreen.GameplayOptionsScreen, g => g.AddComponent<GameplayOptionsScreen>() },
             { EScreen.GenericPopup, g => g.AddComponent<GenericPopup>() },
             { EScreen.InvitePopup, g => g.AddComponent<InvitationPopup>() },
+            { EScreen.InviteFriendScreen, g => g.AddComponent<InviteFriendScreen>() },
             { EScreen.LegalScreen, g => g.AddComponent<LegalScreen>() },
             { EScreen.LoadingScreen, g => g.AddComponent<LoadingScreen>() },
             { EScreen.MainMenuScreen, g => g.AddComponent<MainMenuScreen>() },
