@@ -127,8 +127,8 @@ public class OnlineTests : ProgramTest
         Func<string> tSnapshot = () => string.Join(";", Game.Board.PlayedTiles.ConvertAll(k => k + "@" + Game.Board.GetTileDataByID(k).Position + "/" + Game.Board.GetTileDataByID(k).Rotation))
             + "|" + GameManager.Instance.GameInfo.CurrentPlayer.LocalPlayerID + "|" + Game.Board.CurrentTileData.m_Key + "|" + Game.ScoreSystem.GetPlayerTotalScore(GameManager.Instance.GameInfo.GetCarcPlayer(2)) + "/" + GameManager.Instance.GameInfo.GetCarcPlayer(2).FollowerCountLeft;
         string tBefore = tSnapshot();
-        Me.QuitLobbyOrGame();
-        GameManager.Instance.QuitGame();
+        Game.HUD.OnPressPauseBtn();
+        Shown<PauseScreen>(EScreen.PauseScreen).OnQuitClick();
         Assert.True(Host.RunUntil(() => Game == null && ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen), 300));
 
         MainMenuScreen tMenu = Shown<MainMenuScreen>(EScreen.MainMenuScreen);
