@@ -649,8 +649,6 @@ public class HUDScreen : BaseScreen
 
                 m_ChatPanel.ClosePanel();
             }
-            // The chat panel is no screen: no screen change unlocks the HUD after its toggle.
-            UnlockInputs();
         });
     }
 

@@ -70,7 +70,8 @@ namespace allalor.screenmanager
         #region Inputs
         /// <summary>
         /// Runs the click unless an earlier click is still being handled; the lock lasts until
-        /// UnlockInputs or the next screen removal.
+        /// UnlockInputs or the next screen removal. A screen the ScreenManager does not hold (the
+        /// game's HUD) sees no removal of its own: its lock ends with the click.
         /// </summary>
         protected void OnSecureClick(Action aAction)
         {
@@ -78,8 +79,13 @@ namespace allalor.screenmanager
             {
                 return;
             }
+            bool tHeld = MonoSingleton<ScreenManager>.Instance.GetScreens(Screen).Contains(this);
             m_InputsLocked = true;
             aAction();
+            if (!tHeld)
+            {
+                m_InputsLocked = false;
+            }
         }
 
         protected internal void UnlockInputs()

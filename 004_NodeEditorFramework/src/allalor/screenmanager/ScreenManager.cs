@@ -134,11 +134,6 @@ namespace allalor.screenmanager
             {
                 aOther.UnlockInputs();
             }
-            // The game's HUD is no screen of the manager; a screen going (its pause screen) unlocks it too.
-            if (MonoSingleton<GameManager>.IsInstantiated && MonoSingleton<GameManager>.Instance.Game != null && MonoSingleton<GameManager>.Instance.Game.HUD != null)
-            {
-                MonoSingleton<GameManager>.Instance.Game.HUD.UnlockInputs();
-            }
         }
 
         /// <summary>Removes every screen except those of the listed values.</summary>
