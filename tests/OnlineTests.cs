@@ -28,12 +28,12 @@ public class OnlineTests : ProgramTest
     /// a public game (players, expansions, options, online options with a karma level and the
     /// first game length, overview) and waits in the lobby, which lists its friend Bob; Bob takes
     /// the second seat, the lobby fills, the host (the program, seat 1) sends the start and the
-    /// countdown loads the game.
+    /// countdown loads the game, dealt aTiles tiles.
     /// </summary>
-    static DowManager MeetAndStart()
+    static DowManager MeetAndStart(int aTiles = 3)
     {
         Boot();
-        GameManager.Instance.Cheat_NbMaxTileInGame = 3;
+        GameManager.Instance.Cheat_NbMaxTileInGame = aTiles;
         DowManager tBob = new DowManager("Bob");
         DowServer.Instance.AddBuddies(Me.GetMyPlayer().name, "Bob");
         Shown<MainMenuScreen>(EScreen.MainMenuScreen).OnOnlineGameClick();
@@ -71,7 +71,7 @@ public class OnlineTests : ProgramTest
 
     /// <summary>
     /// The player to move puts the tile on its first offered square: the program at its HUD, Bob by
-    /// a message, with a follower on the tile's first slot that is no field.
+    /// a message, with a follower on the tile's first slot that is no field while none of his is out.
     /// </summary>
     static void PlayTurn(DowManager aBob)
     {
@@ -90,11 +90,16 @@ public class OnlineTests : ProgramTest
         else
         {
             MeepleSlot tSlot = tTile.m_MeepleSlot.Find(s => s.MeepleSlotType != EMeepleSlotType.Field);
-            List<IEvent> tTurn = new List<IEvent>() { new PlaceTileEvent(2, 2, tConnection.m_Pos.x, tConnection.m_Pos.y, (int)tConnection.m_Rotation[0]), new PlaceMeepleEvent(2, 2, tSlot.m_AssociatedRegion.x, tSlot.m_AssociatedRegion.y, (int)EMeepleType.Follower, tTile.m_Key) };
+            bool tFollower = !GameManager.Instance.GameInfo.CarcGameState.Events.Exists(e => e is PlaceMeepleEvent);
+            List<IEvent> tTurn = new List<IEvent>() { new PlaceTileEvent(2, 2, tConnection.m_Pos.x, tConnection.m_Pos.y, (int)tConnection.m_Rotation[0]) };
+            if (tFollower)
+            {
+                tTurn.Add(new PlaceMeepleEvent(2, 2, tSlot.m_AssociatedRegion.x, tSlot.m_AssociatedRegion.y, (int)EMeepleType.Follower, tTile.m_Key));
+            }
             aBob.SendGameData(new List<int>() { 1 }, CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.PlayTile), tTurn));
             Assert.True(Host.RunUntil(() => Game.Board.CurrentTileData != tTile || Game.GameFlow.IsGameOver(), 120));
             Assert.Equal(tConnection.m_Pos, tTile.Position);
-            Assert.Contains(GameManager.Instance.GameInfo.CarcGameState.Events, e => e is PlaceMeepleEvent && ((PlaceMeepleEvent)e).TileID == tTile.m_Key);
+            Assert.Equal(tFollower, GameManager.Instance.GameInfo.CarcGameState.Events.Exists(e => e is PlaceMeepleEvent && ((PlaceMeepleEvent)e).TileID == tTile.m_Key));
         }
         Assert.Contains(tTile.m_Key, Game.Board.PlayedTiles);
     }
@@ -121,7 +126,7 @@ public class OnlineTests : ProgramTest
     [Fact]
     public void AnOnlineGameInProgressIsResumedFromTheList()
     {
-        DowManager tBob = MeetAndStart();
+        DowManager tBob = MeetAndStart(5);
         PlayTurn(tBob);
         PlayTurn(tBob);
         Func<string> tSnapshot = () => string.Join(";", Game.Board.PlayedTiles.ConvertAll(k => k + "@" + Game.Board.GetTileDataByID(k).Position + "/" + Game.Board.GetTileDataByID(k).Rotation))
@@ -139,7 +144,10 @@ public class OnlineTests : ProgramTest
         tRow.OnClick();
         Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame && tSnapshot() == tBefore, 900);
         Assert.Equal(tBefore, tSnapshot());
-        PlayTurn(tBob);
+        while (!Game.GameFlow.IsGameOver())
+        {
+            PlayTurn(tBob);
+        }
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.ResultScreen), 300));
     }
 
