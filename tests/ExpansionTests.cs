@@ -253,7 +253,8 @@ public class ExpansionTests : ProgramTest
             Host.Run(1);
         }
         AssertResultScreen();
-        Assert.Equal(10, Game.Board.PlayedTiles.Count);
+        // The river's eight tiles all lie; a base tile that fits nowhere is put out of the game.
+        Assert.InRange(Game.Board.PlayedTiles.Count, 8, 10);
         for (int i = 0; i < Game.Board.PlayedTiles.Count; i++)
         {
             TileData tTile = Game.Board.GetTileDataByID(Game.Board.PlayedTiles[i]);

@@ -26,9 +26,9 @@ public class OnlineTests : ProgramTest
     /// <summary>
     /// From the main menu, after a game with friends left at its first screen, the program sets up
     /// a public game (players, expansions, options, online options with a karma level and the
-    /// first game length, overview) and waits in the lobby, which lists its friend Bob; Bob takes
-    /// the second seat, the lobby fills, the host (the program, seat 1) sends the start and the
-    /// countdown loads the game, dealt aTiles tiles.
+    /// first game length, overview) and waits in the lobby, which seats it and lists its friend
+    /// Bob; Bob takes the second seat, the lobby fills, the host (the program, seat 1) sends the
+    /// start and the countdown loads the game, dealt aTiles tiles.
     /// </summary>
     static DowManager MeetAndStart(int aTiles = 3)
     {
@@ -52,6 +52,7 @@ public class OnlineTests : ProgramTest
         Shown<GameOverviewScreen>(EScreen.GameOverviewScreen).OnNextClick();
         MatchmakingLobbyScreen tLobby = Shown<MatchmakingLobbyScreen>(EScreen.MatchmakingLobbyScreen);
         Assert.Contains(tLobby.GetComponentsInChildren<PlayerInfoElement>(true), r => r.m_NameText.text == "Bob");
+        Assert.Equal(new[] { Me.GetMyPlayer().name }, tLobby.m_LobbyPlayerObj.Where(s => s.gameObject.activeSelf).Select(s => s.m_NameText.text));
         tBob.EngageGame(IglooSaveGameManager.Instance.DataGamePrefs.m_OnlineGameDuration);
         Assert.Equal(1, Me.GetMyPlayer().id);
         Assert.True(ScreenManager.Instance.ScreenExist(EScreen.CountdownPopup));
@@ -188,7 +189,8 @@ public class OnlineTests : ProgramTest
     /// <summary>
     /// The program sets up a game with its friends Bob and Cat (the friends' achievement counts
     /// them): the player selection opens the invitation screen, where both are seated; they receive
-    /// the invitation from the overview, accept, the lobby fills and the game starts for all three.
+    /// the invitation from the overview, the lobby seats all three, each accept marks a seat joined,
+    /// and the game starts for all three.
     /// </summary>
     [Fact]
     public void AGameWithTwoFriendsIsSetUpOnTheInvitationScreenAndStartsForAllThree()
@@ -213,12 +215,15 @@ public class OnlineTests : ProgramTest
         Shown<GameplayOptionsScreen>(EScreen.GameplayOptionsScreen).OnNextClick();
         Shown<OnlineGameplayOptionsScreen>(EScreen.OnlineGameplayOptionsScreen).OnNextClick();
         Shown<GameOverviewScreen>(EScreen.GameOverviewScreen).OnNextClick();
-        Assert.NotNull(Shown<MatchmakingLobbyScreen>(EScreen.MatchmakingLobbyScreen));
+        MatchmakingLobbyScreen tLobby = Shown<MatchmakingLobbyScreen>(EScreen.MatchmakingLobbyScreen);
+        Assert.Equal(new[] { Me.GetMyPlayer().name, "Bob", "Cat" }, tLobby.m_LobbyPlayerObj.Where(s => s.gameObject.activeSelf).Select(s => s.m_NameText.text));
         foreach (DowManager tFriend in tFriends)
         {
             GameCreatedRequest tInvitation = tFriend.Received.Find(m => m.game_created_request != null).game_created_request;
             Assert.Equal(Me.GetMyPlayer().w_w_w_id, tInvitation.invited_by);
+            Assert.False(tLobby.m_LobbyPlayerObj[2].m_JoinedIndicator.activeSelf);
             tFriend.ServerConnection.AcceptInvitation(tInvitation.game_id);
+            Assert.True(Array.Find(tLobby.m_LobbyPlayerObj, s => s.m_NameText.text == tFriend.GetMyPlayer().name).m_JoinedIndicator.activeSelf);
         }
         Assert.True(Host.RunUntil(() => Game != null && Game.GameStarted && !GameManager.Instance.IsLoadingGame, 600));
         Assert.Equal(new List<int>() { 1, 2, 3 }, GameManager.Instance.GameInfo.CarcGameState.NextPlayers);

@@ -2,12 +2,14 @@ using TMPro;
 using UnityEngine;
 
 /// <summary>
-/// A seat of the matchmaking lobby: the player it holds and whether that player has joined.
+/// A seat of the matchmaking lobby: the player it holds, whether that player has joined and
+/// whether a friend seated there is online.
 /// </summary>
 public class MatchmakingLobbyPlayer : MonoBehaviour
 {
     public TextMeshProUGUI m_NameText;
     public GameObject m_JoinedIndicator;
+    public GameObject m_PresenceIndicator;
 
     CarcPlayer m_Player;
 
@@ -33,6 +35,10 @@ public class MatchmakingLobbyPlayer : MonoBehaviour
 
     public void UpdatePresence(com.zenmerix.Player aPlayer)
     {
-        PlayerJoinedLobby(aPlayer);
+        if (m_Player != null && aPlayer != null && m_Player.DOWPlayer != null && m_Player.DOWPlayer.id == aPlayer.id)
+        {
+            AsmodeePlayer tFriend = MonoSingleton<GameManager>.Instance.GameInfo.GetFriend(aPlayer.w_w_w_id);
+            m_PresenceIndicator.SetActive(tFriend == null || tFriend.Presence != EPlayerPresence.Offline);
+        }
     }
 }

@@ -115,8 +115,15 @@ public class MatchmakingLobbyScreen : BaseScreen
     protected override void Awake()
     {
         base.Awake();
-        // The parts its prefab holds: the player row's component and the main lobby's chat.
+        // The parts its prefab holds: the player row's component, a seat per player and the main
+        // lobby's chat.
         m_PlayerObj.AddComponent<PlayerInfoElement>();
+        m_LobbyPlayerObj = new MatchmakingLobbyPlayer[GameManager.MAX_PLAYERS];
+        for (int i = 0; i < m_LobbyPlayerObj.Length; i++)
+        {
+            m_LobbyPlayerObj[i] = new GameObject("Seat", typeof(MatchmakingLobbyPlayer)).GetComponent<MatchmakingLobbyPlayer>();
+            m_LobbyPlayerObj[i].transform.SetParent(m_LobbyParent.transform);
+        }
         new GameObject("Chat", typeof(ChatController)).transform.SetParent(transform);
     }
 
