@@ -25,9 +25,15 @@ public class MatchmakingLobbyPlayer : MonoBehaviour
         m_JoinedIndicator.SetActive(false);
     }
 
+    /// <summary>True when aPlayer is the player this seat holds.</summary>
+    bool Holds(com.zenmerix.Player aPlayer)
+    {
+        return m_Player != null && aPlayer != null && m_Player.DOWPlayer != null && m_Player.DOWPlayer.id == aPlayer.id;
+    }
+
     public void PlayerJoinedLobby(com.zenmerix.Player aPlayer)
     {
-        if (m_Player != null && aPlayer != null && m_Player.DOWPlayer != null && m_Player.DOWPlayer.id == aPlayer.id)
+        if (Holds(aPlayer))
         {
             m_JoinedIndicator.SetActive(true);
         }
@@ -35,7 +41,7 @@ public class MatchmakingLobbyPlayer : MonoBehaviour
 
     public void UpdatePresence(com.zenmerix.Player aPlayer)
     {
-        if (m_Player != null && aPlayer != null && m_Player.DOWPlayer != null && m_Player.DOWPlayer.id == aPlayer.id)
+        if (Holds(aPlayer))
         {
             AsmodeePlayer tFriend = MonoSingleton<GameManager>.Instance.GameInfo.GetFriend(aPlayer.w_w_w_id);
             m_PresenceIndicator.SetActive(tFriend == null || tFriend.Presence != EPlayerPresence.Offline);
