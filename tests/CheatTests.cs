@@ -103,18 +103,12 @@ public class CheatTests : ProgramTest
     /// game, a round load replays it to that round and the reset goes back to the game saved.
     /// </summary>
     [Fact]
-    public void UnitTestCheatsShowTheWindowSaveLoadARoundAndResetIt()
+    public void UnitTestCheatsSaveLoadARoundAndResetIt()
     {
         Boot();
         // With no round loaded there is no game to go back to: the list stays open.
         Run("Reset Load round");
         Assert.True(CheatManager.Instance.CheatsVisible);
-        Run("Display Unit Test Window");
-        Assert.True(ScreenManager.Instance.ScreenExist(EScreen.UnitTest));
-        UnitTestManager.Instance.UnitTestStarted = true;
-        Run("Stop Unit Test");
-        Assert.False(UnitTestManager.Instance.UnitTestStarted || CheatManager.Instance.CheatsVisible);
-
         GameManager.Instance.Cheat_NbMaxTileInGame = 5;
         GameManager.Instance.GameInfo.AddPlayer(ECreatePlayerType.None, "Ann", 0, 0, 0);
         GameManager.Instance.GameInfo.AddPlayer(ECreatePlayerType.None, "Bob", 1, 1, 1);
@@ -145,6 +139,32 @@ public class CheatTests : ProgramTest
         WaitPlayable();
         Assert.Equal(3, Game.Board.PlayedTiles.Count);
         Assert.Equal(-1, GameManager.Instance.Cheat_LoadRound);
+        AssertNoException();
+    }
+
+    /// <summary>
+    /// The unit-test window, started with the field view and the result skipped: the next game
+    /// (two AIs, with fields) shows the field view from its first tile and its result screen skips
+    /// its steps; the stop cheat ends the run.
+    /// </summary>
+    [Fact]
+    public void TheUnitTestWindowStartsARunThatShowsTheFieldViewAndSkipsTheResult()
+    {
+        Boot();
+        Run("Display Unit Test Window");
+        UnitTestScreen tWindow = Shown<UnitTestScreen>(EScreen.UnitTest);
+        tWindow.m_DisplayFieldToggle.isOn = true;
+        tWindow.m_SkipResultToggle.isOn = true;
+        tWindow.OnStartClick();
+        Assert.False(ScreenManager.Instance.ScreenExist(EScreen.UnitTest));
+
+        GameManager.Instance.Cheat_NbMaxTileInGame = 3;
+        LoadGame(new[] { ECreatePlayerType.AIEasy, ECreatePlayerType.AIEasy }, new[] { "AI 1", "AI 2" }, new[] { 0, 1 }, new string[0], EGameOption.Fields);
+        Assert.True(Host.RunUntil(() => Game != null && Game.RegionViewerActive, 600));
+        ResultScreen tResult = null;
+        Assert.True(Host.RunUntil(() => (tResult = (ResultScreen)ScreenManager.Instance.GetScreen(EScreen.ResultScreen)) != null && !tResult.m_SkipBtn.interactable, 900));
+        Run("Stop Unit Test");
+        Assert.False(UnitTestManager.Instance.UnitTestStarted || CheatManager.Instance.CheatsVisible);
         AssertNoException();
     }
 

@@ -206,18 +206,16 @@ public class MenuTests : ProgramTest
         RulesScreen tRules = Shown<RulesScreen>(EScreen.RulesScreen);
         Assert.Equal("The River", tRules.m_TabTitle.text);
         Assert.False(ScreenManager.Instance.ScreenExist(EScreen.RulesAndTutorialScreen));
+        // The row's rules close to the main menu, and the base row's tutorial is reached from it.
         tRules.OnCloseClick();
         Assert.Null(Shown<RulesScreen>(EScreen.RulesScreen));
-        AssertNoException();
-
-        // The rules close to no screen: from a new start, the base row's tutorial.
-        Boot(300);
         Options().OnRulesNTutorialsClick();
         Rows()[0].OnTutorialClick();
         Shown<GenericPopup>(EScreen.GenericPopup).OnYesClick();
         Assert.Equal(EGameVersion.Base, GameManager.Instance.CurrentTutorialGameVersion);
         Assert.Equal(EScene.TutoScene.ToString(), SceneManager.GetActiveScene().name);
         Assert.True(ScreenManager.Instance.ScreenExist(EScreen.LoadingScreen));
+        AssertNoException();
     }
 
     /// <summary>The rows the rules-and-tutorials screen built.</summary>

@@ -13,6 +13,11 @@ using GameMessageType = RentaBex.WelviNor.Allalor.Domain.Message.MessageType;
 // The program's online session against the server stand-in, with a second client (a bare session) in the same process.
 public class OnlineTests : ProgramTest
 {
+    public OnlineTests()
+        : base(true)
+    {
+    }
+
     static DowManager Me
     {
         get { return AsmodeeManager.Instance.DowManager; }
@@ -118,6 +123,16 @@ public class OnlineTests : ProgramTest
             PlayTurn(tBob);
         }
         Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.ResultScreen), 300));
+
+        // Cat's invitation, accepted at the result screen, leads to her private lobby: the public
+        // lobby, gone, no longer hears the lobby's events.
+        DowManager tCat = new DowManager("Cat");
+        tCat.EngageGameWithFriends(new List<int>() { Me.GetMyPlayer().w_w_w_id }, new GameConfiguration { timeout = 600, @private = true, data = CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.GameStarted), new List<IEvent>()) });
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.InvitePopup), 60));
+        ((InvitationPopup)ScreenManager.Instance.GetScreen(EScreen.InvitePopup)).OnOkClick();
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen), 300));
+        Assert.True(GameManager.Instance.GameInfo.IsPrivate);
+        AssertNoException();
     }
 
     /// <summary>

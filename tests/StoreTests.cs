@@ -46,7 +46,14 @@ public class StoreTests : ProgramTest
             Assert.Equal(tVersion != EGameVersion.Winter, tScreen.m_BuyBtn.interactable);
             Assert.Equal(tVersion == EGameVersion.InnsAndCathedrals || tVersion == EGameVersion.TradersAndBuilders, tScreen.m_TutoBtn.gameObject.activeSelf);
         }
-        Assert.Equal("Closed Garden", ShownDLC(EGameVersion.ClosedGarden).m_ExpTitleText.text);
+        NewDLCScreen tLast = ShownDLC(EGameVersion.ClosedGarden);
+        Assert.Equal("Closed Garden", tLast.m_ExpTitleText.text);
+
+        // Its rules close to the main menu, which shows the panel again.
+        tLast.OnRulesClick();
+        Shown<RulesScreen>(EScreen.RulesScreen).OnCloseClick();
+        Assert.NotNull(Shown<MainMenuScreen>(EScreen.MainMenuScreen));
+        ShownDLC(tMenu.m_newDLCToLoopList[0]);
     }
 
     [Fact]

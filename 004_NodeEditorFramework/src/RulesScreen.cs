@@ -77,7 +77,9 @@ public class RulesScreen : BaseScreen
 
     /// <summary>
     /// Runs the close callback, then just closes when the infos say so, otherwise goes back to the
-    /// screen it was opened from.
+    /// screen it was opened from. Just closing needs a screen left under it to go on from (the
+    /// background and top bar are none): without one it goes back to the screen it was opened
+    /// from, or to the main menu.
     /// </summary>
     public void OnCloseClick()
     {
@@ -89,9 +91,13 @@ public class RulesScreen : BaseScreen
         {
             ShowLastScreenAndCloseCurrent();
         }
-        else
+        else if (MonoSingleton<ScreenManager>.Instance.OtherScreenExist(this, new List<EScreen>() { EScreen.BackGround, EScreen.TopBarScreen }))
         {
             Close();
+        }
+        else
+        {
+            ShowScreenAndCloseCurrent(CanComeBackToLastScreen() ? GetLastScreen() : EScreen.MainMenuScreen);
         }
     }
 }

@@ -46,8 +46,10 @@ namespace allalor.screenmanager
         {
         }
 
+        /// <summary>A screen that goes lets go of its events.</summary>
         protected virtual void OnDestroy()
         {
+            UnregisterEvents();
         }
 
         public virtual void SetInfos(object aInfos)

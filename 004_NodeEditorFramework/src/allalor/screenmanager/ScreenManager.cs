@@ -44,6 +44,7 @@ namespace allalor.screenmanager
             { EScreen.SettingScreen, g => g.AddComponent<SettingScreen>() },
             { EScreen.StoreScreen, g => g.AddComponent<StoreScreen>() },
             { EScreen.TooltipScreen, g => g.AddComponent<TooltipScreen>() },
+            { EScreen.UnitTest, g => g.AddComponent<UnitTestScreen>() },
         };
 
         const int FIELD_EXPLANATION_PAGES = 3;
@@ -167,6 +168,12 @@ namespace allalor.screenmanager
         public List<BaseScreen> GetScreens(EScreen aScreen)
         {
             return m_Screens.FindAll(t => t.Screen == aScreen);
+        }
+
+        /// <summary>Whether a screen other than aScreen and those of the listed values is attached.</summary>
+        public bool OtherScreenExist(BaseScreen aScreen, List<EScreen> aScreensToIgnore)
+        {
+            return m_Screens.Exists(t => t != aScreen && !aScreensToIgnore.Contains(t.Screen));
         }
 
         public bool ScreenExist(EScreen aScreen)
