@@ -110,6 +110,21 @@ public class OnlineTests : ProgramTest
         Assert.Contains(tTile.m_Key, Game.Board.PlayedTiles);
     }
 
+    /// <summary>
+    /// aInviter invites the program (and aOthers) to a private game; the program accepts from the
+    /// invitation popup and waits in the private lobby.
+    /// </summary>
+    static void InvitedAndAccepted(DowManager aInviter, params DowManager[] aOthers)
+    {
+        List<int> tInvited = new List<int>() { Me.GetMyPlayer().w_w_w_id };
+        tInvited.AddRange(aOthers.Select(o => o.GetMyPlayer().w_w_w_id));
+        aInviter.EngageGameWithFriends(tInvited, new GameConfiguration { timeout = 600, @private = true, data = CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.GameStarted), new List<IEvent>()) });
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.InvitePopup), 60));
+        ((InvitationPopup)ScreenManager.Instance.GetScreen(EScreen.InvitePopup)).OnOkClick();
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen), 300));
+        Assert.True(GameManager.Instance.GameInfo.IsPrivate);
+    }
+
     [Fact]
     public void TwoClientsMeetInTheLobbyAndPlayToTheResultScreen()
     {
@@ -126,12 +141,7 @@ public class OnlineTests : ProgramTest
 
         // Cat's invitation, accepted at the result screen, leads to her private lobby: the public
         // lobby, gone, no longer hears the lobby's events.
-        DowManager tCat = new DowManager("Cat");
-        tCat.EngageGameWithFriends(new List<int>() { Me.GetMyPlayer().w_w_w_id }, new GameConfiguration { timeout = 600, @private = true, data = CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.GameStarted), new List<IEvent>()) });
-        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.InvitePopup), 60));
-        ((InvitationPopup)ScreenManager.Instance.GetScreen(EScreen.InvitePopup)).OnOkClick();
-        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen), 300));
-        Assert.True(GameManager.Instance.GameInfo.IsPrivate);
+        InvitedAndAccepted(new DowManager("Cat"));
         AssertNoException();
     }
 
@@ -258,12 +268,7 @@ public class OnlineTests : ProgramTest
         Boot();
         DowManager tBob = new DowManager("Bob");
         DowManager tCat = new DowManager("Cat");
-        GameConfiguration tConfiguration = new GameConfiguration { timeout = 600, @private = true, data = CarcGameState.WriteMessage(new GameMessage(new GameStateBase(), GameMessageType.GameStarted), new List<IEvent>()) };
-        tBob.EngageGameWithFriends(new List<int>() { Me.GetMyPlayer().w_w_w_id, tCat.GetMyPlayer().w_w_w_id }, tConfiguration);
-        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.InvitePopup), 60));
-        ((InvitationPopup)ScreenManager.Instance.GetScreen(EScreen.InvitePopup)).OnOkClick();
-        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen), 300));
-        Assert.True(GameManager.Instance.GameInfo.IsPrivate);
+        InvitedAndAccepted(tBob, tCat);
         Assert.Equal(3, GameManager.Instance.GameInfo.PlayerCount);
 
         tCat.DeclineGameInvite(tCat.Received.Find(m => m.game_created_request != null).game_created_request.game_id);
