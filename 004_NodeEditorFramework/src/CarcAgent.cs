@@ -383,6 +383,12 @@ public abstract class CarcAgent : Agent {
                     
                     //get back the meeple to the player, change the type and don't place it here
                     ( ( CarcPlayer )m_Player ).ReturnMeepleToPlayer ( m_CurMeeple.MeepleObject );
+                    MonoSingleton<GameManager>.Instance.PoolCreatorGame.ReturnObject ( m_CurMeeple.MeepleObject.gameObject );
+                    // fairy and dragon are only put in the board model once the turn is confirmed
+                    if ( m_CurMeeple.MeepleType != EMeepleType.Fairy && m_CurMeeple.MeepleType != EMeepleType.Dragon )
+                    {
+                        Tile.RemoveLastMeeple ( MonoSingleton<GameManager>.Instance.Game.Board );
+                    }
                     m_CurMeeple = null;
                     m_CurMeepleSlot = null;
                 }
