@@ -260,7 +260,8 @@ public class OnlineTests : ProgramTest
 
     /// <summary>
     /// Invited by Bob with Cat, the program accepts from the invitation popup and waits in the
-    /// private lobby; Cat's decline reaches it and the lobby gives way to the main menu.
+    /// private lobby; Cat's decline reaches it and the lobby gives way to the main menu. An invitation
+    /// accepted after Cat gave its game up leads back to the main menu too.
     /// </summary>
     [Fact]
     public void AnInvitationIsAcceptedAndAnotherDeclinedAndTheInviterSeesIt()
@@ -277,6 +278,17 @@ public class OnlineTests : ProgramTest
         // The lobby left, the refresh screen brings the main menu back.
         Assert.NotNull(Shown<MainMenuScreen>(EScreen.MainMenuScreen));
         Assert.False(ScreenManager.Instance.ScreenExist(EScreen.RefreshScreen) || ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen));
+
+        // Bob's next game, given up by Cat before the program accepts it, leads back to the main
+        // menu, from where a local game still starts.
+        ((InvitationPopup)ScreenManager.Instance.GetScreen(EScreen.InvitePopup)).OnOkClick();
+        tBob.EngageGameWithFriends(new List<int>() { Me.GetMyPlayer().w_w_w_id, tCat.GetMyPlayer().w_w_w_id }, new GameConfiguration { timeout = 600, @private = true });
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.InvitePopup), 60));
+        tCat.DeclineGameInvite(tCat.Received.FindLast(m => m.game_created_request != null).game_created_request.game_id);
+        ((InvitationPopup)ScreenManager.Instance.GetScreen(EScreen.InvitePopup)).OnOkClick();
+        Assert.True(Host.RunUntil(() => ScreenManager.Instance.ScreenExist(EScreen.MainMenuScreen) && !ScreenManager.Instance.ScreenExist(EScreen.LoadingScreen), 300));
+        Assert.False(ScreenManager.Instance.ScreenExist(EScreen.MatchmakingLobbyScreen));
+        StartGame(new[] { ECreatePlayerType.None, ECreatePlayerType.AIEasy }, new[] { "Me", "AI" }, new[] { 1, 2 }, new string[0]);
     }
 
     /// <summary>

@@ -613,6 +613,8 @@ public class GameManager : MonoSingleton<GameManager>
             if (aGameStatus.status == GameStatus.IDLE || aGameStatus.status == GameStatus.TERMINATED || aGameStatus.status == GameStatus.ABORTED)
             {
                 Debug.LogWarning("DOWManager :: OnReceiveAUserGameEventForPrivate WARNING! Cannot load this game because the current status is: " + aGameStatus.status);
+                CleanPrivateListener();
+                IsLoadingGame = false;
                 List<EScreen> aListScreenToRemove = new List<EScreen>()
                 {
                     EScreen.GenericPopup,
