@@ -133,9 +133,11 @@ public class HumanAgent : CarcAgent
         if (LHTutorialManager.Instance != null && LHTutorialManager.Instance.CurrentTutorial.TutorialIsOngoing && !LHTutorialManager.Instance.CurrentTutorial.CurrentStep.IsFreePlay && LHTutorialManager.Instance.CurrentTutorial.CurrentStep.TileRotation != -1)
         {
             // In a scripted tutorial step the starting rotation is forced to the step's rotation.
-            // FindIndex returns -1 when that rotation is not among the allowed ones, and the index
-            // is then used directly below.
+            // FindIndex returns -1 when that rotation is not among the allowed ones, and the first
+            // allowed rotation is then used instead.
             m_CurRotation = m_TileConnectionPlayed.m_Rotation.FindIndex(r => r == (ETileEdge)LHTutorialManager.Instance.CurrentTutorial.CurrentStep.TileRotation);
+            if (m_CurRotation < 0)
+                m_CurRotation = 0;
         }
 
         // The tile is shown at the chosen position with the current rotation. RemoveSelectionObj
