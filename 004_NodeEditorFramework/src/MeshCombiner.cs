@@ -55,7 +55,7 @@ public class MeshCombiner : MonoBehaviour
 		transform.GetComponent<MeshRenderer>().enabled = true;
 
 		Mesh tempMesh = gameObject.GetComponent<MeshFilter>().mesh;
-		Vector2[] tempUvs = tempMesh.uv2;
+		Vector2[] tempUvs = new Vector2[tempMesh.vertexCount];
 		// Combined vertices keep the meshFilters order, which is the same order allVertUvs was
 		// built in, so index k lines up.
 		for (int k = 0; k < tempUvs.Length; k++)
