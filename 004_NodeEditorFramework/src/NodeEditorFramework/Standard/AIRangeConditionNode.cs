@@ -25,7 +25,7 @@ namespace NodeEditorFramework.Standard
 
 		public override Node Create(Vector2 pos)
 		{
-			AIRangeConditionNode lNewNode = new AIRangeConditionNode();
+			AIRangeConditionNode lNewNode = ScriptableObject.CreateInstance<AIRangeConditionNode>();
 			lNewNode.rect = new Rect(pos.x, pos.y, 300, 150);
 			
 			lNewNode.CreateInput (">Entry", "AIFlow");
@@ -54,11 +54,10 @@ namespace NodeEditorFramework.Standard
 			// And search the good one
 			for(int i = 0 ; i < Ranges.Count ; i++)
 			{
-				// The one-unit widening makes an inclusive bound accept values up to one unit past
-				// it, e.g. Min 2 inclusive accepts 1.5.
-				if(lValueToTest > (Ranges[i].MinInclusive ? Ranges[i].Min - 1 : Ranges[i].Min))
+				// An inclusive bound accepts a value equal to it, an exclusive bound does not.
+				if(Ranges[i].MinInclusive ? lValueToTest >= Ranges[i].Min : lValueToTest > Ranges[i].Min)
 				{
-					if(lValueToTest < (Ranges[i].MaxInclusive ? Ranges[i].Max + 1 : Ranges[i].Max))
+					if(Ranges[i].MaxInclusive ? lValueToTest <= Ranges[i].Max : lValueToTest < Ranges[i].Max)
 					{
 						// Output 0 is the bottom "level too low" port, so range i maps to output i
 						// + 1; a matching range with no connection falls through to the next
