@@ -53,7 +53,7 @@ public class TileSection
 	
 	/// <summary>
 	/// Builds a "Type|Type" list of set flags by enum index; with no flag set the string is empty
-	/// and Substring throws.
+	/// and is returned as is.
 	/// </summary>
 	public static string GetSectionTypeHelper(TileSection aSection)
 	{
@@ -66,7 +66,7 @@ public class TileSection
 				sectionTypes += ((ETileSectionType)i).ToString() + "|";
 			}
 		}
-		return sectionTypes.Substring(0,sectionTypes.Length - 1);
+		return sectionTypes.Length == 0 ? sectionTypes : sectionTypes.Substring(0,sectionTypes.Length - 1);
 	}
 	
 	public bool HasType(ETileSectionType aSectionType)
