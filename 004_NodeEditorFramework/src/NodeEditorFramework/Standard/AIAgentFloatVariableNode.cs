@@ -19,7 +19,7 @@ namespace NodeEditorFramework.Standard
 
 		public override Node Create(Vector2 pos)
 		{
-			AIAgentFloatVariableNode lNewNode = new AIAgentFloatVariableNode();
+			AIAgentFloatVariableNode lNewNode = ScriptableObject.CreateInstance<AIAgentFloatVariableNode>();
 			lNewNode.name = "AI Variable";
 			lNewNode.rect = new Rect(pos.x, pos.y, 125, 30);
 			

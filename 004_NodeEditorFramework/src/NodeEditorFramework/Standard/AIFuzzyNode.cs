@@ -67,7 +67,7 @@ namespace NodeEditorFramework.Standard
 		/// </summary>
 		public override Node Create(Vector2 pos) 
 		{
-			AIFuzzyNode node = new AIFuzzyNode ();
+			AIFuzzyNode node = ScriptableObject.CreateInstance<AIFuzzyNode>();
 
 			node.rect = new Rect(pos.x, pos.y, 250, 200);
 			node.CreateInput("In", "AIFlow");

@@ -46,7 +46,7 @@ namespace NodeEditorFramework.Standard
 		#region Node properties
         public override Node Create(Vector2 pos)
         {
-			AIYesNoConditionNode lNewNode = new AIYesNoConditionNode();
+			AIYesNoConditionNode lNewNode = ScriptableObject.CreateInstance<AIYesNoConditionNode>();
 	        lNewNode.rect = new Rect(pos.x, pos.y, 400, 125);
 
 	        lNewNode.CreateInput("Entry", "AIFlow");
