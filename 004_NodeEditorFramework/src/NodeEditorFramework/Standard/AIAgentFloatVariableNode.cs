@@ -15,6 +15,8 @@ namespace NodeEditorFramework.Standard
 		[SerializeField]
 		public EAIAgentVariable VariableType;
 
+		private static Texture2D s_NodeChoiceHoverTexture;
+
 		public NodeOutput Output { get { return Outputs[0]; } }
 
 		public override Node Create(Vector2 pos)
@@ -88,7 +90,11 @@ namespace NodeEditorFramework.Standard
 			GUIStyle style = new GUIStyle();
 			{
 				style.normal.textColor = Color.white;
-				style.onHover.background = style.hover.background = new Texture2D(2,2);
+				if (s_NodeChoiceHoverTexture == null)
+				{
+					s_NodeChoiceHoverTexture = new Texture2D(2, 2);
+				}
+				style.onHover.background = style.hover.background = s_NodeChoiceHoverTexture;
 				style.padding.left = style.padding.right = style.padding.top = style.padding.bottom = 4;
 			}
 
