@@ -1,5 +1,5 @@
 // Stand-in for the online game-server SDK's client session (AsmodeeManager.DowManager, also reached
-// as CydaVel): a replacement speaking part 003's requests to the in-process server stand-in
+// as CydaVel): a replacement speaking the protocol's requests to the in-process server stand-in
 // (DowServer). The program's session hands what it hears to the game (GameInfo, the game state,
 // the global events); a second session made with a name is a bare client in the same process that
 // only keeps what it hears (Received and the lists).

@@ -1,5 +1,5 @@
 // Stand-in for the online game server. It is not a rebuilt server: a plain in-process stand-in
-// that the client sessions (DowManager) talk to with part 003's requests, each a Packet whose
+// that the client sessions (DowManager) talk to with the protocol's requests, each a Packet whose
 // Message carries one sub-request, written and read with the SoldeLix model. It signs players in
 // by name, seats them in two-seat public games (matched by clock) or in private games with the
 // friends they invite, delivers invitations and their answers, relays game data and chat (keeping

@@ -1,5 +1,5 @@
 // Stand-in for the online game-server SDK's connection (DowManager.ServerConnection): the requests
-// the game sends by name, as part 003 requests to the server stand-in.
+// the game sends by name, as protocol requests to the server stand-in.
 using com.zenmerix.async;
 
 public class DowServerConnection

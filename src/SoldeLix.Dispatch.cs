@@ -13,7 +13,7 @@ using GameMessageTypes = RentaBex.WelviNor.Allalor.Domain.Message;
 public sealed partial class SoldeLix : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
-    /// The table's types that have no Read/Write of their own (the server protocol of 003) are
+    /// The table's types that have no Read/Write of their own (the server protocol, com.zenmerix) are
     /// handed on to this model, which serializes them from their ProtoContract attributes.
     /// </summary>
     private static readonly RuntimeTypeModel s_RuntimeModel = TypeModel.Create();

@@ -2,7 +2,7 @@ using ProtoBuf;
 
 /// <summary>
 /// Holds the raw fields of one message while SoldeLix hands it to or from the runtime model
-/// (SoldeLix.3.cs).
+/// (SoldeLix.Dispatch.cs).
 /// </summary>
 internal sealed class SoldeLixFieldBuffer : IExtensible
 {
