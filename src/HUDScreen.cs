@@ -602,7 +602,7 @@ public class HUDScreen : BaseScreen
         {
             if (MonoSingleton<ScreenManager>.Instance.GetScreen(EScreen.PauseScreen) == null)
             {
-                MonoSingleton<AmplitudeManager>.Instance.ScreenDisplay(AmplitudeContext.game, AmplitudeScreen.InGame, (EScreen)EScreen.PauseScreen, AmplitudeNavAction.pause);
+                MonoSingleton<AmplitudeManager>.Instance.ScreenDisplay(AmplitudeContext.game, AmplitudeScreen.InGame, EScreen.PauseScreen, AmplitudeNavAction.pause);
 
                 Input.multiTouchEnabled = false;
 
@@ -629,7 +629,7 @@ public class HUDScreen : BaseScreen
         {
             if (!m_ChatPanel.IsOpen())
             {
-                MonoSingleton<AmplitudeManager>.Instance.ScreenDisplay(AmplitudeContext.game, AmplitudeScreen.not_applicable, (EScreen)EScreen.InGame, AmplitudeNavAction.open_chat_ingame);
+                MonoSingleton<AmplitudeManager>.Instance.ScreenDisplay(AmplitudeContext.game, AmplitudeScreen.not_applicable, EScreen.InGame, AmplitudeNavAction.open_chat_ingame);
 
                 MonoSingleton<SoundManager>.Instance.PlaySound(ESFXs.ChatOpen);
                 m_ChatPanel.OpenPanel();
@@ -645,7 +645,7 @@ public class HUDScreen : BaseScreen
             }
             else
             {
-                MonoSingleton<AmplitudeManager>.Instance.ScreenDisplay(AmplitudeContext.game, AmplitudeScreen.not_applicable, (EScreen)EScreen.InGame, AmplitudeNavAction.close_chat_ingame);
+                MonoSingleton<AmplitudeManager>.Instance.ScreenDisplay(AmplitudeContext.game, AmplitudeScreen.not_applicable, EScreen.InGame, AmplitudeNavAction.close_chat_ingame);
 
                 m_ChatPanel.ClosePanel();
             }
@@ -925,7 +925,7 @@ public class HUDScreen : BaseScreen
         {
             if (MonoSingleton<GameManager>.Instance.GameInfo.IsOptionEnabled(EGameOption.TileRemainingList))
             {
-                MonoSingleton<AmplitudeManager>.Instance.ScreenDisplay(AmplitudeContext.game, AmplitudeScreen.not_applicable, (EScreen)EScreen.InGame, AmplitudeNavAction.open_remaining_tile_list);
+                MonoSingleton<AmplitudeManager>.Instance.ScreenDisplay(AmplitudeContext.game, AmplitudeScreen.not_applicable, EScreen.InGame, AmplitudeNavAction.open_remaining_tile_list);
 
                 // The preview tile is handed back to the pool while the list shows its own UI
                 // tiles. On closing, the popup restores it by key in Wait_PlaceUITile.
@@ -964,7 +964,7 @@ public class HUDScreen : BaseScreen
 
         if (MonoSingleton<GameManager>.Instance.GameInfo.IsOptionEnabled(EGameOption.TileRemainingList))
         {
-            MonoSingleton<AmplitudeManager>.Instance.ScreenDisplay(AmplitudeContext.game, AmplitudeScreen.not_applicable, (EScreen)EScreen.InGame, AmplitudeNavAction.close_remaining_tile_list);
+            MonoSingleton<AmplitudeManager>.Instance.ScreenDisplay(AmplitudeContext.game, AmplitudeScreen.not_applicable, EScreen.InGame, AmplitudeNavAction.close_remaining_tile_list);
 
             // The pool is reclaimed before the preview is placed again on the next frame, so the
             // list's tiles and the preview do not collide.
