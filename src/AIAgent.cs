@@ -386,7 +386,7 @@ public class AIAgent : CarcAgent
         }
         // The fewer tiles the abbot's region still needs, the higher the bar, e.g. 3 tiles missing
         // gives 9 - 3 = 6; an action scoring below it takes the abbot back.
-        return 9 - tNumberTile;
+        return AbbeyRegion.TILES_TO_CLOSE - tNumberTile;
     }
 
     public override void EnterConfirmTurn()
@@ -553,13 +553,13 @@ public class AIAgent : CarcAgent
                 tPossibleMoveList.Add(new AIPossibleAction(tTileCopy.m_Key, connection.m_Pos, connection.m_Rotation[j], null, null));
 
                 //If has Abbot
-                if (tGameVersions.HasFlag(1) && !currentPlayer.HasMeepleTypeAvailable(EMeepleType.Abbot))
+                if (tGameVersions.HasFlag(MaskFlag.CHATEAUX) && !currentPlayer.HasMeepleTypeAvailable(EMeepleType.Abbot))
                 {
                     tPossibleMoveList.Add(new AIPossibleAction(tTileCopy.m_Key, connection.m_Pos, connection.m_Rotation[j], null, null, true));
                 }
 
                 //If has Princess
-                if (tGameVersions.HasFlag(5))
+                if (tGameVersions.HasFlag(MaskFlag.FAIRYDRAGON))
                 {
                     // Each follower the princess could remove becomes a candidate with
                     // RemoveMeeple set.

@@ -297,37 +297,37 @@ public class CarcPlayer : AsmodeePlayer
 
     /// <summary>
     /// Rebuilds the supply from scratch: seven followers, plus one of each extra piece the enabled
-    /// game versions allow (the shared fairy and dragon, the ginger man). The pig also needs the Fields option on top of version flag 4.
+    /// game versions allow (the shared fairy and dragon, the ginger man). The pig also needs the Fields option on top of the traders and builders (COMMERCE).
     /// InitialMeepleCount is captured only after every entry has been added.
     /// </summary>
     public void InitialiseMeepleLeftDic()
     {
         MeeplesLeft.Clear();
-        MeeplesLeft.Add(EMeepleType.Follower, new MeepleQuantity(7));
+        MeeplesLeft.Add(EMeepleType.Follower, new MeepleQuantity(GameManager.MAX_MEEPLE_FOLLOWER_COUNT));
 
         MaskFlag versions = GameManager.Instance.GameInfo.GameVersions;
-        if (versions.HasFlag(1))
+        if (versions.HasFlag(MaskFlag.CHATEAUX))
         {
-            MeeplesLeft.Add(EMeepleType.Abbot, new MeepleQuantity(1));
+            MeeplesLeft.Add(EMeepleType.Abbot, new MeepleQuantity(GameManager.MAX_MEEPLE_ABBOT_COUNT));
         }
        
-        if (versions.HasFlag(3))
+        if (versions.HasFlag(MaskFlag.CATHEDRAL))
         {
-            MeeplesLeft.Add(EMeepleType.BigFollower, new MeepleQuantity(1));
+            MeeplesLeft.Add(EMeepleType.BigFollower, new MeepleQuantity(GameManager.MAX_MEEPLE_BIG_FOLLOWER_COUNT));
         }
-        if (versions.HasFlag(4))
+        if (versions.HasFlag(MaskFlag.COMMERCE))
         {
-            MeeplesLeft.Add(EMeepleType.Builder, new MeepleQuantity(1));
+            MeeplesLeft.Add(EMeepleType.Builder, new MeepleQuantity(GameManager.MAX_MEEPLE_BUILDER_COUNT));
             
             if(GameManager.Instance.GameInfo.IsOptionEnabled(EGameOption.Fields))
             {
-                MeeplesLeft.Add(EMeepleType.Pig, new MeepleQuantity(1));
+                MeeplesLeft.Add(EMeepleType.Pig, new MeepleQuantity(GameManager.MAX_MEEPLE_PIG_COUNT));
             }
         }
-        if (versions.HasFlag(5))
+        if (versions.HasFlag(MaskFlag.FAIRYDRAGON))
         {
-            MeeplesLeft.Add(EMeepleType.Fairy, new MeepleQuantity(1, true));
-            MeeplesLeft.Add(EMeepleType.Dragon, new MeepleQuantity(1, true));
+            MeeplesLeft.Add(EMeepleType.Fairy, new MeepleQuantity(GameManager.SHARED_MEEPLE_QUANTITY, true));
+            MeeplesLeft.Add(EMeepleType.Dragon, new MeepleQuantity(GameManager.SHARED_MEEPLE_QUANTITY, true));
         }
         // The ginger man is shared and moved by the ginger step only, never placed from the supply.
         if (versions.HasFlag((int)EGameVersion.Gingerbread))
