@@ -1485,33 +1485,34 @@ public class HUDScreen : BaseScreen
 
         MaskFlag mask = MonoSingleton<GameManager>.Instance.GameInfo.GameVersions;
 
-        // Button indices map to expansions: 3 castle, 2 cathedral, 5 commerce, 4 commerce with
-        // fields, 6 fairy/dragon. Example: the base game with CATHEDRAL and COMMERCE with fields
-        // gives a count of 4, which is more than 3, so the double background is used.
+        // Buttons are indexed by meeple type: the abbot (castle), the big follower (cathedral), the
+        // builder (commerce), the pig (commerce with fields), the fairy (fairy/dragon). Example: the
+        // base game with CATHEDRAL and COMMERCE with fields gives a count of 4, which is more than 3,
+        // so the double background is used.
         int meepleCount = 1; // base game, we always have one meeple (quantity may be zero, see Meeple dispenser below)
         if (mask.HasFlag(MaskFlag.CHATEAUX))
         {
-            MeepleButtons[3].gameObject.SetActive(true);
+            MeepleButtons[(int)EMeepleType.Abbot].gameObject.SetActive(true);
             meepleCount++;
         }
         if (mask.HasFlag(MaskFlag.CATHEDRAL))
         {
-            MeepleButtons[2].gameObject.SetActive(true);
+            MeepleButtons[(int)EMeepleType.BigFollower].gameObject.SetActive(true);
             meepleCount++;
         }
         if (mask.HasFlag(MaskFlag.COMMERCE))
         {
-            MeepleButtons[5].gameObject.SetActive(true);
+            MeepleButtons[(int)EMeepleType.Builder].gameObject.SetActive(true);
             meepleCount++;
             if (MonoSingleton<GameManager>.Instance.GameInfo.IsOptionEnabled(EGameOption.Fields))
             {
-                MeepleButtons[4].gameObject.SetActive(true);
+                MeepleButtons[(int)EMeepleType.Pig].gameObject.SetActive(true);
                 meepleCount++;
             }
         }
         if (mask.HasFlag(MaskFlag.FAIRYDRAGON))
         {
-            MeepleButtons[6].gameObject.SetActive(true);
+            MeepleButtons[(int)EMeepleType.Fairy].gameObject.SetActive(true);
             meepleCount++;
         }
 
