@@ -10,8 +10,8 @@ public class Score
 
     public Score()
     {
-        // Eight slots; every EScoreType used below Count must have a value under 8.
-        m_Score = new int[8];
+        // A slot per EScoreType below Count.
+        m_Score = new int[(int)EScoreType.Count];
         for (int i = 0; i < m_Score.Length; ++i)
         {
             m_Score[i] = 0;

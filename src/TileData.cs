@@ -422,19 +422,19 @@ public class TileData
         {
             case ETileEdge.Top:
                 {
-                    return m_TileGrid[0].m_TileLine[3];
+                    return m_TileGrid[0].m_TileLine[GRIDMIDDLE];
                 }
             case ETileEdge.Bottom:
                 {
-                    return m_TileGrid[6].m_TileLine[3];
+                    return m_TileGrid[6].m_TileLine[GRIDMIDDLE];
                 }
             case ETileEdge.Left:
                 {
-                    return m_TileGrid[3].m_TileLine[0];
+                    return m_TileGrid[GRIDMIDDLE].m_TileLine[0];
                 }
             case ETileEdge.Right:
                 {
-                    return m_TileGrid[3].m_TileLine[6];
+                    return m_TileGrid[GRIDMIDDLE].m_TileLine[6];
                 }
             default:
                 return null;
@@ -717,25 +717,25 @@ public class TileData
         {
             case ETileEdge.Top:
         	{
-				position.x = 3;
+				position.x = GRIDMIDDLE;
 				position.y = 0;
                 break;
         	}
             case ETileEdge.Left:
         	{
-				position.y = 3;
+				position.y = GRIDMIDDLE;
 				position.x = 0;
                 break;
         	}
             case ETileEdge.Bottom:
         	{
-				position.x = 3;
+				position.x = GRIDMIDDLE;
 				position.y = maxIndex;
                 break;
         	}
             case ETileEdge.Right:
         	{
-				position.y = 3;
+				position.y = GRIDMIDDLE;
 				position.x = maxIndex;
                 break;
         	}
@@ -798,8 +798,8 @@ public class TileData
     /// </summary>
     public ETileEdge[] RiverTurnOrientation()
     {
-        if (MaskFlag.HasFlag(m_TileGrid[0].m_TileLine[3].m_TileSectionType, m_TileSectionTypeRiver)
-            && MaskFlag.HasFlag(m_TileGrid[3].m_TileLine[6].m_TileSectionType, m_TileSectionTypeRiver))
+        if (MaskFlag.HasFlag(m_TileGrid[0].m_TileLine[GRIDMIDDLE].m_TileSectionType, m_TileSectionTypeRiver)
+            && MaskFlag.HasFlag(m_TileGrid[GRIDMIDDLE].m_TileLine[6].m_TileSectionType, m_TileSectionTypeRiver))
         {
             m_RiverTurnOrientation[0] = ETileEdge.Top;
             m_RiverTurnOrientation[1] = ETileEdge.Right;
@@ -807,8 +807,8 @@ public class TileData
             return m_RiverTurnOrientation;
         }
 
-        if (MaskFlag.HasFlag(m_TileGrid[0].m_TileLine[3].m_TileSectionType, m_TileSectionTypeRiver)
-            && MaskFlag.HasFlag(m_TileGrid[3].m_TileLine[0].m_TileSectionType, m_TileSectionTypeRiver))
+        if (MaskFlag.HasFlag(m_TileGrid[0].m_TileLine[GRIDMIDDLE].m_TileSectionType, m_TileSectionTypeRiver)
+            && MaskFlag.HasFlag(m_TileGrid[GRIDMIDDLE].m_TileLine[0].m_TileSectionType, m_TileSectionTypeRiver))
         {
             m_RiverTurnOrientation[0] = ETileEdge.Top;
             m_RiverTurnOrientation[1] = ETileEdge.Left;
@@ -816,8 +816,8 @@ public class TileData
             return m_RiverTurnOrientation;
         }
 
-        if (MaskFlag.HasFlag(m_TileGrid[6].m_TileLine[3].m_TileSectionType, m_TileSectionTypeRiver)
-            && MaskFlag.HasFlag(m_TileGrid[3].m_TileLine[0].m_TileSectionType, m_TileSectionTypeRiver))
+        if (MaskFlag.HasFlag(m_TileGrid[6].m_TileLine[GRIDMIDDLE].m_TileSectionType, m_TileSectionTypeRiver)
+            && MaskFlag.HasFlag(m_TileGrid[GRIDMIDDLE].m_TileLine[0].m_TileSectionType, m_TileSectionTypeRiver))
         {
             m_RiverTurnOrientation[0] = ETileEdge.Bottom;
             m_RiverTurnOrientation[1] = ETileEdge.Left;

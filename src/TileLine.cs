@@ -10,10 +10,10 @@ public class TileLine
 {
 	public bool IsCopy;
 
-	public TileSection[] m_TileLine = new TileSection[7];
+	public TileSection[] m_TileLine = new TileSection[TileData.GRIDLENGTH];
 	public TileSection MiddleSection
 	{
-		get { return m_TileLine[3]; }
+		get { return m_TileLine[TileData.GRIDMIDDLE]; }
 	}
 
 	/// <summary>
