@@ -19,8 +19,8 @@ public class GameInstance : MonoBehaviour
     // The game scene's camera; it registers itself as GameManager.CamTarget.
     [SerializeField]
     private CameraTarget m_CameraTarget;
-    // Indexed by LocalPlayerID % 6.
-    public MaterialPropertyBlock[] m_RegionViewerSingleMaterialPropertyBlocks = new MaterialPropertyBlock[6];
+    // Indexed by LocalPlayerID % GameManager.MAX_PLAYERS.
+    public MaterialPropertyBlock[] m_RegionViewerSingleMaterialPropertyBlocks = new MaterialPropertyBlock[GameManager.MAX_PLAYERS];
     // Keyed by the owners' colours in order.
     public Dictionary<string, MaterialPropertyBlock> m_RegionViewerMultiMaterialPropertyBlocks = new Dictionary<string, MaterialPropertyBlock>();
 

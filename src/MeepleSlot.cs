@@ -75,9 +75,9 @@ public class MeepleSlot : MonoBehaviour
 
                 if(aOwner.Count == 1)
                 {
-                    // Single-owner blocks are cached per LocalPlayerID modulo 6, so IDs 0 and 6
-                    // share one cached block and colour.
-                    MaterialPropertyBlock clone = GameManager.Instance.Game.m_RegionViewerSingleMaterialPropertyBlocks[aOwner[0].LocalPlayerID % 6];
+                    // Single-owner blocks are cached per LocalPlayerID modulo MAX_PLAYERS (6), so IDs 0
+                    // and 6 share one cached block and colour.
+                    MaterialPropertyBlock clone = GameManager.Instance.Game.m_RegionViewerSingleMaterialPropertyBlocks[aOwner[0].LocalPlayerID % GameManager.MAX_PLAYERS];
 
                     if(clone == null)
                     {
@@ -91,7 +91,7 @@ public class MeepleSlot : MonoBehaviour
 
                         clone.SetFloat("_Tiling", GameManager.Instance.Game.Board.m_RegionViewerTiling[aOwner.Count - 1]);
 
-                        GameManager.Instance.Game.m_RegionViewerSingleMaterialPropertyBlocks[aOwner[0].LocalPlayerID % 6] = clone;
+                        GameManager.Instance.Game.m_RegionViewerSingleMaterialPropertyBlocks[aOwner[0].LocalPlayerID % GameManager.MAX_PLAYERS] = clone;
                     }
 
                     m_RegionViewerRenderer.SetPropertyBlock(clone);
