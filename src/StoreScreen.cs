@@ -17,14 +17,14 @@ public class StoreScreen : BaseScreen
         MonoSingleton<GenericEventManager>.Instance.AddListener(EGlobalEvent.OnBuyNewContentFail, ShowLastScreenAndCloseCurrent);
     }
 
-    protected override void OnDestroy()
+    protected override void UnregisterEvents()
     {
+        base.UnregisterEvents();
         if (MonoSingleton<GenericEventManager>.IsInstantiated)
         {
             MonoSingleton<GenericEventManager>.Instance.RemoveListener(EGlobalEvent.OnBuyNewContentSucess, ShowLastScreenAndCloseCurrent);
             MonoSingleton<GenericEventManager>.Instance.RemoveListener(EGlobalEvent.OnBuyNewContentFail, ShowLastScreenAndCloseCurrent);
         }
-        base.OnDestroy();
     }
 
     /// <summary>
