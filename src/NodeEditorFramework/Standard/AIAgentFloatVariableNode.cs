@@ -15,8 +15,6 @@ namespace NodeEditorFramework.Standard
 		[SerializeField]
 		public EAIAgentVariable VariableType;
 
-		private static Texture2D s_NodeChoiceHoverTexture;
-
 		public NodeOutput Output { get { return Outputs[0]; } }
 
 		public override Node Create(Vector2 pos)
@@ -90,11 +88,7 @@ namespace NodeEditorFramework.Standard
 			GUIStyle style = new GUIStyle();
 			{
 				style.normal.textColor = Color.white;
-				if (s_NodeChoiceHoverTexture == null)
-				{
-					s_NodeChoiceHoverTexture = new Texture2D(2, 2);
-				}
-				style.onHover.background = style.hover.background = s_NodeChoiceHoverTexture;
+				style.onHover.background = style.hover.background = NodeEditorPopup.HoverTexture;
 				style.padding.left = style.padding.right = style.padding.top = style.padding.bottom = 4;
 			}
 

@@ -41,8 +41,6 @@ namespace NodeEditorFramework.Standard
 
 		public AIYesNoFuzzyConditionType FuzzyNodeType;
 
-		private static Texture2D s_NodeChoiceHoverTexture;
-
 		#region Node properties
         public override Node Create(Vector2 pos)
         {
@@ -138,11 +136,7 @@ namespace NodeEditorFramework.Standard
 			GUIStyle lNodeChoiceStyle = new GUIStyle();
 			{
 				lNodeChoiceStyle.normal.textColor = Color.white;
-				if (s_NodeChoiceHoverTexture == null)
-				{
-					s_NodeChoiceHoverTexture = new Texture2D(2, 2);
-				}
-				lNodeChoiceStyle.onHover.background = lNodeChoiceStyle.hover.background = s_NodeChoiceHoverTexture;
+				lNodeChoiceStyle.onHover.background = lNodeChoiceStyle.hover.background = NodeEditorPopup.HoverTexture;
 				lNodeChoiceStyle.padding.left = lNodeChoiceStyle.padding.right = lNodeChoiceStyle.padding.top = lNodeChoiceStyle.padding.bottom = 4;
 			}
 

@@ -12,6 +12,21 @@ namespace NodeEditorFramework.Standard
         public bool isClickedComboButton;
         public int selectedItemIndex;
 
+        private static Texture2D s_HoverTexture;
+
+        /// <summary>The background of a hovered choice, made once for every list.</summary>
+        public static Texture2D HoverTexture
+        {
+            get
+            {
+                if (s_HoverTexture == null)
+                {
+                    s_HoverTexture = new Texture2D(2, 2);
+                }
+                return s_HoverTexture;
+            }
+        }
+
         /// <summary>
         /// Draws the button and, while open, the list of choices; returns the index selected. A
         /// button text that names a choice is the current one; picking a choice closes the list.
