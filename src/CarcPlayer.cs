@@ -297,7 +297,8 @@ public class CarcPlayer : AsmodeePlayer
 
     /// <summary>
     /// Rebuilds the supply from scratch: seven followers, plus one of each extra piece the enabled
-    /// game versions allow (the shared fairy and dragon, the ginger man). The pig also needs the Fields option on top of the traders and builders (COMMERCE).
+    /// game versions allow (the shared fairy and dragon, the ginger man). The pig also needs the
+    /// Fields option on top of the traders and builders (COMMERCE).
     /// InitialMeepleCount is captured only after every entry has been added.
     /// </summary>
     public void InitialiseMeepleLeftDic()
