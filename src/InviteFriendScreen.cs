@@ -116,24 +116,26 @@ public class InviteFriendScreen : allalor.screenmanager.BaseScreen {
     }
 
     /// <summary>
-    /// Falls back to row zero when the kicked player has no matching friend row, for example an AI
-    /// seat.
+    /// No friend row is made available when the kicked player has none, for example an AI seat.
     /// </summary>
     public void KickPlayer(int aPlayerSlotIndex)
     {
         AsmodeePlayer kickedPlayer = MonoSingleton<GameManager>.Instance.GameInfo.GetPlayerAtIndex(aPlayerSlotIndex);
 
-        int id = 0;
+        int id = -1;
         for (int i = 0; i < m_FriendObj.Count; ++i)
         {
-            if (m_FriendObj[i].Player.WWWPlayerID == kickedPlayer.DOWPlayer.w_w_w_id)
+            if (m_FriendObj[i].Player.WWWPlayerID == kickedPlayer.WWWPlayerID)
             {
                 id = i;
                 break;
             }
         }
 
-        m_FriendObj[id].OnPlayerKicked();
+        if (id >= 0)
+        {
+            m_FriendObj[id].OnPlayerKicked();
+        }
     }
 
     /// <summary>

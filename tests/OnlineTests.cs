@@ -213,9 +213,9 @@ public class OnlineTests : ProgramTest
 
     /// <summary>
     /// The program sets up a game with its friends Bob and Cat (the friends' achievement counts
-    /// them): the player selection opens the invitation screen, where both are seated; they receive
-    /// the invitation from the overview, the lobby seats all three, each accept marks a seat joined,
-    /// and the game starts for all three.
+    /// them): the player selection opens the invitation screen, where both are seated and the AI
+    /// seat is kicked; they receive the invitation from the overview, the lobby seats all three,
+    /// each accept marks a seat joined, and the game starts for all three.
     /// </summary>
     [Fact]
     public void AGameWithTwoFriendsIsSetUpOnTheInvitationScreenAndStartsForAllThree()
@@ -230,10 +230,14 @@ public class OnlineTests : ProgramTest
         PlayerSelectionScreen tPlayers = Shown<PlayerSelectionScreen>(EScreen.PlayerSelectionScreen);
         Field<PlayerSelection>(tPlayers, "m_PlayerSelection").OnInviteFriendClick();
         InviteFriendScreen tInvite = Shown<InviteFriendScreen>(EScreen.InviteFriendScreen);
-        foreach (InviteFriendElement tRow in tInvite.m_FriendListParent.GetComponentsInChildren<InviteFriendElement>())
+        InviteFriendElement[] tRows = tInvite.m_FriendListParent.GetComponentsInChildren<InviteFriendElement>();
+        foreach (InviteFriendElement tRow in tRows)
         {
             tRow.OnSelectClick();
         }
+        // Kicking the AI seat makes no friend row available again.
+        Array.Find(tInvite.m_FriendSlotParent.GetComponentsInChildren<InviteFriendSlot>(), s => s.Player != null && s.Player.Agent is AIAgent).OnKickPlayerClick();
+        Assert.DoesNotContain(tRows, r => r.m_Animator.GetBool("Available"));
         tInvite.OnBackClick();
         tPlayers.OnNextClick();
         Shown<ExpansionSelectionScreen>(EScreen.ExpansionSelectionScreen).OnNextClick();
