@@ -58,7 +58,7 @@ public class OnlineGameplayOptionsScreen : GameCreationBaseScreen
     /// </summary>
     private bool m_SliderValueChangedWithBtn = false;
     private TimeSpan m_CurrentTimeSpan = TimeSpan.Zero;
-    private List<int> m_KarmaLevel = null;
+    private List<int> m_KarmaLevel = new List<int>();
     protected int m_CurrentKarmaLevel;
     private int m_CurrentRankLevel;
 
@@ -163,7 +163,7 @@ public class OnlineGameplayOptionsScreen : GameCreationBaseScreen
     {
         SetAmplitude(AmplitudeNavAction.create_game_option_minimum_karma);
         // Cycles through only the karma levels the player qualifies for, wrapping back to 0.
-        SetKarmaLevel(m_KarmaLevel != null && m_KarmaLevel.Count > 0 ? (m_CurrentKarmaLevel + 1) % m_KarmaLevel.Count : 0);
+        SetKarmaLevel(m_KarmaLevel.Count > 0 ? (m_CurrentKarmaLevel + 1) % m_KarmaLevel.Count : 0);
     }
 
     public void OnRankClick()
