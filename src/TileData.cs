@@ -545,11 +545,11 @@ public class TileData
         }
 
         // A negative index wraps by Count-1 = 12, e.g. 1-3 gives 10; a cell not in the list gives
-        // -1 before the shift.
-        int lStartIndex = lOrderDataList.FindIndex(x => x == aOriginPos) - lRotation;
+        // -1 before the shift. The centre cell stays where it is whatever the rotation.
+        int lStartIndex = lOrderDataList.FindIndex(x => x == aOriginPos) - (aOriginPos == lOrderDataList[12] ? 0 : lRotation);
         if (lStartIndex < 0) lStartIndex = lOrderDataList.Count - 1 + lStartIndex;
 
-        int lEndIndex = lOrderDataList.FindIndex(x => x == aTargePos) - lRotation;
+        int lEndIndex = lOrderDataList.FindIndex(x => x == aTargePos) - (aTargePos == lOrderDataList[12] ? 0 : lRotation);
         if (lEndIndex < 0) lEndIndex = lOrderDataList.Count - 1 + lEndIndex;
 
 
